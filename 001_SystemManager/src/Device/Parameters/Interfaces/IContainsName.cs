@@ -1,0 +1,10 @@
+namespace System_Manager.Device.Parameters.Interfaces
+{
+    /// <summary>
+    /// Contract for a settings object whose name can be both read and changed.
+    /// </summary>
+    internal interface IContainsName
+    {
+        string Name { get; set; }
+    }
+}

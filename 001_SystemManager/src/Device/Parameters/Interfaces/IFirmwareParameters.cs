@@ -1,0 +1,11 @@
+namespace System_Manager.Device.Parameters.Interfaces
+{
+    /// <summary>
+    /// Read-only firmware identity reported for a device: its version and checksum.
+    /// </summary>
+    public interface IFirmwareParameters
+    {
+        string FirmwareVersion { get; }
+        string Checksum { get; }
+    }
+}

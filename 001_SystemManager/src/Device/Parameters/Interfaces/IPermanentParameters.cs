@@ -1,0 +1,10 @@
+namespace System_Manager.Device.Parameters.Interfaces
+{
+    /// <summary>
+    /// Gives read-only access to the device's permanent setup.
+    /// </summary>
+    public interface IPermanentParameters
+    {
+        DevicePermanentSetup Permanent { get; }
+    }
+}

@@ -1,0 +1,47 @@
+using System;
+using System.ComponentModel;
+
+namespace System_Manager
+{
+    /// <summary>
+    /// Structure to represent an administrator account
+    /// </summary>
+    [TypeConverter(typeof(SubheadingObjectConverter))]
+    public class NEO10AccountAdminEntry : NEO10AccountGenericEntry
+    {
+
+
+        public NEO10AccountAdminEntry(ConfigHandler inData)
+            : base(inData)
+        {
+            //the Admin always has all permissions
+            this.Permissions = new NEO10AccountAdminEntryPermissions();
+        }
+
+        /// <summary>
+        /// The name is fixed; assignments are ignored.
+        /// </summary>
+        public override String Username
+        {
+            get
+            {
+                return "admin";
+            }
+            set { }
+        }
+
+
+        public override AccountType Type
+        {
+            get { return AccountType.User; }
+        }
+
+        /// <summary>
+        /// Matches NEO10MemoryMap.AccountSetup.AdminAccount.password.
+        /// </summary>
+        protected override ushort PasswordAddress
+        {
+            get { return 3123; }
+        }
+    }
+}

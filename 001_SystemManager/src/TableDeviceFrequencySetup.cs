@@ -1,0 +1,42 @@
+using System.Data;
+using System.Windows.Forms;
+
+namespace System_Manager
+{
+    public class TableDeviceFrequencySetup : IExportableTable
+    {
+        private FrequencyTableDeviceRow[] _frequencyTable;
+
+        public TableDeviceFrequencySetup()
+        {
+
+        }
+
+        public void Create(int entryCount)
+        {
+            _frequencyTable = new FrequencyTableDeviceRow[entryCount];
+            for (int i = 0; i < entryCount; ++i)
+            {
+                _frequencyTable[i] = new FrequencyTableDeviceRow();
+            }
+        }
+
+        public IExportableTableRow[] Row
+        {
+            get
+            {
+                return _frequencyTable;
+            }
+        }
+
+        public string XMLDataTableName
+        {
+            get { return "FrequencyTable"; }
+        }
+
+        public DataTable GenerateDataTable()
+        {
+            return new DataTable();
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using Cyvavex.CAS.Common.Messages.Common;
+
+namespace Cyvavex.CAS.Common.Messages.Client
+{
+    public class AutoLogin : MessageBase
+    {
+        public AutoLogin() { }
+    }
+}

@@ -1,0 +1,13 @@
+using Cyvavex.CAS.Common.Messages.Common;
+
+
+namespace Cyvavex.CAS.Common.Messages.Client
+{
+    public class RestartResponse : MessageBase
+    {
+        public RestartResponse()
+        {
+
+        }
+    }
+}

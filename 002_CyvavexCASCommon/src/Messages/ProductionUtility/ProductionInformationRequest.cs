@@ -1,0 +1,28 @@
+using System.Xml.Serialization;
+using Cyvavex.CAS.Common.Messages.Common;
+
+namespace Cyvavex.CAS.Common.Messages.ProductionUtility
+{
+    public class ProductionInformationRequest : MessageBase
+    {
+        [XmlAttribute(AttributeName = "Username")]
+        public string Username;
+
+        [XmlAttribute(AttributeName = "Password")]
+        public string Password;
+
+        public ProductionInformationRequest() { }
+
+        public ProductionInformationRequest(string username, string password)
+        {
+            Username = username;
+            Password = password;
+        }
+
+        public bool ValidateCredentials(string username, string password)
+        {
+            return (Username == username && Password == password);
+        }
+
+    }
+}

@@ -1,0 +1,48 @@
+using System.Xml.Serialization;
+using Cyvavex.CAS.Common.Messages.Common;
+using Cyvavex.CAS.Common.Utilities.Definitions;
+
+namespace Cyvavex.CAS.Common.Messages.Tsm
+{
+    public class WriteDesignRequest : MessageBase
+    {
+        [XmlAttribute(AttributeName = "FileName")]
+        public string FileName;
+
+        [XmlAttribute(AttributeName = "Length")]
+        public long Length;
+
+        [XmlAttribute(AttributeName = "Checksum")]
+        public string Checksum;
+
+        [XmlAttribute(AttributeName = "Username")]
+        public string Username;
+
+        [XmlAttribute(AttributeName = "Password")]
+        public string Password;
+
+        [XmlAttribute(AttributeName = "SetAsDefault")]
+        public bool SetAsDefault;
+
+        [XmlAttribute(AttributeName = "RestartBehavior")]
+        public ZenvaliaRestartBehavior RestartBehavior;
+
+        public WriteDesignRequest() { }
+
+        public WriteDesignRequest(string username, string password, string fileName, long fileLength, string checksum, bool setAsDefault, ZenvaliaRestartBehavior restartBehavior)
+        {
+            Username = username;
+            Password = password;
+            FileName = fileName;
+            Checksum = checksum;
+            Length = fileLength;
+            SetAsDefault = setAsDefault;
+            RestartBehavior = restartBehavior;
+        }
+
+        public bool ValidateCredentials(string username, string password)
+        {
+            return (Username == username && Password == password);
+        }
+    }
+}
