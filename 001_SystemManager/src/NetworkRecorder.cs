@@ -1,5 +1,4 @@
 using System;
-using Vocoders;
 
 namespace System_Manager
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Net;
-using Vocoders;
 
 namespace System_Manager {
 

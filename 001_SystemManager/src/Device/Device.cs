@@ -1,6 +1,6 @@
 using System.Net;
 
-namespace System_Manager.Device
+namespace System_Manager
 {
     public abstract class NetworkInterfaceSetup
     {
@@ -37,7 +37,7 @@ namespace System_Manager.Device
     /// <summary>
     /// The converter shows this object as an expandable subheading in a property grid.
     /// </summary>
-    [System.ComponentModel.TypeConverter(typeof(System_Manager.Templates.SubheadingObjectConverter))]
+    [System.ComponentModel.TypeConverter(typeof(System_Manager.SubheadingObjectConverter))]
     public abstract class DeviceNetworkSetup
     {
         public abstract IPAddress DeviceConfigIP { get; }

@@ -98,7 +98,7 @@ namespace TSM.Communication
             if (response != null)
             {
                 var design = response as ReadDesignResponse;
-                if (design != null && design.ErrorCode == Cyvavex.CAS.Common.Utilities.Definitions.TsmBelvotoStatus.Success && design.Data != null)
+                if (design != null && design.ErrorCode == Cyvavex.CAS.Common.Utilities.Definitions.TsmBelvotoStatus.Ok && design.Data != null)
                 {
                     device.DesignName = design.Name;
                     device.DesignData = design.Data;

@@ -2,7 +2,7 @@ namespace System_Manager.ZenvaLia.Service
 {
     using DesignArchive;
     using Launch;
-    using Cyvavex.CAS.Common.Messages.Tsm.LogRequest;
+    using static Cyvavex.CAS.Common.Messages.Tsm.LogRequest;
     using System;
     using System.ComponentModel;
     using System.IO;

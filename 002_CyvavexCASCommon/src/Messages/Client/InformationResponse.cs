@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Xml.Serialization;
 using Cyvavex.CAS.Common.Messages.Common;
 using Cyvavex.CAS.Common.Network;
-using Cyvavex.CAS.Common.Utilities.Definitions;
+using static Cyvavex.CAS.Common.Utilities.Definitions;
 
 namespace Cyvavex.CAS.Common.Messages.Client
 {

@@ -1,5 +1,5 @@
 using System.Xml.Serialization;
-using Cyvavex.CAS.Common.Utilities.Definitions;
+using static Cyvavex.CAS.Common.Utilities.Definitions;
 using Cyvavex.CAS.Common.Messages.Common;
 
 namespace Cyvavex.CAS.Common.Messages.Client

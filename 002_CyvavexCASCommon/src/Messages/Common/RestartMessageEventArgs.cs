@@ -1,5 +1,5 @@
 using System;
-using Cyvavex.CAS.Common.Utilities.Definitions;
+using static Cyvavex.CAS.Common.Utilities.Definitions;
 
 namespace Cyvavex.CAS.Common.Messages.Common
 {

@@ -1,6 +1,6 @@
 using System.Xml.Serialization;
 using Cyvavex.CAS.Common.Messages.Common;
-using Cyvavex.CAS.Common.Utilities.Definitions;
+using static Cyvavex.CAS.Common.Utilities.Definitions;
 
 namespace Cyvavex.CAS.Common.Messages.ProductionUtility
 {

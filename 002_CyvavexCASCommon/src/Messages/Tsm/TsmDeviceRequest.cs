@@ -1,6 +1,6 @@
 using System;
 using Cyvavex.CAS.Common.Utilities;
-using Cyvavex.CAS.Common.Utilities.Definitions;
+using static Cyvavex.CAS.Common.Utilities.Definitions;
 
 namespace Cyvavex.CAS.Common.Messages.Tsm
 {

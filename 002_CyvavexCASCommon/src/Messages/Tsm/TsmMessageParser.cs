@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using Cyvavex.CAS.Common.Messages.Common;
-using Cyvavex.CAS.Common.Utilities.Definitions;
+using static Cyvavex.CAS.Common.Utilities.Definitions;
 
 namespace Cyvavex.CAS.Common.Messages.Tsm
 {

@@ -1,4 +1,4 @@
-namespace System_Manager.Device.Parameters.Interfaces
+namespace System_Manager.Parameters.Interfaces
 {
     /// <summary>
     /// Contract for a settings object whose name can be both read and changed.

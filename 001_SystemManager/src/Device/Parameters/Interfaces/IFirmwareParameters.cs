@@ -1,4 +1,4 @@
-namespace System_Manager.Device.Parameters.Interfaces
+namespace System_Manager.Parameters.Interfaces
 {
     /// <summary>
     /// Read-only firmware identity reported for a device: its version and checksum.

@@ -1,4 +1,4 @@
-namespace System_Manager.Device.Parameters.Interfaces
+namespace System_Manager.Parameters.Interfaces
 {
     /// <summary>
     /// Read-only versions for the console software and the service it uses.

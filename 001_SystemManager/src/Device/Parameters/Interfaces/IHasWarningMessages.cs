@@ -1,4 +1,4 @@
-namespace System_Manager.Device.Parameters.Interfaces
+namespace System_Manager.Parameters.Interfaces
 {
     internal interface IHasWarningMessages
     {

@@ -1,4 +1,4 @@
-namespace System_Manager.Device.Parameters.Interfaces
+namespace System_Manager.Parameters.Interfaces
 {
     /// <summary>
     /// Whether writing these settings to the device is permitted.

@@ -5,8 +5,7 @@ using System.Windows.Forms;
 using TSM.Definitions;
 
 
-using System_Manager.Device;
-using System_Manager.Device.Parameters.Interfaces;
+using System_Manager.Parameters.Interfaces;
 
 
 namespace System_Manager.ZenvaLia.Service.General

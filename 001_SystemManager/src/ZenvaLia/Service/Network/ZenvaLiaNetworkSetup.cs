@@ -5,7 +5,6 @@ using System.Net;
 using System.Windows.Forms;
 using Cyvavex.CAS.Common.Network;
 
-using System_Manager.Device;
 using System_Manager.General.Network;
 using System_Manager.ZenvaLia.Service.Serialization;
 using System_Manager.ZenvaLia.Service.TSMAccount;

@@ -1,0 +1,231 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace System_Manager
+{
+    /// <summary>
+    /// Main window: the device list on the left, the selected device's configuration pages on the
+    /// right.
+    /// </summary>
+    public class Main : Form
+    {
+        private IContainer components = null;
+        private MenuStrip mainMenuStrip;
+        private ToolStripMenuItem fileToolStripMenuItem;
+        private ToolStripMenuItem exitToolStripMenuItem;
+        private SplitContainer mainSplitContainer;
+        private ListView deviceListView;
+        private ColumnHeader typeColumnHeader;
+        private ColumnHeader nameColumnHeader;
+        private ColumnHeader ipAddressColumnHeader;
+        private ColumnHeader firmwareColumnHeader;
+        private Panel configurationPanel;
+
+        public Main()
+        {
+            InitializeComponent();
+            deviceListView.ListViewItemSorter = new ListViewItemSorter();
+        }
+
+        public ListView DeviceListView
+        {
+            get { return deviceListView; }
+        }
+
+        public void AddDevice(ConfigurableDevice device)
+        {
+            ListViewItem item = new ListViewItem(GeneralUtility.GetDescription(device.DeviceType));
+            item.SubItems.Add(device.Name);
+            item.SubItems.Add(device.IPAddress != null ? device.IPAddress.ToString() : "");
+            item.SubItems.Add(device.FirmwareVersion);
+            item.Tag = device;
+            deviceListView.Items.Add(item);
+
+            deviceListView.SelectedItems.Clear();
+            item.Selected = true;
+
+            ListViewItemSorter sorter = (ListViewItemSorter)deviceListView.ListViewItemSorter;
+            if (sorter.Order != SortOrder.None)
+                deviceListView.Sort();
+        }
+
+        private void deviceListView_ColumnClick(object sender, ColumnClickEventArgs e)
+        {
+            ListViewItemSorter sorter = (ListViewItemSorter)deviceListView.ListViewItemSorter;
+            if (e.Column == sorter.SortColumn)
+            {
+                if (sorter.Order == SortOrder.Ascending)
+                    sorter.Order = SortOrder.Descending;
+                else
+                    sorter.Order = SortOrder.Ascending;
+            }
+            else
+            {
+                sorter.SortColumn = e.Column;
+                sorter.Order = SortOrder.Ascending;
+            }
+            deviceListView.Sort();
+        }
+
+        private void deviceListView_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (deviceListView.SelectedItems.Count == 1)
+            {
+                ConfigurableDevice device = deviceListView.SelectedItems[0].Tag as ConfigurableDevice;
+                if (device != null && device.ConfigurationTabControl != null)
+                {
+                    TabControl tabControl = device.ConfigurationTabControl;
+                    configurationPanel.Controls.Clear();
+                    tabControl.Dock = DockStyle.Fill;
+                    configurationPanel.Controls.Add(tabControl);
+                }
+            }
+            else if (deviceListView.SelectedItems.Count == 0)
+            {
+                configurationPanel.Controls.Clear();
+            }
+        }
+
+        private void exitToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            this.Close();
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.mainMenuStrip = new MenuStrip();
+            this.fileToolStripMenuItem = new ToolStripMenuItem();
+            this.exitToolStripMenuItem = new ToolStripMenuItem();
+            this.mainSplitContainer = new SplitContainer();
+            this.deviceListView = new ListView();
+            this.typeColumnHeader = new ColumnHeader();
+            this.nameColumnHeader = new ColumnHeader();
+            this.ipAddressColumnHeader = new ColumnHeader();
+            this.firmwareColumnHeader = new ColumnHeader();
+            this.configurationPanel = new Panel();
+            this.mainMenuStrip.SuspendLayout();
+            this.mainSplitContainer.Panel1.SuspendLayout();
+            this.mainSplitContainer.Panel2.SuspendLayout();
+            this.mainSplitContainer.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // mainMenuStrip
+            // 
+            this.mainMenuStrip.Items.AddRange(new ToolStripItem[] {
+            this.fileToolStripMenuItem});
+            this.mainMenuStrip.Location = new Point(0, 0);
+            this.mainMenuStrip.Name = "mainMenuStrip";
+            this.mainMenuStrip.Size = new Size(1000, 24);
+            this.mainMenuStrip.TabIndex = 0;
+            this.mainMenuStrip.Text = "mainMenuStrip";
+            // 
+            // fileToolStripMenuItem
+            // 
+            this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+            this.exitToolStripMenuItem});
+            this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
+            this.fileToolStripMenuItem.Size = new Size(37, 20);
+            this.fileToolStripMenuItem.Text = "&File";
+            // 
+            // exitToolStripMenuItem
+            // 
+            this.exitToolStripMenuItem.Name = "exitToolStripMenuItem";
+            this.exitToolStripMenuItem.Size = new Size(92, 22);
+            this.exitToolStripMenuItem.Text = "E&xit";
+            this.exitToolStripMenuItem.Click += new EventHandler(this.exitToolStripMenuItem_Click);
+            // 
+            // mainSplitContainer
+            // 
+            this.mainSplitContainer.Dock = DockStyle.Fill;
+            this.mainSplitContainer.Location = new Point(0, 24);
+            this.mainSplitContainer.Name = "mainSplitContainer";
+            // 
+            // mainSplitContainer.Panel1
+            // 
+            this.mainSplitContainer.Panel1.Controls.Add(this.deviceListView);
+            // 
+            // mainSplitContainer.Panel2
+            // 
+            this.mainSplitContainer.Panel2.Controls.Add(this.configurationPanel);
+            this.mainSplitContainer.Size = new Size(1000, 626);
+            this.mainSplitContainer.SplitterDistance = 315;
+            this.mainSplitContainer.TabIndex = 1;
+            // 
+            // deviceListView
+            // 
+            this.deviceListView.Columns.AddRange(new ColumnHeader[] {
+            this.typeColumnHeader,
+            this.nameColumnHeader,
+            this.ipAddressColumnHeader,
+            this.firmwareColumnHeader});
+            this.deviceListView.Dock = DockStyle.Fill;
+            this.deviceListView.FullRowSelect = true;
+            this.deviceListView.HideSelection = false;
+            this.deviceListView.Location = new Point(0, 0);
+            this.deviceListView.Name = "deviceListView";
+            this.deviceListView.Size = new Size(315, 626);
+            this.deviceListView.TabIndex = 0;
+            this.deviceListView.UseCompatibleStateImageBehavior = false;
+            this.deviceListView.View = View.Details;
+            this.deviceListView.ColumnClick += new ColumnClickEventHandler(this.deviceListView_ColumnClick);
+            this.deviceListView.SelectedIndexChanged += new EventHandler(this.deviceListView_SelectedIndexChanged);
+            // 
+            // typeColumnHeader
+            // 
+            this.typeColumnHeader.Text = "Type";
+            this.typeColumnHeader.Width = 70;
+            // 
+            // nameColumnHeader
+            // 
+            this.nameColumnHeader.Text = "Name";
+            this.nameColumnHeader.Width = 85;
+            // 
+            // ipAddressColumnHeader
+            // 
+            this.ipAddressColumnHeader.Text = "IP Address";
+            this.ipAddressColumnHeader.Width = 90;
+            // 
+            // firmwareColumnHeader
+            // 
+            this.firmwareColumnHeader.Text = "Firmware";
+            this.firmwareColumnHeader.Width = 65;
+            // 
+            // configurationPanel
+            // 
+            this.configurationPanel.Dock = DockStyle.Fill;
+            this.configurationPanel.Location = new Point(0, 0);
+            this.configurationPanel.Name = "configurationPanel";
+            this.configurationPanel.Size = new Size(681, 626);
+            this.configurationPanel.TabIndex = 0;
+            // 
+            // Main
+            // 
+            this.AutoScaleDimensions = new SizeF(6F, 13F);
+            this.AutoScaleMode = AutoScaleMode.Font;
+            this.ClientSize = new Size(1000, 650);
+            this.Controls.Add(this.mainSplitContainer);
+            this.Controls.Add(this.mainMenuStrip);
+            this.MainMenuStrip = this.mainMenuStrip;
+            this.Name = "Main";
+            this.Text = "System Manager";
+            this.mainMenuStrip.ResumeLayout(false);
+            this.mainMenuStrip.PerformLayout();
+            this.mainSplitContainer.Panel1.ResumeLayout(false);
+            this.mainSplitContainer.Panel2.ResumeLayout(false);
+            this.mainSplitContainer.ResumeLayout(false);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
