@@ -1,4 +1,5 @@
 using System;
+using Cyvavex.CAS.Common.Utilities;
 
 namespace System_Manager
 {

@@ -17,6 +17,8 @@ namespace System_Manager
 
         public static ushort GetUShort(byte[] source, int offset) { return Converter.GetUShort(source, offset); }
         public static void SetUShort(byte[] destination, int offset, ushort value) { Converter.SetUShort(destination, offset, value); }
+        public static ushort GetUShort(byte[] source, int offset, ushort mask, ushort shift) { return Converter.GetUShort(source, offset, mask, shift); }
+        public static void SetUShort(byte[] destination, int offset, ushort value, ushort mask, ushort shift) { Converter.SetUShort(destination, offset, value, mask, shift); }
         public static short GetShort(byte[] source, int offset) { return Converter.GetShort(source, offset); }
         public static void SetShort(byte[] destination, int offset, short value) { Converter.SetShort(destination, offset, value); }
         public static uint GetUInt(byte[] source, int offset) { return Converter.GetUInt(source, offset); }
