@@ -13,6 +13,7 @@ namespace System_Manager
 
 		private TableDeviceTabPagesGUI	_configurationPages;
 		private TableDeviceAccountPermissions		_permissions;
+		private String						_productVersion;
 
 		#endregion
 
@@ -55,6 +56,18 @@ namespace System_Manager
 			return null;
 		}
 
+
+		#endregion
+		//-------------------------------------------------------------------------------------------------
+
+		#region Properties
+
+		/// <summary> The product version named on the first line of a .kft file, after the device name. </summary>
+		public String ProductVersion
+		{
+			get { return _productVersion; }
+			set { _productVersion = value; }
+		}
 
 		#endregion
 		//-------------------------------------------------------------------------------------------------

@@ -36,7 +36,16 @@ namespace System_Manager
 
         public DataTable GenerateDataTable()
         {
-            return new DataTable();
+            DataTable table = new DataTable(XMLDataTableName);
+            table.Columns.Add("Index", typeof(ushort));
+            table.Columns.Add("Zone", typeof(ushort));
+            table.Columns.Add("Channel", typeof(ushort));
+            table.Columns.Add("Channel Alias", typeof(string));
+            foreach (FrequencyTableDeviceRow row in _frequencyTable)
+            {
+                table.Rows.Add(row.Index, row.Zone, row.Channel, row.ChannelAlias);
+            }
+            return table;
         }
     }
 }

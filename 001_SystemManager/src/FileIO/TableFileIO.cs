@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.IO;
 
 
-namespace System_Manager.FileIO
+namespace System_Manager
 {
     public class TableFileIO
     {
