@@ -1,6 +1,6 @@
 namespace System_Manager
 {
-	internal class ADHB4NetworkBasicSetup : DeviceNetworkBasicSetup
+	internal class ADHB4NetworkBasicSetup : NetworkInterfaceSetup
 	{
 		public ADHB4NetworkBasicSetup(ADHB4SerializedNetworkSetup setup)
 		{

@@ -6,7 +6,7 @@ namespace System_Manager.ADHB4Gen2Device.Network
     /// <summary>
     /// Software interface for configuring device network settings (including interface and system manager settings)
     /// </summary>
-    public class ADHB4Gen2NetworkSetup : Device.DeviceNetworkSetup
+    public class ADHB4Gen2NetworkSetup : DeviceNetworkSetup
     {
         internal ADHB4Gen2NetworkInterfaceSetup Interface
         {
@@ -34,7 +34,7 @@ namespace System_Manager.ADHB4Gen2Device.Network
             IPv6 = new IPv6Setup(setup);
         }
 
-        public override void Copy(Device.DeviceNetworkSetup ns)
+        public override void Copy(DeviceNetworkSetup ns)
         {
             // The cast throws if ns is another DeviceNetworkSetup type. Each part copies into the
             // existing objects, which keep their identity.

@@ -1,0 +1,48 @@
+using System.ComponentModel;
+using System_Manager.ADHB4Gen2Device.Network;
+
+namespace System_Manager
+{
+    /// <summary>
+    /// The configuration parameters of the ADHB4 Gen 2, read through to its serialized settings.
+    /// </summary>
+    [TypeConverter(typeof(SubheadingObjectConverter))]
+    public class ADHB4Gen2Parameters : XMLDeviceParameters
+    {
+        private ADHB4Gen2SerializedSettings _serializedSettings;
+
+        /// <summary>
+        /// Constructor. The sections below keep the settings object, so edits made through them
+        /// are what the device serializes next.
+        /// </summary>
+        public ADHB4Gen2Parameters(ADHB4Gen2SerializedSettings serializedSettings)
+        {
+            _serializedSettings = serializedSettings;
+
+            _permanent = new ADHB4Gen2PermanentParameters(serializedSettings);
+
+            _account = new ADHB4Gen2AccountSetup(serializedSettings);
+
+            _network = new ADHB4Gen2NetworkSetup(serializedSettings.Network);
+        }
+
+        /// <summary>
+        /// Checksum of the firmware, as the device reported it
+        /// </summary>
+        public override string Checksum
+        {
+            get { return _serializedSettings.Miscellaneous.FirmwareChecksum; }
+        }
+
+        public override string ConsoleName
+        {
+            get { return _serializedSettings.Miscellaneous.ConsoleName; }
+            set { _serializedSettings.Miscellaneous.ConsoleName = value; }
+        }
+
+        public override string FirmwareVersion
+        {
+            get { return _serializedSettings.Miscellaneous.FirmwareVersion; }
+        }
+    }
+}
