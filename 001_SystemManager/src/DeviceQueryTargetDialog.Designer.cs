@@ -313,7 +313,7 @@ namespace System_Manager
             this.manualIPTextBox.Size = new System.Drawing.Size(128, 22);
             this.manualIPTextBox.TabIndex = 0;
             this.manualIPTextBox.ToolTipText = "";
-            this.manualIPTextBox.Value = ((System.Net.IPAddress)(resources.GetObject("manualIPTextBox.Value")));
+            this.manualIPTextBox.Value = System.Net.IPAddress.Parse("0.0.0.0");
             // 
             // DeviceQueryTargetDialog
             // 

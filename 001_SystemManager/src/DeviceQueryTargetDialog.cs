@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Net;
 
-using Vocoders.Drivers;
-
 namespace System_Manager
 {
     public partial class DeviceQueryTargetDialog : Form

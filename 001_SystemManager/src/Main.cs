@@ -9,7 +9,7 @@ namespace System_Manager
     /// Main window: the device list on the left, the selected device's configuration pages on the
     /// right.
     /// </summary>
-    public class Main : Form
+    public partial class Main : Form
     {
         private IContainer components = null;
         private MenuStrip mainMenuStrip;
@@ -27,6 +27,7 @@ namespace System_Manager
         {
             InitializeComponent();
             deviceListView.ListViewItemSorter = new ListViewItemSorter();
+            InitializeDeviceMenu();
         }
 
         public ListView DeviceListView
@@ -34,7 +35,7 @@ namespace System_Manager
             get { return deviceListView; }
         }
 
-        public void AddDevice(ConfigurableDevice device)
+        public void AddDevice(Device device)
         {
             ListViewItem item = new ListViewItem(GeneralUtility.GetDescription(device.DeviceType));
             item.SubItems.Add(device.Name);
