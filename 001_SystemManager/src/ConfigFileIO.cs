@@ -15,9 +15,7 @@ namespace System_Manager
         {
             try
             {
-                // Takes the first three characters as the drive root, so the path must start like
-                // "C:\".
-                DriveInfo saveDrive = new DriveInfo(filename.Substring(0, 3));
+                DriveInfo saveDrive = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(filename)));
                 // Refuses to save when fewer than 65184 bytes are free on that drive.
                 if (saveDrive.AvailableFreeSpace < 65184)
                 {
@@ -129,7 +127,7 @@ namespace System_Manager
                 // setup cast to the binary form.
                 if (theDevice.IsNextGenerationDevice == true)
                 {
-                    theDevice.IPAddress = theDevice.Configuration.Network.BasicOptions.IPAddress;
+                    theDevice.IPAddress = theDevice.Configuration.Network.DeviceConfigIP;
                 }
                 else
                 {

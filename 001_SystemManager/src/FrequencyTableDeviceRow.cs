@@ -67,7 +67,11 @@ namespace System_Manager
 
         public void RetrieveFromXMLParameterRow(DataRow row)
         {
-            
+            _index = Convert.ToUInt16(row["Index"]);
+            _zone = Convert.ToUInt16(row["Zone"]);
+            _channel = Convert.ToUInt16(row["Channel"]);
+            _channelAlias = Convert.ToString(row["Channel Alias"]);
+            _writeEntry = (_zone == 1);
         }
 
         public Boolean WriteEntry
