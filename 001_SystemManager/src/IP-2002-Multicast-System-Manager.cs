@@ -76,41 +76,6 @@ namespace System_Manager
 		#endregion
 	}
 
-	[TypeConverter(typeof(SubheadingObjectConverter))]
-	public class IP2002NetworkLocalConsoleSetup : DeviceNetworkLocalConsoleSetup
-	{
-		public IP2002NetworkLocalConsoleSetup(ConfigHandler inData) : base(inData){}
-
-		protected override UInt16 NumberOfLocalEntries
-		{
-			// The local console list at 2708 holds 15 entries.
-			get{return 15;}
-		}
-
-		protected override UInt16 LocalConsoleListStartAddress
-		{
-			get{return 2708;}
-		}
-	}
-
-	[TypeConverter(typeof(SubheadingObjectConverter))]
-	public class IP2002NetworkPacketsSetup : DeviceNetworkPacketsSetup
-	{
-		public IP2002NetworkPacketsSetup(ConfigHandler inData) : base(inData){}
-
-		#region Accessors
-		public override UInt16 PacketDelayBeforePlaybackAddress
-		{
-			get{return 2768;}
-		}
-
-		public override UInt16 QosInfoAddress
-		{
-			get{return 2795;}
-		}
-		#endregion
-	}
-
 	public class IP2002PagingDirectoryEntry : DevicePagingDirectoryEntry
 	{
 		public IP2002PagingDirectoryEntry(int number,ConfigHandler inData, DevicePagingSetup  setup) : base(number,inData,setup){}

@@ -12,6 +12,14 @@ namespace System_Manager
         protected ConfigHandler config;
         private BinaryNetworkInterfaceSetup basic;
 
+        /// <summary>
+        /// The packets, SNTP and local console sections of the families that have them; the
+        /// family's network setup creates them, and they stay null for the others.
+        /// </summary>
+        protected DeviceNetworkPacketsSetup packets;
+        protected DeviceNetworkSNTPSetup sntp;
+        protected DeviceNetworkLocalConsoleSetup local;
+
         public BinaryDeviceNetworkSetup(ConfigHandler inConfig)
         {
             config = inConfig;
@@ -28,9 +36,32 @@ namespace System_Manager
             get { return basic.IPAddress; }
         }
 
+        public DeviceNetworkPacketsSetup Packets
+        {
+            get { return packets; }
+        }
+
+        public DeviceNetworkLocalConsoleSetup LocalConsole
+        {
+            get { return local; }
+        }
+
+        /// <summary>
+        /// Copies the basic options, and the packets and local console sections where this family
+        /// has them; a family with SNTP copies that itself.
+        /// </summary>
         public override void Copy(DeviceNetworkSetup np)
         {
-            basic.Copy(((BinaryDeviceNetworkSetup)np).basic);
+            BinaryDeviceNetworkSetup source = (BinaryDeviceNetworkSetup)np;
+            basic.Copy(source.basic);
+            if (packets != null)
+            {
+                packets.Copy(source.packets);
+            }
+            if (local != null)
+            {
+                local.Copy(source.local);
+            }
         }
     }
 

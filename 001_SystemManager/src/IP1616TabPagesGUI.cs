@@ -1,0 +1,160 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Resources;
+using System.Windows.Forms;
+
+
+
+
+namespace System_Manager
+{
+    /// <summary>
+    /// This class contains all of the tab pages
+    /// </summary>
+    public class IP1616TabPagesGUI : System.Windows.Forms.UserControl
+    {
+        /// <summary>
+        /// Nothing assigns this, so Dispose only reaches the base.
+        /// </summary>
+        private System.ComponentModel.IContainer components = null;
+        private System.Windows.Forms.TabControl configViewerTabControl;
+        private System.Windows.Forms.TabPage generalTabPage; // tab containing name & firmware version parameters
+        private DeviceGeneralGUIPage general; // general page
+
+
+        /// <summary>
+        /// Class constructor
+        /// </summary>
+        public IP1616TabPagesGUI()
+        {
+            // This creates the General page, which GeneralPage and DeviceNameChanged rely on, so
+            // neither is usable before construction.
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Gets the main TabControl
+        /// </summary>
+        public TabControl ConfigTabControl
+        {
+            get { return this.configViewerTabControl; }
+        }
+
+        public void InitializeAll(IP1616Parameters inConfig)
+        {
+            // Only the General page receives the configuration. ResumeLayout(false) does not force
+            // an immediate layout pass.
+            SuspendLayout();
+
+            //
+            // Initialize all the parameters to be displayed/stored
+            //
+
+            general.AssociatedData = inConfig;
+
+            ResumeLayout(false);
+        }
+
+        public void RefreshAll()
+        {
+            this.general.RefreshAll();
+        }
+
+
+        /// <summary>
+        /// Exposes the DeviceGeneralGUIPage for setting the source name parameter
+        /// </summary>
+        public DeviceGeneralGUIPage GeneralPage { get { return this.general; } }
+
+
+        /// <summary>
+        /// Raised when the device name is changed
+        /// </summary>
+        public event DeviceGeneralGUIPage.DeviceNameChangedEventHandler DeviceNameChanged
+        {
+            // Handlers attach directly to the General page, so removing one through this event
+            // removes it from that page.
+            add
+            {
+                this.general.DeviceNameChanged += value;
+            }
+            remove
+            {
+                this.general.DeviceNameChanged -= value;
+            }
+        }
+
+        #region GenericComponents
+
+        /// <summary>
+        /// Clean up any resources being used.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+		#region Component Designer generated code
+		/// <summary> 
+		/// Required method for Designer support - do not modify 
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+            this.configViewerTabControl = new System.Windows.Forms.TabControl();
+            this.generalTabPage = new System.Windows.Forms.TabPage();
+            this.general = new System_Manager.DeviceGeneralGUIPage();
+
+            this.configViewerTabControl.SuspendLayout();
+            this.generalTabPage.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // configViewerTabControl
+            // 
+            this.configViewerTabControl.Controls.Add(this.generalTabPage);
+            this.configViewerTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.configViewerTabControl.Location = new System.Drawing.Point(0, 0);
+            this.configViewerTabControl.Margin = new System.Windows.Forms.Padding(3, 0, 3, 3);
+            this.configViewerTabControl.Name = "configViewerTabControl";
+            this.configViewerTabControl.SelectedIndex = 0;
+            this.configViewerTabControl.Size = new System.Drawing.Size(675, 550);
+            this.configViewerTabControl.TabIndex = 3;
+            // 
+            // General Tab Page
+            // 
+            this.generalTabPage.AutoScroll = true;
+            this.generalTabPage.Controls.Add(this.general);
+            this.generalTabPage.Location = new System.Drawing.Point(4, 22);
+            this.generalTabPage.Name = "generalTabPage";
+            this.generalTabPage.Padding = new System.Windows.Forms.Padding(3);
+            this.generalTabPage.Size = new System.Drawing.Size(667, 524);
+            this.generalTabPage.TabIndex = 0;
+            this.generalTabPage.Text = "General";
+            this.generalTabPage.UseVisualStyleBackColor = true;
+            // 
+            // general
+            // 
+            this.general.Location = new System.Drawing.Point(78, 20);
+            this.general.Name = "general";
+            this.general.Size = new System.Drawing.Size(510, 342);
+            this.general.TabIndex = 0;
+            // 
+            // IP1616TabPagesGUI
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.Controls.Add(this.configViewerTabControl);
+            this.Name = "IP1616TabPagesGUI";
+            this.Size = new System.Drawing.Size(675, 550);
+            this.configViewerTabControl.ResumeLayout(false);
+            this.generalTabPage.ResumeLayout(false);
+            this.ResumeLayout(false);
+		}
+		#endregion
+		#endregion
+	}
+}
