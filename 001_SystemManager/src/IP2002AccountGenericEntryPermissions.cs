@@ -3,8 +3,7 @@ using System.ComponentModel;
 namespace System_Manager
 {
     /// <summary>
-    /// The permissions of an IP-2002 account (the members that IP2002AccountAdminEntryPermissions
-    /// and IP2002AccountUserEntryPermissions override).
+    /// The permissions of an IP2002 account: which setup pages it may change.
     /// </summary>
     [TypeConverter(typeof(SubheadingObjectConverter))]
     public abstract class IP2002AccountGenericEntryPermissions
