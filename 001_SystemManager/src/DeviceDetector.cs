@@ -262,7 +262,6 @@ namespace System_Manager
                     return new NetworkRecorder();
                 case Device.Type.Table:
                     return new TableDevice();
-#if ALL_FAMILIES
                 // The device families that are written on other branches.
                 case Device.Type.C6200:
                     return new C6200();
@@ -278,7 +277,6 @@ namespace System_Manager
                     return new ADHB4Gen2();
                 case Device.Type.IP224:
                     return new IP224();
-#endif
                 default:
                     return null;
             }

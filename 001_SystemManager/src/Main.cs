@@ -14,6 +14,9 @@ namespace System_Manager
         private IContainer components = null;
         private MenuStrip mainMenuStrip;
         private ToolStripMenuItem fileToolStripMenuItem;
+        private ToolStripMenuItem openToolStripMenuItem;
+        private ToolStripMenuItem saveAsToolStripMenuItem;
+        private ToolStripMenuItem importTableToolStripMenuItem;
         private ToolStripMenuItem exitToolStripMenuItem;
         private SplitContainer mainSplitContainer;
         private ListView deviceListView;
@@ -89,6 +92,101 @@ namespace System_Manager
             }
         }
 
+        /// <summary>
+        /// Opens a configuration file, adds its device to the list and shows its pages with the
+        /// permissions of the administrator account. Returns null when the file is refused.
+        /// </summary>
+        public ConfigurableDevice OpenConfigurationFile(string path)
+        {
+            ConfigurableDevice device = ConfigFileIO.LoadDataFromFile(path);
+            if (device != null)
+            {
+                device.InitializeGUI(FilePermissions(device.DeviceType));
+                AddDevice(device);
+            }
+            return device;
+        }
+
+        /// <summary>
+        /// A file carries no login, so its pages are shown as the administrator sees them.
+        /// </summary>
+        private static DeviceAccountPermissions FilePermissions(Device.Type type)
+        {
+            switch (type)
+            {
+                case Device.Type.C6200: return new C6200AccountPermissions("admin", "", true);
+                case Device.Type.IP223: return new IP223AccountPermissions("admin", "", true);
+                case Device.Type.IP2002: return new IP2002AccountPermissions("admin", "", true);
+                case Device.Type.IP1616: return new IP1616AccountPermissions("admin", "", true);
+                case Device.Type.NEO10: return new NEO10AccountPermissions("admin", "", true);
+                case Device.Type.ADHB4: return new ADHB4AccountPermissions("admin", "", true);
+                case Device.Type.ADHB4Gen2: return new ADHB4Gen2AccountPermissions("admin", "", true);
+                case Device.Type.IP224: return new IP224AccountPermissions("admin", "", true);
+                default: return new TableDeviceAccountPermissions();
+            }
+        }
+
+        private ConfigurableDevice SelectedDevice
+        {
+            get { return deviceListView.SelectedItems.Count == 1 ? deviceListView.SelectedItems[0].Tag as ConfigurableDevice : null; }
+        }
+
+        private void openToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "Configuration files (*.*)|*.*|Frequency tables (*.kft)|*.kft";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                OpenConfigurationFile(dialog.FileName);
+            }
+        }
+
+        /// <summary>
+        /// Saves the selected device's configuration; a frequency table is exported to CSV or XML.
+        /// </summary>
+        private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            ConfigurableDevice device = SelectedDevice;
+            if (device == null)
+            {
+                MessageBox.Show("Select a device first.", "Save As", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            SaveFileDialog dialog = new SaveFileDialog();
+            dialog.Filter = device is TableDevice ? "CSV files (*.csv)|*.csv|XML files (*.xml)|*.xml" : "Configuration files (*.*)|*.*";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                if (device is TableDevice)
+                {
+                    TableFileIO.SaveDataToFile(((TableParameters)device.Configuration).FrequencyTable, dialog.FileName);
+                }
+                else
+                {
+                    ConfigFileIO.SaveBinaryDataToFile(dialog.FileName, device);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Reads the rows of a CSV or XML file into the selected frequency table.
+        /// </summary>
+        private void importTableToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            TableDevice table = SelectedDevice as TableDevice;
+            if (table == null)
+            {
+                MessageBox.Show("Select a frequency table first.", "Import Table", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Filter = "CSV files (*.csv)|*.csv|XML files (*.xml)|*.xml";
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+            {
+                TableFileIO.LoadDataFromFile(((TableParameters)table.Configuration).FrequencyTable, dialog.FileName);
+                table.RefreshGUI();
+            }
+        }
+
         private void exitToolStripMenuItem_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -107,6 +205,9 @@ namespace System_Manager
         {
             this.mainMenuStrip = new MenuStrip();
             this.fileToolStripMenuItem = new ToolStripMenuItem();
+            this.openToolStripMenuItem = new ToolStripMenuItem();
+            this.saveAsToolStripMenuItem = new ToolStripMenuItem();
+            this.importTableToolStripMenuItem = new ToolStripMenuItem();
             this.exitToolStripMenuItem = new ToolStripMenuItem();
             this.mainSplitContainer = new SplitContainer();
             this.deviceListView = new ListView();
@@ -134,10 +235,32 @@ namespace System_Manager
             // fileToolStripMenuItem
             // 
             this.fileToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+            this.openToolStripMenuItem,
+            this.saveAsToolStripMenuItem,
+            this.importTableToolStripMenuItem,
             this.exitToolStripMenuItem});
             this.fileToolStripMenuItem.Name = "fileToolStripMenuItem";
             this.fileToolStripMenuItem.Size = new Size(37, 20);
             this.fileToolStripMenuItem.Text = "&File";
+            // 
+            // openToolStripMenuItem
+            // 
+            this.openToolStripMenuItem.Name = "openToolStripMenuItem";
+            this.openToolStripMenuItem.ShortcutKeys = Keys.Control | Keys.O;
+            this.openToolStripMenuItem.Text = "&Open...";
+            this.openToolStripMenuItem.Click += new EventHandler(this.openToolStripMenuItem_Click);
+            // 
+            // saveAsToolStripMenuItem
+            // 
+            this.saveAsToolStripMenuItem.Name = "saveAsToolStripMenuItem";
+            this.saveAsToolStripMenuItem.Text = "Save &As...";
+            this.saveAsToolStripMenuItem.Click += new EventHandler(this.saveAsToolStripMenuItem_Click);
+            // 
+            // importTableToolStripMenuItem
+            // 
+            this.importTableToolStripMenuItem.Name = "importTableToolStripMenuItem";
+            this.importTableToolStripMenuItem.Text = "&Import Table...";
+            this.importTableToolStripMenuItem.Click += new EventHandler(this.importTableToolStripMenuItem_Click);
             // 
             // exitToolStripMenuItem
             // 
