@@ -1,147 +1,16 @@
-using System.Windows.Forms;
-
 namespace System_Manager
 {
     /// <summary>
     /// This class contains all of the ADHB4Gen2 tab pages
     /// </summary>
-    public class ADHB4Gen2TabPagesGUI : System.Windows.Forms.UserControl
+    public class ADHB4Gen2TabPagesGUI : DeviceTabPagesGUI
     {
-        private System.ComponentModel.IContainer components = null;
-        private System.Windows.Forms.TabControl configViewerTabControl;
-        private System.Windows.Forms.TabPage generalTabPage; // tab containing name & firmware version parameters
-        private DeviceGeneralGUIPage general; // general page
-
-
-        /// <summary>
-        /// Class constructor
-        /// </summary>
-        public ADHB4Gen2TabPagesGUI()
-        {
-            InitializeComponent();
-        }
-
-        /// <summary>
-        /// Gets the main TabControl
-        /// </summary>
-        public TabControl ConfigTabControl
-        {
-            get { return this.configViewerTabControl; }
-        }
-
         /// <summary>
         /// Only the General page is shown so far, and it does not depend on the permissions.
         /// </summary>
         public void InitializeAll(ADHB4Gen2Parameters inConfig, ADHB4Gen2AccountPermissions permissions)
         {
-            SuspendLayout();
-
-            //
-            // Initialize all the parameters to be displayed/stored
-            //
-
-            general.AssociatedData = inConfig;
-
-            ResumeLayout(false);
+            InitializeAll(inConfig);
         }
-
-        public void RefreshAll()
-        {
-            this.general.RefreshAll();
-        }
-
-
-        /// <summary>
-        /// Exposes the DeviceGeneralGUIPage for setting the source name parameter
-        /// </summary>
-        public DeviceGeneralGUIPage GeneralPage { get { return this.general; } }
-
-
-        /// <summary>
-        /// Raised when the device name is changed
-        /// </summary>
-        public event DeviceGeneralGUIPage.DeviceNameChangedEventHandler DeviceNameChanged
-        {
-            add
-            {
-                this.general.DeviceNameChanged += value;
-            }
-            remove
-            {
-                this.general.DeviceNameChanged -= value;
-            }
-        }
-
-        #region GenericComponents
-
-        /// <summary>
-        /// Clean up any resources being used.
-        /// </summary>
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
-        }
-		#region Component Designer generated code
-		/// <summary> 
-		/// Required method for Designer support - do not modify 
-		/// the contents of this method with the code editor.
-		/// </summary>
-		private void InitializeComponent()
-		{
-            this.configViewerTabControl = new System.Windows.Forms.TabControl();
-            this.generalTabPage = new System.Windows.Forms.TabPage();
-            this.general = new System_Manager.DeviceGeneralGUIPage();
-
-            this.configViewerTabControl.SuspendLayout();
-            this.generalTabPage.SuspendLayout();
-            this.SuspendLayout();
-            // 
-            // configViewerTabControl
-            // 
-            this.configViewerTabControl.Controls.Add(this.generalTabPage);
-            this.configViewerTabControl.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.configViewerTabControl.Location = new System.Drawing.Point(0, 0);
-            this.configViewerTabControl.Margin = new System.Windows.Forms.Padding(3, 0, 3, 3);
-            this.configViewerTabControl.Name = "configViewerTabControl";
-            this.configViewerTabControl.SelectedIndex = 0;
-            this.configViewerTabControl.Size = new System.Drawing.Size(675, 550);
-            this.configViewerTabControl.TabIndex = 3;
-            // 
-            // General Tab Page
-            // 
-            this.generalTabPage.AutoScroll = true;
-            this.generalTabPage.Controls.Add(this.general);
-            this.generalTabPage.Location = new System.Drawing.Point(4, 22);
-            this.generalTabPage.Name = "generalTabPage";
-            this.generalTabPage.Padding = new System.Windows.Forms.Padding(3);
-            this.generalTabPage.Size = new System.Drawing.Size(667, 524);
-            this.generalTabPage.TabIndex = 0;
-            this.generalTabPage.Text = "General";
-            this.generalTabPage.UseVisualStyleBackColor = true;
-            // 
-            // general
-            // 
-            this.general.Location = new System.Drawing.Point(78, 20);
-            this.general.Name = "general";
-            this.general.Size = new System.Drawing.Size(510, 342);
-            this.general.TabIndex = 0;
-            // 
-            // ADHB4Gen2TabPagesGUI
-            // 
-            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.Controls.Add(this.configViewerTabControl);
-            this.Name = "ADHB4Gen2TabPagesGUI";
-            this.Size = new System.Drawing.Size(675, 550);
-            this.configViewerTabControl.ResumeLayout(false);
-            this.generalTabPage.ResumeLayout(false);
-            this.ResumeLayout(false);
-		}
-		#endregion
-		#endregion
-	}
+    }
 }

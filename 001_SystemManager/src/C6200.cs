@@ -11,7 +11,7 @@ namespace System_Manager
         /// <summary>
         /// GUI for the various tab pages
         /// </summary>
-        private C6200TabPagesGUI _configTabPages;
+        private DeviceTabPagesGUI _configTabPages;
 
         /// <summary>
         /// The permissions of the current login
@@ -22,7 +22,7 @@ namespace System_Manager
         {
             _deviceType = Device.Type.C6200;
 
-            _configTabPages = new C6200TabPagesGUI();
+            _configTabPages = new DeviceTabPagesGUI();
         }
 
         //

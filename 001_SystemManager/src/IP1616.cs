@@ -11,7 +11,7 @@ namespace System_Manager
         /// <summary>
         /// GUI for the various tab pages
         /// </summary>
-        private IP1616TabPagesGUI _configTabPages;
+        private DeviceTabPagesGUI _configTabPages;
 
         /// <summary>
         /// The permissions of the current login
@@ -22,7 +22,7 @@ namespace System_Manager
         {
             _deviceType = Device.Type.IP1616;
 
-            _configTabPages = new IP1616TabPagesGUI();
+            _configTabPages = new DeviceTabPagesGUI();
         }
 
         public override void LoadConfiguration(byte[] rawConfiguration)

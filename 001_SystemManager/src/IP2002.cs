@@ -11,7 +11,7 @@ namespace System_Manager
         /// <summary>
         /// GUI for the various tab pages
         /// </summary>
-        private IP2002TabPagesGUI _configTabPages;
+        private DeviceTabPagesGUI _configTabPages;
 
         /// <summary>
         /// The permissions of the current login
@@ -22,7 +22,7 @@ namespace System_Manager
         {
             _deviceType = Device.Type.IP2002;
 
-            _configTabPages = new IP2002TabPagesGUI();
+            _configTabPages = new DeviceTabPagesGUI();
         }
 
         public override void LoadConfiguration(byte[] rawConfiguration)

@@ -11,7 +11,7 @@ namespace System_Manager
         /// <summary>
         /// GUI for the various tab pages
         /// </summary>
-        private IP223TabPagesGUI _configTabPages;
+        private DeviceTabPagesGUI _configTabPages;
 
         /// <summary>
         /// The permissions of the current login
@@ -22,7 +22,7 @@ namespace System_Manager
         {
             _deviceType = Device.Type.IP223;
 
-            _configTabPages = new IP223TabPagesGUI();
+            _configTabPages = new DeviceTabPagesGUI();
         }
 
         //

@@ -10,9 +10,9 @@ using System.Windows.Forms;
 namespace System_Manager
 {
     /// <summary>
-    /// This class contains all of the tab pages
+    /// The tab pages of a device whose only page so far is the General page
     /// </summary>
-    public class IP1616TabPagesGUI : System.Windows.Forms.UserControl
+    public class DeviceTabPagesGUI : System.Windows.Forms.UserControl
     {
         /// <summary>
         /// Nothing assigns this, so Dispose only reaches the base.
@@ -26,7 +26,7 @@ namespace System_Manager
         /// <summary>
         /// Class constructor
         /// </summary>
-        public IP1616TabPagesGUI()
+        public DeviceTabPagesGUI()
         {
             // This creates the General page, which GeneralPage and DeviceNameChanged rely on, so
             // neither is usable before construction.
@@ -41,7 +41,7 @@ namespace System_Manager
             get { return this.configViewerTabControl; }
         }
 
-        public void InitializeAll(IP1616Parameters inConfig)
+        public void InitializeAll(DeviceParameters inConfig)
         {
             // Only the General page receives the configuration. ResumeLayout(false) does not force
             // an immediate layout pass.
@@ -143,12 +143,12 @@ namespace System_Manager
             this.general.Size = new System.Drawing.Size(510, 342);
             this.general.TabIndex = 0;
             // 
-            // IP1616TabPagesGUI
+            // DeviceTabPagesGUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.Controls.Add(this.configViewerTabControl);
-            this.Name = "IP1616TabPagesGUI";
+            this.Name = "DeviceTabPagesGUI";
             this.Size = new System.Drawing.Size(675, 550);
             this.configViewerTabControl.ResumeLayout(false);
             this.generalTabPage.ResumeLayout(false);
