@@ -24,6 +24,15 @@ namespace SystemManager.Tests
     internal sealed class StandIn : IDisposable
     {
         private readonly Process _process;
+        private readonly List<string> _output = new List<string>();
+
+        /// <summary>
+        /// The lines that the stand-in printed after "ready"
+        /// </summary>
+        public string[] Output
+        {
+            get { lock (_output) return _output.ToArray(); }
+        }
 
         public StandIn(params string[] devices)
         {
@@ -50,6 +59,14 @@ namespace SystemManager.Tests
                 Dispose();
                 throw new InvalidOperationException("the stand-in did not start: " + _process.StandardError.ReadToEnd());
             }
+            System.Threading.Tasks.Task.Run(() =>
+            {
+                string line;
+                while ((line = _process.StandardOutput.ReadLine()) != null)
+                {
+                    lock (_output) _output.Add(line);
+                }
+            });
         }
 
         public void Dispose()

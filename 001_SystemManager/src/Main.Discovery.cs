@@ -61,6 +61,7 @@ namespace System_Manager
                 this.telnetToolStripMenuItem});
             this.deviceToolStripMenuItem.DropDownOpening += new EventHandler(this.deviceToolStripMenuItem_DropDownOpening);
             this.mainMenuStrip.Items.Add(this.deviceToolStripMenuItem);
+            InitializeRecordMenu();
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using TSM.Utility;
 
 namespace System_Manager
 {
@@ -22,7 +23,8 @@ namespace System_Manager
             InvalidCredentials = 5,
             PasswordIsDefault = 6,
             DeviceBusy = 7,
-            Success = 8
+            Success = 8,
+            Cancelled = 9
         };
         protected delegate void ShowCredentialsDialogHandler(SimpleCredentialsEntryDialog dialog, Form parentForm);
         public delegate void CancelAllowedChangedEventHandler(bool allowCancel);

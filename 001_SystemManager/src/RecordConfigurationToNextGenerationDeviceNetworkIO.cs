@@ -8,6 +8,8 @@ using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
 using System_Manager.Properties;
+using ChecksumGenerator = Cyvavex.CAS.Common.Utilities.ChecksumGenerator;
+using TSM.Utility;
 
 namespace System_Manager
 {
@@ -17,7 +19,8 @@ namespace System_Manager
         {
 	        operationResult = base.RecordConfigurationToDevice(parameters);
 	        if (operationResult == RecordResult.Cancelled ||
-	            operationResult == RecordResult.NetworkDisconnected)
+	            operationResult == RecordResult.NetworkDisconnected ||
+	            operationResult == RecordResult.DeviceFailedToRespondToPing)
 	        {
 		        return operationResult;
 	        }
@@ -137,9 +140,11 @@ namespace System_Manager
 		    int count = 0;
 		    try
 		    {
+			    // Poll takes microseconds: up to 150 polls of half a second; Mono turns a poll
+			    // shorter than a millisecond into none, and the device never answered in time.
 			    while (waitingForConnection && count < 150)
 			    {
-				    if (socket.Poll(500, SelectMode.SelectRead))
+				    if (socket.Poll(500 * 1000, SelectMode.SelectRead))
 				    {
 					    if (((IPEndPoint)socket.RemoteEndPoint).Address.Equals(parameters.DestinationIP))
 					    {
@@ -351,7 +356,7 @@ namespace System_Manager
 		    SslPolicyErrors err
 		    )
 	    {
-		    SslStream stream = (SslStream)something;
+		    // Mono passes the target host, not the SslStream, as the sender.
 		    return true;
 	    }
     }

@@ -5,6 +5,7 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using System_Manager.Properties;
+using TSM.Utility;
 
 namespace System_Manager
 {
@@ -15,7 +16,8 @@ namespace System_Manager
 		{
 			operationResult = base.RecordConfigurationToDevice(parameters);
 			if (operationResult == RecordResult.Cancelled ||
-				operationResult == RecordResult.NetworkDisconnected)
+				operationResult == RecordResult.NetworkDisconnected ||
+				operationResult == RecordResult.DeviceFailedToRespondToPing)
 			{
 				return operationResult;
 			}
@@ -100,9 +102,11 @@ namespace System_Manager
 			int count = 0;
 			try
 			{
+				// Poll takes microseconds: up to 150 polls of half a second; Mono turns a poll
+				// shorter than a millisecond into none, and the device never answered in time.
 				while (waitingForConnection && count < 150)
 				{
-					if (socket.Poll(500, SelectMode.SelectRead))
+					if (socket.Poll(500 * 1000, SelectMode.SelectRead))
 					{
 						if (((IPEndPoint)socket.RemoteEndPoint).Address.Equals(parameters.DestinationIP))
 						{

@@ -4,11 +4,23 @@
 // on UDP 7635 at that address, replying to the address and port that each query came from. The
 // query and answer layout is the one described in System Manager's DeviceDetector.
 //
-//   mono DeviceStandIn.exe [--seconds N] TYPE:NAME@ADDRESS ...
+// A device of a type whose configuration a device holds (NEO10, C6200, IP223, ADHB4, ADHB4Gen2,
+// IP224) also serves its configuration port, TCP 4245 at its address (see ConfigurationPort):
+// it answers a read with its configuration when the login matches an account of that
+// configuration, and keeps a recorded configuration, so a later read and the discovery answer
+// (name, firmware version) show what was recorded. It starts from a configuration that System
+// Manager's own classes make for its type (see Configurations.Create), or from FILE.
+//
+//   mono DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] TYPE:NAME@ADDRESS[=FILE] ...
 //
 // TYPE is a Device.Type name (NEO10, NetworkRecorder, Table, ...) or a number; any number is
-// announced as given, so a type that System Manager does not know can be played. The program
-// prints one line per device, then "ready", and runs until it is killed or N seconds have passed.
+// announced as given, so a type that System Manager does not know can be played. FILE is a
+// configuration as System Manager saves it, or the configuration alone; NAME then is not used.
+// --login (default admin:admin): a fresh binary image gets PASSWORD for its account USER. The
+// XML configurations hold no passwords: their single account, admin, has PASSWORD. An account
+// with an empty password does not log in. The program prints one line per device, then "ready",
+// one line per configuration port connection, and runs until it is killed or N seconds have
+// passed.
 
 using System;
 using System.Collections.Generic;
@@ -16,6 +28,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
+using Cyvavex.CAS.Common.Messages.Tsm;
 using Cyvavex.CAS.Common.Utilities;
 using System_Manager;
 
@@ -32,21 +45,134 @@ namespace DeviceStandIn
         private const string FirmwareVersion = "1.00";
 
         private readonly byte _type;
-        private readonly string _name;
         private readonly IPAddress _address;
         private readonly UdpClient _socket;
+        private readonly string _userName;
+        private readonly string _password;
+        private readonly object _lock = new object();
+        private string _name;
+        private string _firmwareVersion = FirmwareVersion;
+        private byte[] _configuration;
+        private bool _binary;
 
-        public PlayedDevice(byte type, string name, IPAddress address)
+        /// <summary>
+        /// configuration: the device's configuration, null to make one of its type; a type
+        /// without one plays discovery only.
+        /// </summary>
+        public PlayedDevice(byte type, string name, IPAddress address, string userName, string password, byte[] configuration)
         {
             _type = type;
             _name = name;
             _address = address;
+            _userName = userName;
+            _password = password;
+            if (configuration == null)
+                configuration = Configurations.Create(Type, name, address, userName, password);
+            if (configuration != null && !Keep(configuration, true))
+                throw new ArgumentException("not a " + Type + " configuration: " + name);
             _socket = new UdpClient(new IPEndPoint(address, DiscoveryPort));
+        }
+
+        public Device.Type Type
+        {
+            get { return (Device.Type)_type; }
+        }
+
+        /// <summary>
+        /// The configuration is a binary image (an old device); false for XML or none
+        /// </summary>
+        public bool Binary
+        {
+            get { lock (_lock) return _binary; }
+        }
+
+        public IPAddress Address
+        {
+            get { return _address; }
+        }
+
+        public string Name
+        {
+            get { lock (_lock) return _name; }
+        }
+
+        /// <summary>
+        /// The configuration kept; null for a type without one
+        /// </summary>
+        public byte[] Configuration
+        {
+            get { lock (_lock) return _configuration; }
+        }
+
+        /// <summary>
+        /// Keeps configuration when the family's classes read it; its name and firmware version
+        /// become those of the discovery answer. An XML configuration recorded without its
+        /// critical information takes what it leaves out from the one kept before.
+        /// </summary>
+        public bool Keep(byte[] configuration, bool withCriticalInformation)
+        {
+            lock (_lock)
+            {
+                try
+                {
+                    DeviceParameters parameters = Configurations.Read(Type, configuration);
+                    if (!withCriticalInformation && !(parameters is BinaryDeviceParameters) && _configuration != null)
+                    {
+                        configuration = Configurations.KeepLeftOut(_configuration, configuration);
+                        parameters = Configurations.Read(Type, configuration);
+                    }
+                    _name = parameters.ConsoleName ?? "";
+                    _firmwareVersion = parameters.FirmwareVersion ?? "";
+                    _binary = parameters is BinaryDeviceParameters;
+                    _configuration = configuration;
+                    return true;
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(_name + ": not a " + Type + " configuration: " + ex.Message);
+                    return false;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The password that logs in as userName: that of the account of the binary image, or the
+        /// --login password for the admin account of an XML configuration; null when there is no
+        /// such account or its password is empty.
+        /// </summary>
+        private string PasswordOf(string userName)
+        {
+            DeviceAccountGenericEntry account = Configurations.Read(Type, Configuration).Account.FindAccount(userName);
+            if (account == null || account.Username != userName)
+                return null;
+            string password = _binary ? account.Password : _password;
+            return string.IsNullOrEmpty(password) ? null : password;
+        }
+
+        public bool LoginAccepted(string userName, string password)
+        {
+            return PasswordOf(userName) == password;
+        }
+
+        /// <summary>
+        /// The user name whose login the request carries (a CRC of "user:password"), tried for the
+        /// --login user and the fixed admin and user accounts; null for none.
+        /// </summary>
+        public string LoginOf(TsmDeviceRequest request)
+        {
+            foreach (string userName in new[] { _userName, "admin", "user" })
+            {
+                string password = PasswordOf(userName);
+                if (password != null && request.ValidateCredentials(userName, password))
+                    return userName;
+            }
+            return null;
         }
 
         public override string ToString()
         {
-            return "type " + _type + " '" + _name + "' at " + _address + ":" + DiscoveryPort;
+            return "type " + _type + " '" + Name + "' at " + _address + ":" + DiscoveryPort +
+                   (Configuration != null ? " and :" + ConfigurationPort.Port : "");
         }
 
         /// <summary>
@@ -57,8 +183,11 @@ namespace DeviceStandIn
             byte[] answer = new byte[AnswerLength];
             answer[0] = _type;
             Converter.SetIPAddress(answer, 1, _address);
-            Converter.SetString(answer, 5, _name, NameLength);
-            Converter.SetString(answer, 37, FirmwareVersion, FirmwareVersionLength);
+            lock (_lock)
+            {
+                Converter.SetString(answer, 5, _name, NameLength);
+                Converter.SetString(answer, 37, _firmwareVersion, FirmwareVersionLength);
+            }
             return answer;
         }
 
@@ -82,7 +211,7 @@ namespace DeviceStandIn
                 {
                     byte[] answer = Answer();
                     _socket.Send(answer, answer.Length, from);
-                    Console.WriteLine(_name + ": answered " + from);
+                    Console.WriteLine(Name + ": answered " + from);
                 }
             }
         }
@@ -102,31 +231,42 @@ namespace DeviceStandIn
 
     internal static class Program
     {
+        private const string Usage =
+            "usage: DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] TYPE:NAME@ADDRESS[=FILE] ...   " +
+            "e.g. NEO10:Lobby@127.0.0.2 IP224:Gateway@127.0.0.3 Table:Freq@127.0.0.4";
+
         private static int Main(string[] args)
         {
             int seconds = 0;
+            string login = "admin:admin";
+            List<string> deviceArguments = new List<string>();
             List<PlayedDevice> devices = new List<PlayedDevice>();
             try
             {
                 for (int i = 0; i < args.Length; i++)
                 {
                     if (args[i] == "--seconds" && i + 1 < args.Length)
-                    {
                         seconds = int.Parse(args[++i]);
-                        continue;
-                    }
-                    devices.Add(Parse(args[i]));
+                    else if (args[i] == "--login" && i + 1 < args.Length)
+                        login = args[++i];
+                    else
+                        deviceArguments.Add(args[i]);
                 }
+                int colon = login.IndexOf(':');
+                if (colon <= 0)
+                    throw new ArgumentException("not USER:PASSWORD: " + login);
+                foreach (string argument in deviceArguments)
+                    devices.Add(Parse(argument, login.Substring(0, colon), login.Substring(colon + 1)));
             }
             catch (Exception ex)
             {
                 Console.Error.WriteLine(ex.Message);
-                Console.Error.WriteLine("usage: DeviceStandIn.exe [--seconds N] TYPE:NAME@ADDRESS ...   e.g. NEO10:Lobby@127.0.0.2 Table:Freq@127.0.0.3");
+                Console.Error.WriteLine(Usage);
                 return 2;
             }
             if (devices.Count == 0)
             {
-                Console.Error.WriteLine("usage: DeviceStandIn.exe [--seconds N] TYPE:NAME@ADDRESS ...   e.g. NEO10:Lobby@127.0.0.2 Table:Freq@127.0.0.3");
+                Console.Error.WriteLine(Usage);
                 return 2;
             }
 
@@ -135,8 +275,17 @@ namespace DeviceStandIn
                 Thread thread = new Thread(device.Serve);
                 thread.IsBackground = true;
                 thread.Start();
+                if (device.Configuration != null)
+                {
+                    thread = new Thread(new ConfigurationPort(device).Serve);
+                    thread.IsBackground = true;
+                    thread.Start();
+                }
                 Console.WriteLine(device);
             }
+            // Making the key takes a second or two under Mono; a TLS connection waits for it.
+            if (devices.Exists(device => device.Configuration != null && !device.Binary))
+                ThreadPool.QueueUserWorkItem(delegate { ConfigurationPort.Certificate(); });
             Console.WriteLine("ready");
 
             if (seconds > 0)
@@ -147,14 +296,21 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// TYPE:NAME@ADDRESS; TYPE is a Device.Type name or a number.
+        /// TYPE:NAME@ADDRESS[=FILE]; TYPE is a Device.Type name or a number.
         /// </summary>
-        private static PlayedDevice Parse(string arg)
+        private static PlayedDevice Parse(string arg, string userName, string password)
         {
+            string file = null;
+            int equals = arg.IndexOf('=');
+            if (equals >= 0)
+            {
+                file = arg.Substring(equals + 1);
+                arg = arg.Substring(0, equals);
+            }
             int colon = arg.IndexOf(':');
             int at = arg.LastIndexOf('@');
             if (colon <= 0 || at < colon)
-                throw new ArgumentException("not TYPE:NAME@ADDRESS: " + arg);
+                throw new ArgumentException("not TYPE:NAME@ADDRESS[=FILE]: " + arg);
 
             string typeText = arg.Substring(0, colon);
             string name = arg.Substring(colon + 1, at - colon - 1);
@@ -163,7 +319,8 @@ namespace DeviceStandIn
             byte type;
             if (!byte.TryParse(typeText, out type))
                 type = (byte)(Device.Type)Enum.Parse(typeof(Device.Type), typeText, true);
-            return new PlayedDevice(type, name, address);
+            byte[] configuration = file != null ? Configurations.FromFile((Device.Type)type, file) : null;
+            return new PlayedDevice(type, name, address, userName, password, configuration);
         }
     }
 }

@@ -1,0 +1,255 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Security;
+using System.Net.Sockets;
+using System.Runtime.CompilerServices;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Text;
+using Cyvavex.CAS.Common.Messages.Tsm;
+using Cyvavex.CAS.Common.Utilities;
+using System_Manager;
+
+namespace DeviceStandIn
+{
+    /// <summary>
+    /// A played device's configuration port, TCP 4245 at its address. Connections are served one
+    /// after the other, so a read that follows a record returns what was recorded. The first byte
+    /// that the client sends tells the traffic apart:
+    ///
+    /// 'V': the old devices' record handshake, 38 bytes (System Manager's RecordConfigurationHandshake:
+    ///     type at 1, user name at 2-17, password at 18-35, record-IP flag '1' or '0' at 36). The
+    ///     answer is 38 bytes: 'C', the played type, and at 2 a 1 when the handshake names that
+    ///     type and the login matches an account, else 0. After a 1 the client sends the length
+    ///     (2 bytes, big-endian) and the image, which is kept when it is 65176 bytes long.
+    /// 0x16: a TLS handshake (the client's choice, from DeviceVersion); the stand-in answers with a
+    ///     self-signed certificate made at its start, then serves the request below over TLS.
+    /// any other: the next-generation request, 128 bytes, read with 002's TsmDeviceRequest (type,
+    ///     command, CRC of "user:password"). Each answer is 002's TsmConfigurationMessage, 5 bytes:
+    ///     the error code and a 4-byte big-endian length.
+    ///     - read (1): Success with the configuration's length, then the configuration.
+    ///     - record (2): Success; then the client's 64-byte header (length at 1, checksum at 5,
+    ///       critical-information flag at 37) and the configuration; a last message says Success
+    ///       when the checksum (002 ChecksumGenerator) matches and the family's classes read it
+    ///       (then it is kept), ChecksumError or WriteError otherwise.
+    ///     Refused with DeviceTypesDoNotMatch when the request names another type, then
+    ///     InvalidCredentials when the login matches no account, UnrecognizedMessage for another
+    ///     command.
+    /// 002's TsmMessageParser is not used: it turns only the first bytes 1 to 4 (its own senders)
+    /// into a TsmDeviceRequest, while the first byte of a device's request is any device type.
+    /// </summary>
+    internal class ConfigurationPort
+    {
+        public const int Port = 4245;
+
+        private const int HeaderLength = 64;
+        private const int HeaderLengthIndex = 1;
+        private const int HeaderChecksumIndex = 5;
+        private const int HeaderCriticalInformationIndex = 37;
+        private const byte TlsHandshake = 0x16;
+
+        private static X509Certificate2 _certificate;
+        private static readonly object _certificateLock = new object();
+
+        private readonly PlayedDevice _device;
+        private readonly TcpListener _listener;
+
+        public ConfigurationPort(PlayedDevice device)
+        {
+            _device = device;
+            _listener = new TcpListener(device.Address, Port);
+            _listener.Start();
+        }
+
+        public void Serve()
+        {
+            while (true)
+            {
+                Socket socket = _listener.AcceptSocket();
+                socket.ReceiveTimeout = 10000;
+                socket.SendTimeout = 10000;
+                Stream stream = new NetworkStream(socket, true);
+                try
+                {
+                    byte[] first = new byte[1];
+                    if (socket.Receive(first, 1, SocketFlags.Peek) == 0)
+                        continue;
+                    if (first[0] == 'V')
+                    {
+                        RecordFromOldHandshake(stream);
+                        continue;
+                    }
+                    if (first[0] == TlsHandshake)
+                    {
+                        SslStream sslStream = new SslStream(stream, false);
+                        stream = sslStream;
+                        sslStream.AuthenticateAsServer(Certificate(), false, false);
+                    }
+                    AnswerRequest(stream);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(_device.Name + ": connection dropped: " + ex.Message);
+                }
+                finally
+                {
+                    stream.Close();
+                }
+            }
+        }
+
+        private void RecordFromOldHandshake(Stream stream)
+        {
+            string name = _device.Name;
+            byte[] data = ReadExactly(stream, RecordConfigurationHandshake.Length);
+            RecordConfigurationHandshake handshake = new RecordConfigurationHandshake(Encoding.ASCII.GetChars(data));
+            string userName = Field(data, 2, 16);
+            bool accepted = handshake.Operation == RecordConfigurationHandshake.Command.SendRequestToReceiveInformation &&
+                            handshake.DeviceType == _device.Type &&
+                            _device.LoginAccepted(userName, Field(data, 18, 18));
+
+            byte[] answer = new RecordConfigurationHandshake(RecordConfigurationHandshake.Command.ReceiveInformation,
+                                                             _device.Type, "", "", false).Data;
+            answer[2] = (byte)(accepted ? 1 : 0);
+            stream.Write(answer, 0, answer.Length);
+            if (!accepted)
+            {
+                Console.WriteLine(name + ": refused an old-style record as " + handshake.DeviceType + " by '" + userName + "'");
+                return;
+            }
+
+            int length = Converter.GetUShort(ReadExactly(stream, 2), 0);
+            byte[] image = ReadExactly(stream, length);
+            if (length == BinaryDevice.ConfigurationLength && _device.Keep(image, true))
+                Console.WriteLine(name + ": recorded " + length + " bytes (old handshake) by '" + userName + "'");
+            else
+                Console.WriteLine(name + ": dropped an image of " + length + " bytes");
+        }
+
+        private void AnswerRequest(Stream stream)
+        {
+            string name = _device.Name;
+            TsmDeviceRequest request = new TsmDeviceRequest(ReadExactly(stream, TsmDeviceRequest.Length));
+            TsmConfigurationMessage.ErrorCode error = TsmConfigurationMessage.ErrorCode.Success;
+            if ((Device.Type)request.DeviceType != _device.Type)
+                error = TsmConfigurationMessage.ErrorCode.DeviceTypesDoNotMatch;
+            else if (_device.LoginOf(request) == null)
+                error = TsmConfigurationMessage.ErrorCode.InvalidCredentials;
+            else if (request.CommandOption != TsmDeviceRequest.CommandOptions.ReadConfiguration &&
+                     request.CommandOption != TsmDeviceRequest.CommandOptions.WriteConfiguration)
+                error = TsmConfigurationMessage.ErrorCode.UnrecognizedMessage;
+
+            string what = (request.CommandOption == TsmDeviceRequest.CommandOptions.ReadConfiguration ? "read" : "record") +
+                          (stream is SslStream ? " over TLS" : "");
+            if (error != TsmConfigurationMessage.ErrorCode.Success)
+            {
+                Write(stream, new TsmConfigurationMessage(error).Data);
+                Console.WriteLine(name + ": refused a " + what + " as " + (Device.Type)request.DeviceType + ": " + error);
+                return;
+            }
+
+            if (request.CommandOption == TsmDeviceRequest.CommandOptions.ReadConfiguration)
+            {
+                byte[] configuration = _device.Configuration;
+                Write(stream, new TsmConfigurationMessage(error, configuration.Length).Data);
+                Write(stream, configuration);
+                Console.WriteLine(name + ": " + what + " by '" + _device.LoginOf(request) + "', " + configuration.Length + " bytes");
+                return;
+            }
+
+            Write(stream, new TsmConfigurationMessage(error).Data);
+            byte[] header = ReadExactly(stream, HeaderLength);
+            uint length = Converter.GetUInt(header, HeaderLengthIndex);
+            if (length > 16 * 1024 * 1024)
+                throw new IOException("a record of " + length + " bytes");
+            byte[] recorded = ReadExactly(stream, (int)length);
+            if (new ChecksumGenerator().GenerateChecksum(recorded) != Converter.GetUInt(header, HeaderChecksumIndex))
+                error = TsmConfigurationMessage.ErrorCode.ChecksumError;
+            else if (!_device.Keep(recorded, header[HeaderCriticalInformationIndex] == 1))
+                error = TsmConfigurationMessage.ErrorCode.WriteError;
+            Write(stream, new TsmConfigurationMessage(error).Data);
+            Console.WriteLine(name + ": " + what + " by '" + _device.LoginOf(request) + "', " + length + " bytes: " + error);
+        }
+
+        private static void Write(Stream stream, byte[] data)
+        {
+            stream.Write(data, 0, data.Length);
+            stream.Flush();
+        }
+
+        private static byte[] ReadExactly(Stream stream, int count)
+        {
+            byte[] buffer = new byte[count];
+            int offset = 0;
+            while (offset < count)
+            {
+                int read = stream.Read(buffer, offset, count - offset);
+                if (read == 0)
+                    throw new IOException("the client closed the connection after " + offset + " of " + count + " bytes");
+                offset += read;
+            }
+            return buffer;
+        }
+
+        /// <summary>
+        /// A zero-padded ASCII field of the handshake
+        /// </summary>
+        private static string Field(byte[] data, int start, int length)
+        {
+            return Encoding.ASCII.GetString(data, start, length).Split('\0')[0];
+        }
+
+        /// <summary>
+        /// The self-signed certificate of every played device, made once (the program starts
+        /// making it at its start): with Mono.Security under Mono (whose System.Core has no
+        /// CertificateRequest), with CertificateRequest on the .NET Framework.
+        /// </summary>
+        public static X509Certificate2 Certificate()
+        {
+            lock (_certificateLock)
+            {
+                if (_certificate == null)
+                {
+                    RSA key = new RSACryptoServiceProvider(2048);
+                    if (Type.GetType("Mono.Runtime") != null)
+                        _certificate = CertificateFromMonoSecurity(key);
+                    else
+                        _certificate = CertificateFromCertificateRequest(key);
+                }
+                return _certificate;
+            }
+        }
+
+        private const string Subject = "CN=DeviceStandIn";
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static X509Certificate2 CertificateFromCertificateRequest(RSA key)
+        {
+            CertificateRequest request = new CertificateRequest(Subject, key, HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1);
+            X509Certificate2 certificate = request.CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddYears(1));
+            return new X509Certificate2(certificate.Export(X509ContentType.Pfx));
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private static X509Certificate2 CertificateFromMonoSecurity(RSA key)
+        {
+            const string assembly = ", Mono.Security, Version=4.0.0.0, Culture=neutral, PublicKeyToken=0738eb9f132ed756";
+            dynamic builder = Activator.CreateInstance(Type.GetType("Mono.Security.X509.X509CertificateBuilder" + assembly, true), (byte)3);
+            builder.SerialNumber = new byte[] { 1, 2, 3, 4 };
+            builder.IssuerName = Subject;
+            builder.SubjectName = Subject;
+            builder.NotBefore = DateTime.UtcNow.AddDays(-1);
+            builder.NotAfter = DateTime.UtcNow.AddYears(1);
+            builder.SubjectPublicKey = key;
+            builder.Hash = "SHA256";
+            byte[] certificate = builder.Sign(key);
+
+            dynamic pkcs12 = Activator.CreateInstance(Type.GetType("Mono.Security.X509.PKCS12" + assembly, true));
+            pkcs12.Password = Subject;
+            pkcs12.AddCertificate((dynamic)Activator.CreateInstance(Type.GetType("Mono.Security.X509.X509Certificate" + assembly, true), certificate));
+            pkcs12.AddPkcs8ShroudedKeyBag((AsymmetricAlgorithm)key);
+            return new X509Certificate2((byte[])pkcs12.GetBytes(), Subject);
+        }
+    }
+}

@@ -1,0 +1,190 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Xml;
+using System_Manager;
+
+namespace DeviceStandIn
+{
+    /// <summary>
+    /// A played device's configuration, through System Manager's own configuration classes of
+    /// each family (the parameters classes; the device classes build tab pages and need a
+    /// display).
+    /// </summary>
+    internal static class Configurations
+    {
+        /// <summary>
+        /// Firmware version written into a fresh configuration
+        /// </summary>
+        private const ushort BinaryFirmwareVersion = 0x0100;
+        private const string XmlFirmwareVersion = "2.00";
+
+        /// <summary>
+        /// The family's view of a configuration; null for a type whose configuration no device
+        /// holds. Throws when the bytes are not a configuration of the type.
+        /// </summary>
+        public static DeviceParameters Read(Device.Type type, byte[] configuration)
+        {
+            switch (type)
+            {
+                case Device.Type.NEO10:
+                    return new NEO10Parameters(ref configuration);
+                case Device.Type.C6200:
+                    return new C6200Parameters(ref configuration);
+                case Device.Type.IP223:
+                    return new IP223Parameters(ref configuration);
+                case Device.Type.IP224:
+                    return new IP224Parameters(IP224SerializedSettings.Deserialize(configuration));
+                case Device.Type.ADHB4:
+                    return new ADHB4Parameters(ADHB4SerializedSettings.Deserialize(configuration));
+                case Device.Type.ADHB4Gen2:
+                    return new ADHB4Gen2Parameters(ADHB4Gen2SerializedSettings.Deserialize(configuration));
+#if ALL_FAMILIES
+                case Device.Type.IP2002:
+                    return new IP2002Parameters(ref configuration);
+                case Device.Type.IP1616:
+                    return new IP1616Parameters(ref configuration);
+#endif
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// A fresh configuration of the type, null for a type without one: a zeroed binary image
+        /// with a firmware version, its name written through the family's ConsoleName and
+        /// userName's password set; or the family's serialized settings with the name, a firmware
+        /// version and the address.
+        /// </summary>
+        public static byte[] Create(Device.Type type, string name, IPAddress address, string userName, string password)
+        {
+            byte[] configuration;
+            switch (type)
+            {
+                case Device.Type.NEO10:
+                    configuration = Image(NEO10MemoryMap.FirmwareVersion);
+                    break;
+                case Device.Type.C6200:
+                    configuration = Image(C6200MemoryMap.FirmwareVersion);
+                    break;
+                case Device.Type.IP223:
+                    configuration = Image(IP223MemoryMap.FirmwareVersion);
+                    break;
+#if ALL_FAMILIES
+                case Device.Type.IP2002:
+                    configuration = Image(IP2002MemoryMap.FirmwareVersion);
+                    break;
+                case Device.Type.IP1616:
+                    configuration = Image(IP1616MemoryMap.FirmwareVersion);
+                    break;
+#endif
+                case Device.Type.IP224:
+                    IP224SerializedSettings ip224 = new IP224SerializedSettings
+                    {
+                        // Every element that IP224SerializedSettings.Serialize(false) picks is present.
+                        Miscellaneous = new IP224SerializedMiscellaneousSetup
+                        {
+                            ConsoleName = name, FirmwareVersion = XmlFirmwareVersion, KernelChecksum = "",
+                            FirmwareChecksum = "", XmlChecksum = "", SerialNumber = ""
+                        },
+                        Network = new IP224SerializedNetworkSetup
+                        {
+                            UnitIP = address.ToString(), MacAddress = "", SNMPUserName = "", SNMPAuthPassword = "",
+                            SNMPPrivacyPassword = "", SNMPTrapTarget1 = "", SNMPTrapTarget2 = "", SNMPTrapTarget3 = "",
+                            PingAddress1 = "", PingAddress2 = ""
+                        },
+                        Features = new IP224SerializedAdditionalFeatures(),
+                        CRP = new IP224SerializedCRPSetup(),
+                        CRPPINTable = new IP224SerializedCRPPINTableSetup(),
+                        Gain = new IP224SerializedGainSetup(),
+                        Hardware = new IP224SerializedHardwareSetup(),
+                        Multicast = new IP224SerializedMulticastSetup(),
+                        PerLine = new IP224SerializedPerLineSetup()
+                    };
+                    configuration = ip224.Serialize(true);
+                    break;
+                case Device.Type.ADHB4:
+                    ADHB4SerializedSettings adhb4 = new ADHB4SerializedSettings();
+                    adhb4.Miscellaneous.ConsoleName = name;
+                    adhb4.Miscellaneous.FirmwareVersion = XmlFirmwareVersion;
+                    adhb4.Network.UnitIP = address.ToString();
+                    configuration = adhb4.Serialize(true);
+                    break;
+                case Device.Type.ADHB4Gen2:
+                    ADHB4Gen2SerializedSettings gen2 = new ADHB4Gen2SerializedSettings();
+                    gen2.Miscellaneous.ConsoleName = name;
+                    gen2.Miscellaneous.FirmwareVersion = XmlFirmwareVersion;
+                    gen2.Network.UnitIP = address.ToString();
+                    configuration = gen2.Serialize(true);
+                    break;
+                default:
+                    return null;
+            }
+
+            DeviceParameters parameters = Read(type, configuration);
+            if (parameters is BinaryDeviceParameters)
+            {
+                parameters.ConsoleName = name;
+                DeviceAccountGenericEntry account = parameters.Account.FindAccount(userName);
+                if (account == null)
+                    throw new ArgumentException("a " + type + " image has no account " + userName);
+                account.Password = password;
+            }
+            return configuration;
+        }
+
+        private static byte[] Image(ushort firmwareVersionAddress)
+        {
+            byte[] image = new byte[BinaryDevice.ConfigurationLength];
+            GeneralUtility.SetUShort(image, firmwareVersionAddress, BinaryFirmwareVersion);
+            return image;
+        }
+
+        /// <summary>
+        /// A configuration file: as System Manager saves it (4-byte type and 4-byte length in
+        /// machine order, then the configuration) or the configuration alone.
+        /// </summary>
+        public static byte[] FromFile(Device.Type type, string path)
+        {
+            byte[] file = File.ReadAllBytes(path);
+            if (file.Length >= 8 && BitConverter.ToInt32(file, 0) == (int)type &&
+                BitConverter.ToInt32(file, 4) == file.Length - 8)
+            {
+                return file.Skip(8).ToArray();
+            }
+            return file;
+        }
+
+        /// <summary>
+        /// A next-generation configuration recorded without its critical information leaves out
+        /// elements (name, firmware version, serial number, checksums, addresses); these are taken
+        /// from the configuration kept before, section by section.
+        /// </summary>
+        public static byte[] KeepLeftOut(byte[] kept, byte[] recorded)
+        {
+            XmlDocument before = new XmlDocument();
+            before.Load(new MemoryStream(kept));
+            XmlDocument after = new XmlDocument();
+            after.Load(new MemoryStream(recorded));
+
+            foreach (XmlElement oldSection in before.DocumentElement.ChildNodes.OfType<XmlElement>())
+            {
+                XmlElement section = after.DocumentElement[oldSection.Name];
+                if (section == null)
+                {
+                    after.DocumentElement.AppendChild(after.ImportNode(oldSection, true));
+                    continue;
+                }
+                foreach (XmlElement element in oldSection.ChildNodes.OfType<XmlElement>())
+                {
+                    if (section[element.Name] == null)
+                        section.AppendChild(after.ImportNode(element, true));
+                }
+            }
+            MemoryStream stream = new MemoryStream();
+            after.Save(stream);
+            return stream.ToArray();
+        }
+    }
+}
