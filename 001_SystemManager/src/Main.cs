@@ -94,36 +94,18 @@ namespace System_Manager
 
         /// <summary>
         /// Opens a configuration file, adds its device to the list and shows its pages with the
-        /// permissions of the administrator account. Returns null when the file is refused.
+        /// permissions of the administrator account (a file carries no login). Returns null when the
+        /// file is refused.
         /// </summary>
         public ConfigurableDevice OpenConfigurationFile(string path)
         {
             ConfigurableDevice device = ConfigFileIO.LoadDataFromFile(path);
             if (device != null)
             {
-                device.InitializeGUI(FilePermissions(device.DeviceType));
+                device.InitializeGUI(ConfigurableDevice.CreateLoginPermissions(device.DeviceType, "admin", ""));
                 AddDevice(device);
             }
             return device;
-        }
-
-        /// <summary>
-        /// A file carries no login, so its pages are shown as the administrator sees them.
-        /// </summary>
-        private static DeviceAccountPermissions FilePermissions(Device.Type type)
-        {
-            switch (type)
-            {
-                case Device.Type.C6200: return new C6200AccountPermissions("admin", "", true);
-                case Device.Type.IP223: return new IP223AccountPermissions("admin", "", true);
-                case Device.Type.IP2002: return new IP2002AccountPermissions("admin", "", true);
-                case Device.Type.IP1616: return new IP1616AccountPermissions("admin", "", true);
-                case Device.Type.NEO10: return new NEO10AccountPermissions("admin", "", true);
-                case Device.Type.ADHB4: return new ADHB4AccountPermissions("admin", "", true);
-                case Device.Type.ADHB4Gen2: return new ADHB4Gen2AccountPermissions("admin", "", true);
-                case Device.Type.IP224: return new IP224AccountPermissions("admin", "", true);
-                default: return new TableDeviceAccountPermissions();
-            }
         }
 
         private ConfigurableDevice SelectedDevice

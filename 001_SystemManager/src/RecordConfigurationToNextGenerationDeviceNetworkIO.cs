@@ -100,7 +100,7 @@ namespace System_Manager
 					    {
 						    waitDialog.Invoke(onUpdateStatusText, "Establishing SSL connection...");
 					    }
-					    var sslStream = new SslStream(networkStream, false, OnRemoteCertificateValidation);
+					    var sslStream = new SslStream(networkStream, true, OnRemoteCertificateValidation);
 					    try
 					    {
 						    sslStream.AuthenticateAsClient(deviceEndPoint.Address.ToString());

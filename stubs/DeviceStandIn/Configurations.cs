@@ -40,12 +40,10 @@ namespace DeviceStandIn
                     return new ADHB4Parameters(ADHB4SerializedSettings.Deserialize(configuration));
                 case Device.Type.ADHB4Gen2:
                     return new ADHB4Gen2Parameters(ADHB4Gen2SerializedSettings.Deserialize(configuration));
-#if ALL_FAMILIES
                 case Device.Type.IP2002:
                     return new IP2002Parameters(ref configuration);
                 case Device.Type.IP1616:
                     return new IP1616Parameters(ref configuration);
-#endif
                 default:
                     return null;
             }
@@ -71,14 +69,12 @@ namespace DeviceStandIn
                 case Device.Type.IP223:
                     configuration = Image(IP223MemoryMap.FirmwareVersion);
                     break;
-#if ALL_FAMILIES
                 case Device.Type.IP2002:
                     configuration = Image(IP2002MemoryMap.FirmwareVersion);
                     break;
                 case Device.Type.IP1616:
                     configuration = Image(IP1616MemoryMap.FirmwareVersion);
                     break;
-#endif
                 case Device.Type.IP224:
                     IP224SerializedSettings ip224 = new IP224SerializedSettings
                     {

@@ -61,12 +61,10 @@ namespace System_Manager
                     return new IP224AccountPermissions(userName, password, true);
                 case Type.Table:
                     return new TableDeviceAccountPermissions();
-#if ALL_FAMILIES
                 case Type.IP2002:
                     return new IP2002AccountPermissions(userName, password, true);
                 case Type.IP1616:
                     return new IP1616AccountPermissions(userName, password, true);
-#endif
                 default:
                     return null;
             }
