@@ -283,9 +283,10 @@ namespace DeviceStandIn
                 }
                 Console.WriteLine(device);
             }
-            // Making the key takes a second or two under Mono; a TLS connection waits for it.
+            // Making the key takes seconds under Mono: it is made before "ready", so that a
+            // client's TLS handshake does not wait for it past its timeout.
             if (devices.Exists(device => device.Configuration != null && !device.Binary))
-                ThreadPool.QueueUserWorkItem(delegate { ConfigurationPort.Certificate(); });
+                ConfigurationPort.Certificate();
             Console.WriteLine("ready");
 
             if (seconds > 0)
