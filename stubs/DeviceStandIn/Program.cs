@@ -4,8 +4,8 @@
 // on UDP 7635 at that address, replying to the address and port that each query came from. The
 // query and answer layout is the one described in System Manager's DeviceDetector.
 //
-// A device of a type whose configuration a device holds (NEO10, C6200, IP223, ADHB4, ADHB4Gen2,
-// IP224) also serves its configuration port, TCP 4245 at its address (see ConfigurationPort):
+// A device of a type whose configuration a device holds (NEO10, C6200, IP223, IP2002, IP1616,
+// ADHB4, ADHB4Gen2, IP224) also serves its configuration port, TCP 4245 at its address (see ConfigurationPort):
 // it answers a read with its configuration when the login matches an account of that
 // configuration, and keeps a recorded configuration, so a later read and the discovery answer
 // (name, firmware version) show what was recorded. It starts from a configuration that System
