@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
@@ -43,85 +42,11 @@ namespace System_Manager
         }
 
         /// <summary>
-        /// Builds the settings XML: EthernetSetup, Misc, then the other sections. When
-        /// includeCriticalInformation is false, EthernetSetup keeps only the system manager enable
-        /// and TTL, and Misc leaves out the versions, checksum, console name and serial number.
-        /// This object is not changed.
+        /// Builds the settings XML as the ADHB4's does (ADHB4SerializedSettings.Serialize).
         /// </summary>
         public byte[] Serialize(bool includeCriticalInformation)
         {
-            XmlNode xmlNode = SerializeObjectToXmlNode(this);
-
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml("<?xml version='1.0' encoding='ISO-8859-1' standalone='no'?> <WebpageSetup></WebpageSetup>");
-            XmlNode rootNode = doc.DocumentElement;
-
-            XmlNode network = xmlNode.SelectSingleNode("/WebpageSetup/EthernetSetup");
-            XmlNode miscellaneous = xmlNode.SelectSingleNode("/WebpageSetup/Misc");
-            if (includeCriticalInformation)
-            {
-                rootNode.AppendChild(doc.ImportNode(network, true));
-            }
-            else
-            {
-                // Only the element itself is imported; the options that may be copied onto
-                // another unit are added back below.
-                XmlNode networkCopy = rootNode.AppendChild(doc.ImportNode(network, false));
-                foreach (string name in new string[] { "TSM_Enable", "TSM_TTL" })
-                {
-                    XmlNode node = network.SelectSingleNode(name);
-                    if (node != null)
-                    {
-                        networkCopy.AppendChild(doc.ImportNode(node, true));
-                    }
-                }
-
-                // The removals change only the temporary tree, not this object.
-                foreach (string name in new string[] { "KernelVersion", "FirmwareVersion", "ConsoleName", "firmware_checksum", "SerialNumber" })
-                {
-                    XmlNode node = miscellaneous.SelectSingleNode(name);
-                    if (node != null)
-                    {
-                        miscellaneous.RemoveChild(node);
-                    }
-                }
-            }
-            rootNode.AppendChild(doc.ImportNode(miscellaneous, true));
-
-            if (OtherSections != null)
-            {
-                foreach (XmlElement section in OtherSections)
-                {
-                    rootNode.AppendChild(doc.ImportNode(section, true));
-                }
-            }
-
-            MemoryStream stream = new MemoryStream();
-            doc.Save(stream);
-            byte[] xml = stream.ToArray();
-            stream.Close();
-            return xml;
-        }
-
-        /// <summary>
-        /// Serializes obj and returns its root element, which belongs to a separate document.
-        /// </summary>
-        static XmlNode SerializeObjectToXmlNode(object obj)
-        {
-            if (obj == null)
-            {
-                throw new ArgumentNullException("Argument cannot be null");
-            }
-
-            XmlSerializer serializer = new XmlSerializer(obj.GetType());
-            using (MemoryStream stream = new MemoryStream())
-            {
-                serializer.Serialize(stream, obj);
-                stream.Position = 0;
-                XmlDocument doc = new XmlDocument();
-                doc.Load(stream);
-                return doc.DocumentElement;
-            }
+            return ADHB4SerializedSettings.Serialize(this, OtherSections, includeCriticalInformation);
         }
     }
 }

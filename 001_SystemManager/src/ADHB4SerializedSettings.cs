@@ -50,7 +50,15 @@ namespace System_Manager
         /// </summary>
         public byte[] Serialize(bool includeCriticalInformation)
         {
-            XmlNode xmlNode = SerializeObjectToXmlNode(this);
+            return Serialize(this, OtherSections, includeCriticalInformation);
+        }
+
+        /// <summary>
+        /// Serialize for the settings of either generation: both have the same sections.
+        /// </summary>
+        internal static byte[] Serialize(object settings, XmlElement[] otherSections, bool includeCriticalInformation)
+        {
+            XmlNode xmlNode = SerializeObjectToXmlNode(settings);
 
             XmlDocument doc = new XmlDocument();
             doc.LoadXml("<?xml version='1.0' encoding='ISO-8859-1' standalone='no'?> <WebpageSetup></WebpageSetup>");
@@ -88,9 +96,9 @@ namespace System_Manager
             }
             rootNode.AppendChild(doc.ImportNode(miscellaneous, true));
 
-            if (OtherSections != null)
+            if (otherSections != null)
             {
-                foreach (XmlElement section in OtherSections)
+                foreach (XmlElement section in otherSections)
                 {
                     rootNode.AppendChild(doc.ImportNode(section, true));
                 }
