@@ -76,7 +76,7 @@ namespace SystemManager.Tests
             device.Source = "file.ip224";
             device.InitializeGUI(new IP224AccountPermissions("admin", "", true));
             Assert.Single(device.ConfigurationTabControl.TabPages);
-            Assert.Equal("Gateway", ((DeviceTabPagesGUI)device.ConfigurationTabControl.Parent).GeneralPage.ConsoleNameTextBox.Text);
+            Assert.Equal("Gateway", ((NEO10TabPagesGUI)device.ConfigurationTabControl.Parent).GeneralPage.ConsoleNameTextBox.Text);
 
             device.Configuration.ConsoleName = "Renamed";
             byte[] saved = device.GetConfiguration();

@@ -3,7 +3,7 @@ namespace System_Manager
     /// <summary>
     /// This class contains all of the ADHB4 tab pages
     /// </summary>
-    public class ADHB4TabPagesGUI : DeviceTabPagesGUI
+    public class ADHB4TabPagesGUI : NEO10TabPagesGUI
     {
         /// <summary>
         /// Only the General page is shown so far, and it does not depend on the permissions.

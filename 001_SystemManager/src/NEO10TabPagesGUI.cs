@@ -41,7 +41,7 @@ namespace System_Manager
             get { return this.configViewerTabControl; }
         }
 
-        public void InitializeAll(NEO10Parameters inConfig)
+        public void InitializeAll(DeviceParameters inConfig)
         {
             // Only the General page receives the configuration. ResumeLayout(false) does not force
             // an immediate layout pass.
