@@ -89,22 +89,11 @@ namespace SystemManager.Tests
         /// </summary>
         private static string OpenAndCloseMessageBox(string path)
         {
-            string caption = null;
-            ConfigurableDevice opened;
+            string caption;
+            ConfigurableDevice opened = null;
             using (Main main = new Main())
-            using (Timer timer = new Timer { Interval = 50 })
             {
-                timer.Tick += delegate
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray())
-                    {
-                        caption = form.Text;
-                        form.Close();
-                    }
-                };
-                timer.Start();
-                opened = main.OpenConfigurationFile(path);
-                timer.Stop();
+                caption = DiscoveryTests.CloseMessageBoxShownBy(() => opened = main.OpenConfigurationFile(path));
                 Assert.Empty(main.DeviceListView.Items);
             }
             Assert.Null(opened);

@@ -208,6 +208,15 @@ namespace SystemManager.Tests
         /// </summary>
         private static string ClickAndCloseMessageBox(Button button)
         {
+            return CloseMessageBoxShownBy(button.PerformClick);
+        }
+
+        /// <summary>
+        /// Runs the action and closes the modal box that it shows; returns the box's caption, or
+        /// null when it showed none.
+        /// </summary>
+        internal static string CloseMessageBoxShownBy(Action action)
+        {
             string caption = null;
             using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 })
             {
@@ -223,7 +232,7 @@ namespace SystemManager.Tests
                     }
                 };
                 timer.Start();
-                button.PerformClick();
+                action();
                 timer.Stop();
             }
             return caption;
