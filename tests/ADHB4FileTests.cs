@@ -1,5 +1,8 @@
+using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
+using System.Windows.Forms;
 using System.Xml;
 using System_Manager;
 using Xunit;
@@ -19,6 +22,7 @@ namespace SystemManager.Tests
             network.SubnetMask = "255.255.255.0";
             network.Gateway = "10.1.2.1";
             network.SystemManagerEnabled = 1;
+            network.SystemManagerMulticast = "233.15.18.22";
             network.SystemManagerTTL = 8;
         }
 
@@ -32,9 +36,9 @@ namespace SystemManager.Tests
         {
             ADHB4SerializedSettings settings = new ADHB4SerializedSettings();
             Fill(settings.Miscellaneous, settings.Network);
-            XmlDocument gain = new XmlDocument();
-            gain.LoadXml("<GainSetup><Deskmic>3.5</Deskmic></GainSetup>");
-            settings.OtherSections = new XmlElement[] { gain.DocumentElement };
+            XmlDocument system = new XmlDocument();
+            system.LoadXml("<SystemSetup><PTTPriority>2</PTTPriority></SystemSetup>");
+            settings.OtherSections = new XmlElement[] { system.DocumentElement };
 
             ADHB4 device = new ADHB4();
             device.LoadConfiguration(settings.Serialize(true));
@@ -51,7 +55,7 @@ namespace SystemManager.Tests
             device.Configuration.ConsoleName = "Renamed";
             byte[] saved = device.GetConfiguration();
             string text = Encoding.GetEncoding("ISO-8859-1").GetString(saved);
-            Assert.Contains("<Deskmic>3.5</Deskmic>", text);
+            Assert.Contains("<PTTPriority>2</PTTPriority>", text);
 
             ADHB4 reloaded = new ADHB4();
             reloaded.LoadConfiguration(saved);
@@ -65,6 +69,70 @@ namespace SystemManager.Tests
             Assert.DoesNotContain("UnitIP", partial);
             Assert.DoesNotContain("ConsoleName", partial);
             Assert.Contains("<TSM_TTL>8</TSM_TTL>", partial);
+        }
+
+        private static Control Find(TabPage page, string name)
+        {
+            return page.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// A check box or number box of the Ethernet page keeps its value when it loses focus.
+        /// </summary>
+        private static void LoseFocus(Control control)
+        {
+            typeof(Control).GetMethod("OnLostFocus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(control, new object[] { System.EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// Gains and System Manager settings set on the Gain and Ethernet pages are saved with File
+        /// > Save As and there again when the file is opened. A gain beyond its slider's range is
+        /// kept as the model keeps it; a TTL beyond 255 is brought down to 255.
+        /// </summary>
+        [Theory]
+        [InlineData(Device.Type.ADHB4)]
+        [InlineData(Device.Type.ADHB4Gen2)]
+        public void GainAndSystemManagerSetOnThePagesAreSavedAndOpenedAgain(Device.Type type)
+        {
+            ADHB4Gen2SerializedSettings settings = new ADHB4Gen2SerializedSettings();
+            Fill(settings.Miscellaneous, settings.Network);
+            ConfigurableDevice device = (ConfigurableDevice)DeviceDetector.CreateDevice(type);
+            device.LoadConfiguration(settings.Serialize(true));
+            device.InitializeGUI(ConfigurableDevice.CreateLoginPermissions(type, "admin", ""));
+            TabControl tabs = device.ConfigurationTabControl;
+            Assert.Equal(new[] { "General", "Gain", "Ethernet" }, tabs.TabPages.Cast<TabPage>().Select(p => p.Text));
+
+            ((GainSlider)Find(tabs.TabPages[1], "nenaInputGainSlider")).Value = 5.5;
+            ((GainSlider)Find(tabs.TabPages[1], "nenaOutputGainSlider")).Value = 12;
+            ((CheckBox)Find(tabs.TabPages[2], "enabledCheckBox")).Checked = false;
+            LoseFocus(Find(tabs.TabPages[2], "enabledCheckBox"));
+            Find(tabs.TabPages[2], "TTLNumberBox").Text = "300";
+            LoseFocus(Find(tabs.TabPages[2], "TTLNumberBox"));
+
+            string path = Path.GetTempFileName();
+            try
+            {
+                ConfigFileIO.SaveBinaryDataToFile(path, device);
+                Assert.Contains("<NenaInput>11</NenaInput>", File.ReadAllText(path));
+                using (Main main = new Main())
+                {
+                    ConfigurableDevice opened = main.OpenConfigurationFile(path);
+                    // A second initialization, as a redownload makes, shows each page once.
+                    opened.InitializeGUI(ConfigurableDevice.CreateLoginPermissions(type, "admin", ""));
+                    tabs = opened.ConfigurationTabControl;
+                    Assert.Equal(3, tabs.TabCount);
+                    Assert.Equal(5.5, ((GainSlider)Find(tabs.TabPages[1], "nenaInputGainSlider")).Value);
+                    Assert.Equal(12, ((GainSlider)Find(tabs.TabPages[1], "nenaOutputGainSlider")).Value);
+                    Assert.False(((CheckBox)Find(tabs.TabPages[2], "enabledCheckBox")).Checked);
+                    Assert.Equal("255", Find(tabs.TabPages[2], "TTLNumberBox").Text);
+                    Assert.Equal("233.15.18.22", Find(tabs.TabPages[2], "multicastIPTextBox").Text);
+                }
+            }
+            finally
+            {
+                File.Delete(path);
+            }
         }
 
         [Fact]

@@ -62,6 +62,8 @@ namespace SystemManager.Tests
             settings.Miscellaneous.ConsoleName = "Gate";
             settings.Miscellaneous.FirmwareVersion = "2.0";
             settings.Network.UnitIP = "10.0.0.8";
+            settings.Network.SystemManagerMulticast = "233.15.18.22";
+            settings.Network.SystemManagerTTL = 8;
             ADHB4 adhb4 = new ADHB4();
             adhb4.LoadConfiguration(settings.Serialize(true));
             SaveAndOpen(adhb4, _path);
@@ -69,6 +71,8 @@ namespace SystemManager.Tests
             ADHB4Gen2SerializedSettings gen2Settings = new ADHB4Gen2SerializedSettings();
             gen2Settings.Miscellaneous.ConsoleName = "Gate 2";
             gen2Settings.Network.UnitIP = "10.0.0.10";
+            gen2Settings.Network.SystemManagerMulticast = "233.15.18.22";
+            gen2Settings.Network.SystemManagerTTL = 8;
             ADHB4Gen2 gen2 = new ADHB4Gen2();
             gen2.LoadConfiguration(gen2Settings.Serialize(true));
             SaveAndOpen(gen2, _path);

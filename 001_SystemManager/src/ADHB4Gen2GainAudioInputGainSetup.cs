@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.CompilerServices;
-using Vocoders;
 
 namespace System_Manager
 {

@@ -18,9 +18,9 @@ namespace System_Manager
             public const int Maximum = 10;
         }
 
-        private ADHB4Gen2SerializedGainSetup _setup;
+        private ADHB4SerializedGainSetup _setup;
 
-        public ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup(ADHB4Gen2SerializedGainSetup setup)
+        public ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup(ADHB4SerializedGainSetup setup)
         {
             _setup = setup;
         }

@@ -1,7 +1,7 @@
 namespace System_Manager
 {
     /// <summary>
-    /// Uses the same ADHB4Gen2SerializedGainSetup type as the noise threshold class, but it reads
+    /// Uses the same serialized gain setup type as the noise threshold class, but it reads
     /// and writes the gain fields instead.
     /// </summary>
     class ADHB4Gen2GainMicrophoneInputSetup
@@ -20,9 +20,9 @@ namespace System_Manager
             public const int Maximum = 20;         //  dB
         }
 
-        private ADHB4Gen2SerializedGainSetup _setup;
+        private ADHB4SerializedGainSetup _setup;
 
-        public ADHB4Gen2GainMicrophoneInputSetup(ADHB4Gen2SerializedGainSetup setup)
+        public ADHB4Gen2GainMicrophoneInputSetup(ADHB4SerializedGainSetup setup)
         {
             _setup = setup;
         }

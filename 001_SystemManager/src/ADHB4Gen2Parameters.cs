@@ -24,7 +24,14 @@ namespace System_Manager
             _account = new ADHB4Gen2AccountSetup(serializedSettings);
 
             _network = new ADHB4Gen2NetworkSetup(serializedSettings.Network);
+
+            Gain = new ADHB4Gen2GeneralGainSetup(serializedSettings.Gain);
         }
+
+        /// <summary>
+        /// The gain setups, over the settings' GainSetup section
+        /// </summary>
+        public ADHB4Gen2GeneralGainSetup Gain { get; private set; }
 
         /// <summary>
         /// Checksum of the firmware, as the device reported it

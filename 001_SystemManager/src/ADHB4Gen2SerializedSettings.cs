@@ -5,8 +5,8 @@ using System.Xml.Serialization;
 namespace System_Manager
 {
     /// <summary>
-    /// The XML form of the ADHB4 Gen 2's saved settings. Misc and EthernetSetup are read into their
-    /// classes; the other sections under WebpageSetup (gain, system...) are kept as they were read,
+    /// The XML form of the ADHB4 Gen 2's saved settings. Misc, EthernetSetup and GainSetup are read
+    /// into their classes; the other sections under WebpageSetup (system...) are kept as they were read,
     /// so that saving writes them back unchanged.
     /// </summary>
     [XmlRoot(ElementName = "WebpageSetup")]
@@ -17,6 +17,9 @@ namespace System_Manager
 
         [XmlElement(ElementName = "EthernetSetup")]
         public ADHB4Gen2SerializedNetworkSetup Network;
+
+        [XmlElement(ElementName = "GainSetup")]
+        public ADHB4Gen2SerializedGainSetup Gain;
 
         /// <summary>
         /// Sections that have no class here, in the order they were read.
@@ -29,6 +32,7 @@ namespace System_Manager
             // Sections missing from a document stay as these empty objects instead of null.
             Miscellaneous = new ADHB4SerializedMiscellaneousSetup();
             Network = new ADHB4Gen2SerializedNetworkSetup();
+            Gain = new ADHB4Gen2SerializedGainSetup();
         }
 
         /// <summary>

@@ -10,4 +10,17 @@ namespace System_Manager
     public class ADHB4Gen2SerializedNetworkSetup : ADHB4SerializedNetworkSetup
     {
     }
+
+    /// <summary>
+    /// The Gen 2 GainSetup section: the ADHB4's gains and the two aux audio input gains, all in
+    /// half steps.
+    /// </summary>
+    [XmlRoot(ElementName = "GainSetup")]
+    public class ADHB4Gen2SerializedGainSetup : ADHB4SerializedGainSetup
+    {
+        [XmlElement(ElementName = "AuxAudioLeft")]
+        public double AuxAudioLeft;
+        [XmlElement(ElementName = "AuxAudioRight")]
+        public double AuxAudioRight;
+    }
 }

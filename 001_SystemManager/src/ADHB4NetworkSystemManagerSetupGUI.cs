@@ -16,7 +16,7 @@ namespace System_Manager
 	private PortTextBox incomingPortTextBox;
 	private System.Windows.Forms.Label label7;
 	private System.Windows.Forms.Label label1;
-	private NumberBox TTLNumberBox;
+	private TSM.GUI.NumberBox TTLNumberBox;
 	private PortTextBox outgoingPortTextBox;
 	private System.Windows.Forms.Label label36;
 	private System.Windows.Forms.Label label37;
@@ -46,7 +46,7 @@ namespace System_Manager
 	    this.label41 = new System.Windows.Forms.Label();
 	    this.enabledCheckBox = new System.Windows.Forms.CheckBox();
 	    this.incomingPortTextBox = new System_Manager.PortTextBox();
-	    this.TTLNumberBox = new System_Manager.NumberBox();
+	    this.TTLNumberBox = new TSM.GUI.NumberBox();
 	    this.outgoingPortTextBox = new System_Manager.PortTextBox();
 	    this.multicastIPTextBox = new System_Manager.IPTextBox();
 	    this.systemManagerGroupBox.SuspendLayout();
@@ -188,7 +188,7 @@ namespace System_Manager
 	    this.multicastIPTextBox.Size = new System.Drawing.Size(130, 20);
 	    this.multicastIPTextBox.TabIndex = 217;
 	    this.multicastIPTextBox.ToolTipText = "";
-	    this.multicastIPTextBox.Value = ((System.Net.IPAddress)(resources.GetObject("multicastIPTextBox.Value")));
+	    this.multicastIPTextBox.Value = System.Net.IPAddress.Parse("0.0.0.0");
 	    // 
 	    // HB4NetworkSystemManagerSetupGUI
 	    // 
@@ -216,7 +216,7 @@ namespace System_Manager
         public void RefreshAll()
         {
             enabledCheckBox.Checked = _data.Enabled;
-            multicastIPTextBox.Value = _data.IP;
+            multicastIPTextBox.Value = _data.IPAddress;
             incomingPortTextBox.Value = _data.IncomingPort;
             outgoingPortTextBox.Value = _data.OutgoingPort;
             TTLNumberBox.Value = _data.TTL;

@@ -23,7 +23,14 @@ namespace System_Manager
             _account = new ADHB4AccountSetup(serializedSettings);
 
             _network = new ADHB4NetworkSetup(serializedSettings.Network);
+
+            Gain = new ADHB4GeneralGainSetup(serializedSettings.Gain);
         }
+
+        /// <summary>
+        /// The gain setups, over the settings' GainSetup section
+        /// </summary>
+        public ADHB4GeneralGainSetup Gain { get; private set; }
 
         /// <summary>
         /// Checksum of the firmware, as the device reported it

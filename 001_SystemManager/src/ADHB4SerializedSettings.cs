@@ -6,8 +6,8 @@ using System.Xml.Serialization;
 namespace System_Manager
 {
     /// <summary>
-    /// The XML form of the ADHB4's saved settings. Misc and EthernetSetup are read into their
-    /// classes; the other sections under WebpageSetup (gain, system...) are kept as they were read,
+    /// The XML form of the ADHB4's saved settings. Misc, EthernetSetup and GainSetup are read into
+    /// their classes; the other sections under WebpageSetup (system...) are kept as they were read,
     /// so that saving writes them back unchanged.
     /// </summary>
     [XmlRoot(ElementName = "WebpageSetup")]
@@ -18,6 +18,9 @@ namespace System_Manager
 
         [XmlElement(ElementName = "EthernetSetup")]
         public ADHB4SerializedNetworkSetup Network;
+
+        [XmlElement(ElementName = "GainSetup")]
+        public ADHB4SerializedGainSetup Gain;
 
         /// <summary>
         /// Sections that have no class here, in the order they were read.
@@ -30,6 +33,7 @@ namespace System_Manager
             // Sections missing from a document stay as these empty objects instead of null.
             Miscellaneous = new ADHB4SerializedMiscellaneousSetup();
             Network = new ADHB4SerializedNetworkSetup();
+            Gain = new ADHB4SerializedGainSetup();
         }
 
         /// <summary>
@@ -43,7 +47,7 @@ namespace System_Manager
         }
 
         /// <summary>
-        /// Builds the settings XML: EthernetSetup, Misc, then the other sections. When
+        /// Builds the settings XML: EthernetSetup, Misc, GainSetup, then the other sections. When
         /// includeCriticalInformation is false, EthernetSetup keeps only the system manager enable
         /// and TTL, and Misc leaves out the versions, checksum, console name and serial number.
         /// This object is not changed.
@@ -95,6 +99,7 @@ namespace System_Manager
                 }
             }
             rootNode.AppendChild(doc.ImportNode(miscellaneous, true));
+            rootNode.AppendChild(doc.ImportNode(xmlNode.SelectSingleNode("/WebpageSetup/GainSetup"), true));
 
             if (otherSections != null)
             {

@@ -61,6 +61,30 @@ namespace System_Manager
             this.general.RefreshAll();
         }
 
+        /// <summary>
+        /// Makes a tab page that holds one page control.
+        /// </summary>
+        protected static TabPage CreatePage(string text, Control content)
+        {
+            TabPage page = new TabPage(text);
+            page.AutoScroll = true;
+            page.UseVisualStyleBackColor = true;
+            content.Location = new Point(3, 3);
+            page.Controls.Add(content);
+            return page;
+        }
+
+        /// <summary>
+        /// Takes the page away, then adds it after the pages shown when show is true; called in
+        /// the same order on each initialization, it keeps the pages in that order.
+        /// </summary>
+        protected void ShowPage(TabPage page, bool show)
+        {
+            this.configViewerTabControl.TabPages.Remove(page);
+            if (show)
+                this.configViewerTabControl.TabPages.Add(page);
+        }
+
 
         /// <summary>
         /// Exposes the DeviceGeneralGUIPage for setting the source name parameter

@@ -50,6 +50,19 @@ namespace DeviceStandIn
         }
 
         /// <summary>
+        /// The address of an ADHB4 or Gen 2, and the System Manager settings that it answers
+        /// discovery with: the default query group and port, and the answer port.
+        /// </summary>
+        private static void SetNetwork(ADHB4SerializedNetworkSetup network, IPAddress address)
+        {
+            network.UnitIP = address.ToString();
+            network.SystemManagerEnabled = 1;
+            network.SystemManagerMulticast = DeviceDetector.DefaultMulticastEP.Address.ToString();
+            network.SystemManagerRxPort = (ushort)DeviceDetector.DefaultMulticastEP.Port;
+            network.SystemManagerTxPort = DeviceDetector.DefaultReceivePort;
+        }
+
+        /// <summary>
         /// A fresh configuration of the type, null for a type without one: a zeroed binary image
         /// with a firmware version, its name written through the family's ConsoleName and
         /// userName's password set; or the family's serialized settings with the name, a firmware
@@ -104,14 +117,14 @@ namespace DeviceStandIn
                     ADHB4SerializedSettings adhb4 = new ADHB4SerializedSettings();
                     adhb4.Miscellaneous.ConsoleName = name;
                     adhb4.Miscellaneous.FirmwareVersion = XmlFirmwareVersion;
-                    adhb4.Network.UnitIP = address.ToString();
+                    SetNetwork(adhb4.Network, address);
                     configuration = adhb4.Serialize(true);
                     break;
                 case Device.Type.ADHB4Gen2:
                     ADHB4Gen2SerializedSettings gen2 = new ADHB4Gen2SerializedSettings();
                     gen2.Miscellaneous.ConsoleName = name;
                     gen2.Miscellaneous.FirmwareVersion = XmlFirmwareVersion;
-                    gen2.Network.UnitIP = address.ToString();
+                    SetNetwork(gen2.Network, address);
                     configuration = gen2.Serialize(true);
                     break;
                 default:
