@@ -71,17 +71,18 @@ namespace SystemManager.Tests
             Assert.Contains("<TSM_TTL>8</TSM_TTL>", partial);
         }
 
-        private static Control Find(TabPage page, string name)
+        internal static Control Find(TabPage page, string name)
         {
             return page.Controls.Find(name, true).Single();
         }
 
         /// <summary>
-        /// A check box or number box of the Ethernet page keeps its value when it loses focus.
+        /// Raises an event of a page's control as the user's action does (a box losing focus, a
+        /// click), on controls that no shown form holds.
         /// </summary>
-        private static void LoseFocus(Control control)
+        internal static void Raise(Control control, string onEvent)
         {
-            typeof(Control).GetMethod("OnLostFocus", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            control.GetType().GetMethod(onEvent, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
                 .Invoke(control, new object[] { System.EventArgs.Empty });
         }
 
@@ -106,9 +107,9 @@ namespace SystemManager.Tests
             ((GainSlider)Find(tabs.TabPages[1], "nenaInputGainSlider")).Value = 5.5;
             ((GainSlider)Find(tabs.TabPages[1], "nenaOutputGainSlider")).Value = 12;
             ((CheckBox)Find(tabs.TabPages[2], "enabledCheckBox")).Checked = false;
-            LoseFocus(Find(tabs.TabPages[2], "enabledCheckBox"));
+            Raise(Find(tabs.TabPages[2], "enabledCheckBox"), "OnLostFocus");
             Find(tabs.TabPages[2], "TTLNumberBox").Text = "300";
-            LoseFocus(Find(tabs.TabPages[2], "TTLNumberBox"));
+            Raise(Find(tabs.TabPages[2], "TTLNumberBox"), "OnLostFocus");
 
             string path = Path.GetTempFileName();
             try

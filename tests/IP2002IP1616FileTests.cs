@@ -37,9 +37,9 @@ namespace SystemManager.Tests
             Assert.Equal(IPAddress.Parse("10.1.2.3"), device.Configuration.Network.DeviceConfigIP);
             Assert.Equal(60, ((IP2002NetworkSetup)device.Configuration.Network).SNTP.UpdateInterval);
 
-            // The main window's call: only the General tab is shown.
+            // The main window's call: the administrator sees every page.
             device.InitializeGUI(new IP2002AccountPermissions("admin", "", true));
-            Assert.Equal(1, device.ConfigurationTabControl.TabPages.Count);
+            Assert.Equal(3, device.ConfigurationTabControl.TabPages.Count);
 
             DeviceAccountGenericEntry added = device.Configuration.Account.AddCustomAccount("night");
             Assert.Same(added, device.Configuration.Account.FindAccount("night"));
@@ -76,9 +76,9 @@ namespace SystemManager.Tests
             Assert.Equal(IPAddress.Parse("10.1.2.3"), device.Configuration.Network.DeviceConfigIP);
             Assert.Equal(60, ((IP1616NetworkSetup)device.Configuration.Network).SNTP.UpdateInterval);
 
-            // The main window's call: only the General tab is shown.
+            // The main window's call: the administrator sees every page.
             device.InitializeGUI(new IP1616AccountPermissions("admin", "", true));
-            Assert.Equal(1, device.ConfigurationTabControl.TabPages.Count);
+            Assert.Equal(2, device.ConfigurationTabControl.TabPages.Count);
 
             DeviceAccountGenericEntry added = device.Configuration.Account.AddCustomAccount("night");
             Assert.Same(added, device.Configuration.Account.FindAccount("night"));

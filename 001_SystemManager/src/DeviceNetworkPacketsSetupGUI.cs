@@ -16,13 +16,13 @@ namespace System_Manager
 
 	    private System.ComponentModel.IContainer components;
 
-	    private NumberBox qosPrecedenceNumberBox;
+	    private TSM.GUI.NumberBox qosPrecedenceNumberBox;
 	    private System.Windows.Forms.Label label3;
 	    private System.Windows.Forms.Label label2;
-	    private NumberBox packetDelayNumberBox;
+	    private TSM.GUI.NumberBox packetDelayNumberBox;
 	    private System.Windows.Forms.Label label1;
 	    private System.Windows.Forms.GroupBox packetsSetupGroupBox;
-	    private NumberBox qosDTRNumberBox;
+	    private TSM.GUI.NumberBox qosDTRNumberBox;
 	
 	public DeviceNetworkPacketsSetupGUI()
 	{
@@ -92,13 +92,13 @@ namespace System_Manager
 	
 	private void InitializeComponent()
 	{
-	    this.qosPrecedenceNumberBox = new System_Manager.NumberBox();
+	    this.qosPrecedenceNumberBox = new TSM.GUI.NumberBox();
 	    this.label3 = new System.Windows.Forms.Label();
 	    this.label2 = new System.Windows.Forms.Label();
-	    this.packetDelayNumberBox = new System_Manager.NumberBox();
+	    this.packetDelayNumberBox = new TSM.GUI.NumberBox();
 	    this.label1 = new System.Windows.Forms.Label();
 	    this.packetsSetupGroupBox = new System.Windows.Forms.GroupBox();
-	    this.qosDTRNumberBox = new System_Manager.NumberBox();
+	    this.qosDTRNumberBox = new TSM.GUI.NumberBox();
 	    this.packetsSetupGroupBox.SuspendLayout();
 	    this.SuspendLayout();
 	    // 

@@ -11,7 +11,7 @@ namespace System_Manager
         /// <summary>
         /// GUI for the various tab pages
         /// </summary>
-        private NEO10TabPagesGUI _configTabPages;
+        private IP2002TabPagesGUI _configTabPages;
 
         /// <summary>
         /// The permissions of the current login
@@ -22,7 +22,7 @@ namespace System_Manager
         {
             _deviceType = Device.Type.IP2002;
 
-            _configTabPages = new NEO10TabPagesGUI();
+            _configTabPages = new IP2002TabPagesGUI();
         }
 
         public override void LoadConfiguration(byte[] rawConfiguration)
@@ -53,7 +53,7 @@ namespace System_Manager
                 _configTabPages.GeneralPage.EnableRedownloadConfigurationButton = false;
             }
 
-            _configTabPages.InitializeAll((IP2002Parameters)Configuration);
+            _configTabPages.InitializeAll((IP2002Parameters)Configuration, permissions);
             _configTabPages.DeviceNameChanged += new DeviceGeneralGUIPage.DeviceNameChangedEventHandler(_configTabPages_DeviceNameChanged);
             RefreshGUI();
         }

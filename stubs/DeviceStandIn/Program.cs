@@ -23,6 +23,7 @@
 // passed.
 
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Sockets;
@@ -156,11 +157,12 @@ namespace DeviceStandIn
 
         /// <summary>
         /// The user name whose login the request carries (a CRC of "user:password"), tried for the
-        /// --login user and the fixed admin and user accounts; null for none.
+        /// --login user and each account of the configuration; null for none.
         /// </summary>
         public string LoginOf(TsmDeviceRequest request)
         {
-            foreach (string userName in new[] { _userName, "admin", "user" })
+            DeviceAccountGenericEntry[] accounts = Configurations.Read(Type, Configuration).Account.Accounts;
+            foreach (string userName in new[] { _userName }.Concat(accounts.Select(account => account.Username)))
             {
                 string password = PasswordOf(userName);
                 if (password != null && request.ValidateCredentials(userName, password))

@@ -71,6 +71,14 @@ namespace System_Manager
         }
 
         /// <summary>
+        /// Every slot of the setup; a custom slot whose user name is empty is free.
+        /// </summary>
+        public DeviceAccountGenericEntry[] Accounts
+        {
+            get { return entry; }
+        }
+
+        /// <summary>
         /// The account with this user name, or null.
         /// </summary>
         public virtual DeviceAccountGenericEntry FindAccount(string userName)
