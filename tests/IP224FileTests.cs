@@ -1,7 +1,9 @@
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Text;
 using System.Xml;
+using System.Windows.Forms;
 using System.Xml.Serialization;
 using System_Manager;
 using Xunit;
@@ -17,7 +19,7 @@ namespace SystemManager.Tests
             return element;
         }
 
-        private static byte[] MakeConfiguration()
+        internal static byte[] MakeConfiguration()
         {
             IP224SerializedSettings settings = new IP224SerializedSettings
             {
@@ -75,7 +77,7 @@ namespace SystemManager.Tests
 
             device.Source = "file.ip224";
             device.InitializeGUI(new IP224AccountPermissions("admin", "", true));
-            Assert.Single(device.ConfigurationTabControl.TabPages);
+            Assert.Equal(new[] { "General", "VU Meter" }, device.ConfigurationTabControl.TabPages.Cast<TabPage>().Select(page => page.Text));
             Assert.Equal("Gateway", ((NEO10TabPagesGUI)device.ConfigurationTabControl.Parent).GeneralPage.ConsoleNameTextBox.Text);
 
             device.Configuration.ConsoleName = "Renamed";

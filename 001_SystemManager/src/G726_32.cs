@@ -2,14 +2,40 @@ using System;
 
 namespace System_Manager
 {
-    internal class G726_32
+    internal class G726_32 : Vocoders.Cyvavex.IVocoder
     {
         private G726_16 g726;
+
+        /// <summary>
+        /// The decoder state of this instance's stream, from the G.726 reset condition: yu 544,
+        /// yl 34816 and the float histories at +0 (mantissa 32).
+        /// </summary>
+        private G726State32k _state = new G726State32k
+        {
+            yup = 544,
+            ylp = 34816,
+            dq0 = 32,
+            dq1 = 32,
+            dq2 = 32,
+            dq3 = 32,
+            dq4 = 32,
+            dq5 = 32,
+            sr = new UInt16[] { 32, 32 }
+        };
 
 
         public G726_32()
         {
             g726 = new G726_16();
+        }
+
+        /// <summary>
+        /// Decodes an 80-byte payload (40 words of 4 codes) into 160 samples, carrying the state
+        /// over to the next packet.
+        /// </summary>
+        public void Decode(byte[] encoded, ref short[] pcm)
+        {
+            G726_32kDecoder(ref encoded, ref pcm, ref _state, 40);
         }
 
 
@@ -287,9 +313,8 @@ namespace System_Manager
                     a1p = G726_LIMD(a1t, a2p);
                     State.a1r = G726_TRIGB(tr, a1p);
                     tdp = G726_TONE(a2p);
-                    // The tone flag is taken from a2p, which is a 16-bit value, but TRANS only
-                    // compares tdr against 1.
-                    State.tdr = G726_TRIGB(tr, a2p);
+                    // The tone flag tdp is kept for TRANS on the next sample.
+                    State.tdr = G726_TRIGB(tr, tdp);
                     ax = G726_SUBTC(State.dmsp, State.dmlp, tdp, al);
                     app = G726_FILTC(ax, apc);
                     State.apr = G726_TRIGA(tr, app);

@@ -9,7 +9,7 @@ namespace System_Manager
     /// </summary>
     public class IP224 : XmlDevice
     {
-        private NEO10TabPagesGUI _configTabPages;
+        private IP224TabPagesGUI _configTabPages;
         private IP224AccountPermissions _permissions;
         private IP224SerializedSettings _serializedSettings;
 
@@ -21,7 +21,7 @@ namespace System_Manager
         public IP224()
         {
             _deviceType = Device.Type.IP224;
-            _configTabPages = new NEO10TabPagesGUI();
+            _configTabPages = new IP224TabPagesGUI();
         }
 
         /// <summary>

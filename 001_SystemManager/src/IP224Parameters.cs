@@ -23,7 +23,14 @@ namespace System_Manager
             _account = new IP224AccountSetup(serializedSettings);
 
             _network = new IP224NetworkSetup(serializedSettings.Network);
+
+            MulticastSetup = new IP224MulticastSetup(serializedSettings.Multicast);
         }
+
+        /// <summary>
+        /// The multicast setup: the lines' audio streams
+        /// </summary>
+        public IP224MulticastSetup MulticastSetup { get; private set; }
 
         /// <summary>
         /// The firmware checksum, as the gateway reports it.

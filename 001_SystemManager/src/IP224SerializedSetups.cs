@@ -153,10 +153,32 @@ namespace System_Manager
     [XmlRoot(ElementName = "MulticastSetup")]
     public class IP224SerializedMulticastSetup
     {
+        /// <summary>
+        /// The audio streams of each line, line 1 first.
+        /// </summary>
+        [XmlElement(ElementName = "Line")]
+        public IP224SerializedMulticastLineSetup[] Lines;
         [XmlAnyElement]
         public XmlElement[] OtherElements;
         [XmlAnyAttribute]
         public XmlAttribute[] OtherAttributes;
+    }
+
+    /// <summary>
+    /// One &lt;Line&gt; of IP224SerializedMulticastSetup: the group address and port of the
+    /// line's RX and TX audio streams.
+    /// </summary>
+    [XmlRoot(ElementName = "Line")]
+    public class IP224SerializedMulticastLineSetup
+    {
+        [XmlElement(ElementName = "RXMcast")]
+        public string RXMulticast = "0.0.0.0";
+        [XmlElement(ElementName = "RXPort")]
+        public ushort RXPort;
+        [XmlElement(ElementName = "TXMcast")]
+        public string TXMulticast = "0.0.0.0";
+        [XmlElement(ElementName = "TXPort")]
+        public ushort TXPort;
     }
 
     /// <summary>

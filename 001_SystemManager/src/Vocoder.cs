@@ -23,10 +23,10 @@ namespace System_Manager
         const int INTERCOMMTX = 111;
 
         private ADPCM_State _pcmState = new ADPCM_State();
-        private Cyvavex.Cyvavex_32kVocoder _cyvavex32Vocoder = new Cyvavex.Cyvavex_32kVocoder();
-        private Cyvavex.G726_32kVocoder _g726_32kVocoder = new Cyvavex.G726_32kVocoder();
-        private Cyvavex.G726_16kVocoder _g726_16kVocoder = new Cyvavex.G726_16kVocoder();
-        private Cyvavex.G711_64kVocoder _g711_64kVocoder = new Cyvavex.G711_64kVocoder();
+        private Vocoders.Cyvavex.Cyvavex_32kVocoder _cyvavex32Vocoder = new Vocoders.Cyvavex.Cyvavex_32kVocoder();
+        private G726_32 _g726_32kVocoder = new G726_32();
+        private G726_16 _g726_16kVocoder = new G726_16();
+        private Vocoders.Cyvavex.G711_64kVocoder _g711_64kVocoder = new Vocoders.Cyvavex.G711_64kVocoder();
 
         public Vocoder()
         {

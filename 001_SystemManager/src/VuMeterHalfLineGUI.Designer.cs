@@ -91,7 +91,7 @@ namespace System_Manager
             this._IpTextBox.Size = new System.Drawing.Size(128, 18);
             this._IpTextBox.TabIndex = 42;
             this._IpTextBox.ToolTipText = "";
-            this._IpTextBox.Value = ((System.Net.IPAddress)(resources.GetObject("_IpTextBox.Value")));
+            this._IpTextBox.Value = System.Net.IPAddress.Parse("0.0.0.0");
             // 
             // _labelMulticastAddress
             // 

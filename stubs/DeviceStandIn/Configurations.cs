@@ -108,7 +108,7 @@ namespace DeviceStandIn
                         CRPPINTable = new IP224SerializedCRPPINTableSetup(),
                         Gain = new IP224SerializedGainSetup(),
                         Hardware = new IP224SerializedHardwareSetup(),
-                        Multicast = new IP224SerializedMulticastSetup(),
+                        Multicast = new IP224SerializedMulticastSetup { Lines = AudioStreams.Lines(address) },
                         PerLine = new IP224SerializedPerLineSetup()
                     };
                     configuration = ip224.Serialize(true);

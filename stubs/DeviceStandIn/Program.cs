@@ -20,7 +20,8 @@
 // XML configurations hold no passwords: their single account, admin, has PASSWORD. An account
 // with an empty password does not log in. The program prints one line per device, then "ready",
 // one line per configuration port connection, and runs until it is killed or N seconds have
-// passed.
+// passed. An IP224 also sends audio on its lines' multicast streams (see AudioStreams), a tone
+// at --level DB (dB of full scale, default -10).
 
 using System;
 using System.Linq;
@@ -234,13 +235,14 @@ namespace DeviceStandIn
     internal static class Program
     {
         private const string Usage =
-            "usage: DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] TYPE:NAME@ADDRESS[=FILE] ...   " +
+            "usage: DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] [--level DB] TYPE:NAME@ADDRESS[=FILE] ...   " +
             "e.g. NEO10:Lobby@127.0.0.2 IP224:Gateway@127.0.0.3 Table:Freq@127.0.0.4";
 
         private static int Main(string[] args)
         {
             int seconds = 0;
             string login = "admin:admin";
+            double levelDb = -10;
             List<string> deviceArguments = new List<string>();
             List<PlayedDevice> devices = new List<PlayedDevice>();
             try
@@ -251,6 +253,8 @@ namespace DeviceStandIn
                         seconds = int.Parse(args[++i]);
                     else if (args[i] == "--login" && i + 1 < args.Length)
                         login = args[++i];
+                    else if (args[i] == "--level" && i + 1 < args.Length)
+                        levelDb = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
                     else
                         deviceArguments.Add(args[i]);
                 }
@@ -280,6 +284,13 @@ namespace DeviceStandIn
                 if (device.Configuration != null)
                 {
                     thread = new Thread(new ConfigurationPort(device).Serve);
+                    thread.IsBackground = true;
+                    thread.Start();
+                }
+                if (device.Type == Device.Type.IP224 && device.Configuration != null)
+                {
+                    PlayedDevice ip224 = device;
+                    thread = new Thread(() => AudioStreams.Send(ip224, levelDb));
                     thread.IsBackground = true;
                     thread.Start();
                 }
