@@ -4,6 +4,11 @@ using System.Windows.Forms;
 namespace System_Manager
 {
     /// <summary>
+    /// Reports the progress value of a firmware update entry.
+    /// </summary>
+    public delegate void FirmwareUpdateProgressUpdateHandler(int entryIndex, int value);
+
+    /// <summary>
     /// Steps a progress value by one on each tick of a Windows Forms timer, so the handler runs on
     /// the UI thread.
     /// </summary>

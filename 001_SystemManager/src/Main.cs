@@ -31,6 +31,25 @@ namespace System_Manager
             InitializeComponent();
             deviceListView.ListViewItemSorter = new ListViewItemSorter();
             InitializeDeviceMenu();
+            InitializeToolsMenu();
+        }
+
+        private void InitializeToolsMenu()
+        {
+            ToolStripMenuItem optionsToolStripMenuItem = new ToolStripMenuItem("&Options...", null, new EventHandler(this.optionsToolStripMenuItem_Click));
+            optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
+            ToolStripMenuItem toolsToolStripMenuItem = new ToolStripMenuItem("&Tools");
+            toolsToolStripMenuItem.Name = "toolsToolStripMenuItem";
+            toolsToolStripMenuItem.DropDownItems.Add(optionsToolStripMenuItem);
+            this.mainMenuStrip.Items.Add(toolsToolStripMenuItem);
+        }
+
+        private void optionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            using (OptionsDialog dialog = new OptionsDialog())
+            {
+                dialog.ShowDialog(this);
+            }
         }
 
         public ListView DeviceListView

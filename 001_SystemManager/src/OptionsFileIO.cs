@@ -50,7 +50,7 @@ namespace System_Manager
 
 
             xmlWriter.WriteStartDocument();
-            xmlWriter.WriteStartElement("SystemMonitorOptions");
+            xmlWriter.WriteStartElement("SystemMonitorOptions", OptionsSettings.Namespace);
         }
 
         public void EndWriteOptions()

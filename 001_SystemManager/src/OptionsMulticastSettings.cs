@@ -24,8 +24,9 @@ namespace System_Manager {
 
         /// <summary>
         /// The getter always returns defaultIP and the setter discards its value. IPAtt is not
-        /// parsed here.
+        /// parsed here. XmlSerializer cannot make an IPAddress, so it is not serialized.
         /// </summary>
+        [XmlIgnore]
         public IPAddress IP {
             get {
                 return defaultIP;

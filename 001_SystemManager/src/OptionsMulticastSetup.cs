@@ -19,6 +19,15 @@ namespace System_Manager
         /// Call this between BeginWriteOptions and EndWriteOptions so that Multicast is written
         /// inside the SystemMonitorOptions root.
         /// </summary>
+        /// <summary>
+        /// Shows saved settings; where nothing was saved, the default address and port.
+        /// </summary>
+        public void LoadSettings(OptionsMulticastSettings settings)
+        {
+            multicastIPTextBox.Text = settings.IPAtt ?? settings.IP.ToString();
+            multicastPortTextBox.Text = settings.portAtt ?? settings.Port.ToString();
+        }
+
         public void saveToXML(XmlTextWriter writer)
         {
             writer.WriteStartElement("Multicast");
@@ -111,7 +120,7 @@ namespace System_Manager
             this.multicastIPTextBox.Size = new System.Drawing.Size(128, 18);
             this.multicastIPTextBox.TabIndex = 4;
             this.multicastIPTextBox.ToolTipText = "";
-            this.multicastIPTextBox.Value = ((System.Net.IPAddress)(resources.GetObject("multicastIPTextBox.Value")));
+            this.multicastIPTextBox.Value = System.Net.IPAddress.Parse("0.0.0.0");
             // 
             // label2
             // 

@@ -2,11 +2,16 @@ using System.Xml.Serialization;
 
 namespace System_Manager {
     /// <summary>
-    /// Deserialization expects the SystemMonitorOptions root in this namespace.
+    /// Deserialization expects the SystemMonitorOptions root, and so its elements, in Namespace.
     /// </summary>
-    [XmlRoot("SystemMonitorOptions", Namespace = @"C:\code\System Manager\System Manager\OptionsXMLSchema.xsd", IsNullable = false)]
+    [XmlRoot("SystemMonitorOptions", Namespace = OptionsSettings.Namespace, IsNullable = false)]
     public class OptionsSettings
     {
+        /// <summary>
+        /// The namespace of the options file, which OptionsFileIO writes its root in.
+        /// </summary>
+        public const string Namespace = @"C:\code\System Manager\System Manager\OptionsXMLSchema.xsd";
+
         [XmlElement(@"Multicast")]
         public OptionsMulticastSettings multicast;
 
