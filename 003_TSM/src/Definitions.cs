@@ -46,7 +46,15 @@ namespace TSM
             [Description("Installer")]
             ZenvaLiaInstaller,
             [Description("")]
-            MAX_ENUM
+            MAX_ENUM,
+            [Description("Onyx")]
+            Onyx,
+            [Description("Onyx 6432")]
+            Onyx6432,
+            [Description("Onyx 248")]
+            Onyx248,
+            [Description("SP2")]
+            SP2
         }
     }
 }

@@ -52,7 +52,15 @@ namespace System_Manager
             [Description("Installer")]
             ZenvaLiaInstaller,
             [Description("")]
-            MAX_ENUM
+            MAX_ENUM,
+            [Description("Onyx")]
+            Onyx,
+            [Description("Onyx 6432")]
+            Onyx6432,
+            [Description("Onyx 248")]
+            Onyx248,
+            [Description("SP2")]
+            SP2
         }
 
         public enum StateOptions

@@ -33,7 +33,7 @@ namespace System_Manager
         public static void SetIPAddress(byte[] destination, int offset, IPAddress value) { Converter.SetIPAddress(destination, offset, value); }
         public static uint IPAddressToNumber(IPAddress ipAddress) { return Converter.IPAddressToNumber(ipAddress); }
 
-        public static string GetDescription(Enum value) { return General.GetDescription(value); }
+        public static string GetDescription(Enum value) { return Cyvavex.CAS.Common.Utilities.General.GetDescription(value); }
 
         /// <summary>
         /// The extension of a file path in lower case, without its dot ("" when there is none).

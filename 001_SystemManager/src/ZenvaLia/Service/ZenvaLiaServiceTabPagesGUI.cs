@@ -9,7 +9,7 @@ namespace System_Manager.ZenvaLia.Service
     using System.Net;
     using System.Windows.Forms;
     using TSM.Communication;
-    using TSM.Definitions;
+    using static TSM.Definitions;
     using Hardware;
     using Directory;
     using Logs;
@@ -104,7 +104,7 @@ namespace System_Manager.ZenvaLia.Service
         /// <summary>
         /// Occurs when the device name has been updated.
         /// </summary>
-        public event Device.DeviceGeneralGUIPage.DeviceNameChangedEventHandler DeviceNameChanged
+        public event DeviceGeneralGUIPage.DeviceNameChangedEventHandler DeviceNameChanged
         {
             // delegate these events to property page
             add { _general.DeviceNameChanged += value; }

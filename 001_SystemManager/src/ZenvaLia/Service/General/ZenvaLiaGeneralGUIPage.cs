@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using TSM.Definitions;
+using static TSM.Definitions;
 
 
 using System_Manager.Parameters.Interfaces;
