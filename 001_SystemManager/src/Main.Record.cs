@@ -62,7 +62,7 @@ namespace System_Manager
                 return;
             System.Net.NetworkInformation.NetworkInterface adapter = NetworkInterfaceUtility.GetDefaultNetworkInterface();
             if (adapter != null)
-                Properties.Settings.Default.NetworkInterface = adapter.Description;
+                Properties.Settings.Default.SessionNetworkInterface = adapter.Description;
         }
 
         private void readConfigurationToolStripMenuItem_Click(object sender, EventArgs e)

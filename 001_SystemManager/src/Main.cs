@@ -148,9 +148,14 @@ namespace System_Manager
         private void saveAsToolStripMenuItem_Click(object sender, EventArgs e)
         {
             ConfigurableDevice device = SelectedDevice;
-            if (device == null)
+            if (deviceListView.SelectedItems.Count != 1)
             {
                 MessageBox.Show("Select a device first.", "Save As", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+            if (device == null || device.Configuration == null)
+            {
+                MessageBox.Show("The selected device has no configuration to save.", "Save As", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
             SaveFileDialog dialog = new SaveFileDialog();

@@ -48,15 +48,25 @@ namespace System_Manager.Properties
         }
 
         /// <summary>
-        /// Description of the network adapter that configurations are recorded through.
+        /// Description of the network adapter that configurations are recorded through. Where the
+        /// user has chosen none, it is SessionNetworkInterface, which is not saved.
         /// </summary>
         [UserScopedSetting]
         [DefaultSettingValue("")]
         public string NetworkInterface
         {
-            get { return (string)this["NetworkInterface"]; }
+            get
+            {
+                string chosen = (string)this["NetworkInterface"];
+                return string.IsNullOrEmpty(chosen) ? SessionNetworkInterface : chosen;
+            }
             set { this["NetworkInterface"] = value; }
         }
+
+        /// <summary>
+        /// The adapter that this session uses where the user has chosen none; it is not a setting.
+        /// </summary>
+        public string SessionNetworkInterface { get; set; } = "";
 
         /// <summary>
         /// Send and receive timeout of a configuration transfer, in milliseconds.
