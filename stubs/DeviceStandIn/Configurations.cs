@@ -3,7 +3,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Xml;
+using System.Xml.Serialization;
+using Cyvavex.CAS.Common.Network;
 using System_Manager;
+using System_Manager.ZenvaLia.Service;
+using System_Manager.ZenvaLia.Service.Serialization;
 
 namespace DeviceStandIn
 {
@@ -19,6 +23,39 @@ namespace DeviceStandIn
         /// </summary>
         private const ushort BinaryFirmwareVersion = 0x0100;
         private const string XmlFirmwareVersion = "2.00";
+
+        /// <summary>
+        /// The console software and service versions written into a fresh console settings
+        /// document (2.0 or later: System Manager's DeviceVersion then takes TLS for the record).
+        /// </summary>
+        private const string ConsoleVersion = "5.4.0.12";
+        private const string ConsoleServiceVersion = "5.4.0.3";
+
+        /// <summary>
+        /// The hardware levels of a fresh Onyx6432, Onyx248 or SP2: 0 dB in the Hardware page's
+        /// tables (HardwareSetupGUI: handset speaker 3, microphones 19).
+        /// </summary>
+        private const int HandsetSpeakerLevel = 3;
+        private const int MicrophoneLevel = 19;
+
+        /// <summary>
+        /// A C-Soft console: the console service, or a console hardware type that it runs on.
+        /// Its configuration is the console's settings document (ZenvaLiaSerializedSettings).
+        /// </summary>
+        public static bool IsConsole(Device.Type type)
+        {
+            switch (type)
+            {
+                case Device.Type.ZenvaLiaService:
+                case Device.Type.Onyx:
+                case Device.Type.Onyx6432:
+                case Device.Type.Onyx248:
+                case Device.Type.SP2:
+                    return true;
+                default:
+                    return false;
+            }
+        }
 
         /// <summary>
         /// The family's view of a configuration; null for a type whose configuration no device
@@ -44,6 +81,12 @@ namespace DeviceStandIn
                     return new IP2002Parameters(ref configuration);
                 case Device.Type.IP1616:
                     return new IP1616Parameters(ref configuration);
+                case Device.Type.ZenvaLiaService:
+                case Device.Type.Onyx:
+                case Device.Type.Onyx6432:
+                case Device.Type.Onyx248:
+                case Device.Type.SP2:
+                    return new ZenvaLiaParameters(ZenvaLiaSerializedSettings.Deserialize(configuration));
                 default:
                     return null;
             }
@@ -66,7 +109,7 @@ namespace DeviceStandIn
         /// A fresh configuration of the type, null for a type without one: a zeroed binary image
         /// with a firmware version, its name written through the family's ConsoleName and
         /// userName's password set; or the family's serialized settings with the name, a firmware
-        /// version and the address.
+        /// version and the address; for a console, its settings document (see ConsoleSettings).
         /// </summary>
         public static byte[] Create(Device.Type type, string name, IPAddress address, string userName, string password)
         {
@@ -127,6 +170,13 @@ namespace DeviceStandIn
                     SetNetwork(gen2.Network, address);
                     configuration = gen2.Serialize(true);
                     break;
+                case Device.Type.ZenvaLiaService:
+                case Device.Type.Onyx:
+                case Device.Type.Onyx6432:
+                case Device.Type.Onyx248:
+                case Device.Type.SP2:
+                    configuration = ConsoleSettings(type, name, address, userName, password);
+                    break;
                 default:
                     return null;
             }
@@ -141,6 +191,86 @@ namespace DeviceStandIn
                 account.Password = password;
             }
             return configuration;
+        }
+
+        /// <summary>
+        /// A console's settings document, every section present: position name NAME; one network
+        /// adapter with the device's address and a MAC address made from it (02-00 and the four
+        /// bytes of the address); the TSM account userName with password; licensing allowed;
+        /// versions, a checksum and a serial number; for the Onyx6432, Onyx248 and SP2 the
+        /// hardware levels (the Hardware page shows only the levels that are set).
+        ///
+        /// ZenvaLiaSerializedSettings.Serialize never writes LicenseSettings (it clears them) nor
+        /// SerialNumber (its copy constructor does not copy it), so these two are added to what it
+        /// writes, serialized with the same classes.
+        /// </summary>
+        private static byte[] ConsoleSettings(Device.Type type, string name, IPAddress address, string userName, string password)
+        {
+            byte[] bytes = address.GetAddressBytes();
+            ZenvaLiaSerializedSettings settings = new ZenvaLiaSerializedSettings
+            {
+                CmsConnection = new CmsConnectionSettings(),
+                TsmConnection = new TsmConnectionSettings { Username = userName, Password = password },
+                Launch = new LaunchSettings { ExecutablePath = @"C:\Program Files\Cyvavex Communications\C-Soft\ZenvaLia.exe" },
+                DefaultDirectory = new DefaultDirectorySettings { CrossmutePath = "", CrossmuteFileContents = "" },
+                Hardware = new HardwareSettings
+                {
+                    NetworkSettings = new NetworkSettings
+                    {
+                        PositionName = name,
+                        AdapterInterfaces =
+                        {
+                            new AdapterInterface
+                            {
+                                AdapterName = "Ethernet", AdapterDescription = "Stand-in network adapter", AdapterType = "Ethernet",
+                                MACAddress = "02-00-" + string.Join("-", bytes.Select(b => b.ToString("X2"))),
+                                IPv4Interface = new IPv4AdapterInterface
+                                {
+                                    DHCPEnable = false, UnitIpAddress = address.ToString(), SubnetMask = "255.0.0.0",
+                                    DefaultGateway = "", DNS1 = "", DNS2 = "", DNS3 = ""
+                                },
+                                IPv6Interface = new IPv6AdapterInterface
+                                {
+                                    IsIPv6Enabled = false, DHCPEnable = false, UnitIpAddress = "", DefaultGateway = "",
+                                    LocalLinkAddress = "", SubnetPrefixLength = "", DNS1 = "", DNS2 = "", DNS3 = ""
+                                }
+                            }
+                        }
+                    }
+                },
+                ZenvaLiaVersion = ConsoleVersion,
+                ZenvaLiaChecksum = "0x" + new Cyvavex.CAS.Common.Utilities.ChecksumGenerator()
+                                       .GenerateChecksum(System.Text.Encoding.ASCII.GetBytes(ConsoleVersion)).ToString("X8"),
+                ZenvaLiaServiceVersion = ConsoleServiceVersion
+            };
+            if (type == Device.Type.Onyx6432 || type == Device.Type.Onyx248 || type == Device.Type.SP2)
+            {
+                settings.Hardware.HandsetSpeakerLevel = HandsetSpeakerLevel;
+                settings.Hardware.HandsetMicrophoneLevel = MicrophoneLevel;
+                settings.Hardware.MicrophoneLevel = MicrophoneLevel;
+            }
+
+            XmlDocument document = new XmlDocument();
+            document.Load(new MemoryStream(settings.Serialize(true, true, true)));
+            XmlElement root = document.DocumentElement;
+
+            XmlElement serialNumber = document.CreateElement("SerialNumber");
+            serialNumber.InnerText = "SI" + ((int)type).ToString("D2") + string.Concat(bytes.Select(b => b.ToString("D3")));
+            root.InsertAfter(serialNumber, root["ZenvaLiaChecksum"]);
+
+            LicenseSettings licensing = new LicenseSettings { Product = type == Device.Type.ZenvaLiaService ? "C-Soft" : "C-Soft " + GeneralUtility.GetDescription(type), AllowLicenseOperations = true };
+            XmlSerializerNamespaces noNamespaces = new XmlSerializerNamespaces();
+            noNamespaces.Add("", "");
+            MemoryStream licensingStream = new MemoryStream();
+            new XmlSerializer(typeof(LicenseSettings)).Serialize(licensingStream, licensing, noNamespaces);
+            licensingStream.Position = 0;
+            XmlDocument licensingDocument = new XmlDocument();
+            licensingDocument.Load(licensingStream);
+            root.InsertAfter(document.ImportNode(licensingDocument.DocumentElement, true), root["HardwareSettings"]);
+
+            MemoryStream stream = new MemoryStream();
+            document.Save(stream);
+            return stream.ToArray();
         }
 
         private static byte[] Image(ushort firmwareVersionAddress)
@@ -168,7 +298,9 @@ namespace DeviceStandIn
         /// <summary>
         /// A next-generation configuration recorded without its critical information leaves out
         /// elements (name, firmware version, serial number, checksums, addresses); these are taken
-        /// from the configuration kept before, section by section.
+        /// from the configuration kept before, section by section. A console's settings document
+        /// always leaves out some (LicenseSettings, SerialNumber, an empty password), so PlayedDevice
+        /// merges every document recorded to a console.
         /// </summary>
         public static byte[] KeepLeftOut(byte[] kept, byte[] recorded)
         {

@@ -5,21 +5,34 @@
 // query and answer layout is the one described in System Manager's DeviceDetector.
 //
 // A device of a type whose configuration a device holds (NEO10, C6200, IP223, IP2002, IP1616,
-// ADHB4, ADHB4Gen2, IP224) also serves its configuration port, TCP 4245 at its address (see ConfigurationPort):
-// it answers a read with its configuration when the login matches an account of that
-// configuration, and keeps a recorded configuration, so a later read and the discovery answer
-// (name, firmware version) show what was recorded. It starts from a configuration that System
-// Manager's own classes make for its type (see Configurations.Create), or from FILE.
+// ADHB4, ADHB4Gen2, IP224, and the C-Soft console: ZenvaLiaService, Onyx, Onyx6432, Onyx248, SP2)
+// also serves its configuration port, TCP 4245 at its address (see ConfigurationPort): it answers
+// a read with its configuration when the login matches an account of that configuration, and
+// keeps a recorded configuration, so a later read and the discovery answer (name, firmware
+// version) show what was recorded. It starts from a configuration that System Manager's own
+// classes make for its type (see Configurations.Create), or from FILE.
 //
-//   mono DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] TYPE:NAME@ADDRESS[=FILE] ...
+// A C-Soft console's configuration is its settings document (ZenvaLiaSerializedSettings): NAME is
+// its position name, its one network adapter has the device's address, its TSM account is the
+// --login account (a read or record must give that account's login as the document holds it, so
+// a recorded password change takes effect), licensing is allowed, and an Onyx6432, Onyx248 or SP2
+// has its hardware levels set. On the same port, over TLS, a console also answers the XML
+// messages that System Manager's pages send (see ConsoleMessages): identify and restarts (a line
+// each), logs (one made at start for each log type), the design that it holds (one made at
+// start, or --design FILE), and the two licensing requests, which it always refuses.
 //
-// TYPE is a Device.Type name (NEO10, NetworkRecorder, Table, ...) or a number; any number is
-// announced as given, so a type that System Manager does not know can be played. FILE is a
-// configuration as System Manager saves it, or the configuration alone; NAME then is not used.
-// --login (default admin:admin): a fresh binary image gets PASSWORD for its account USER. The
-// XML configurations hold no passwords: their single account, admin, has PASSWORD. An account
-// with an empty password does not log in. The program prints one line per device, then "ready",
-// one line per configuration port connection, and runs until it is killed or N seconds have
+//   mono DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] [--level DB] [--design FILE]
+//                          TYPE:NAME@ADDRESS[=FILE] ...
+//   e.g. mono DeviceStandIn.exe --login admin:Secret1! Onyx6432:Dispatch@127.0.0.5 SP2:Desk@127.0.0.6
+//
+// TYPE is a Device.Type name (NEO10, NetworkRecorder, Table, Onyx6432, ...) or a number; any
+// number is announced as given, so a type that System Manager does not know can be played. FILE
+// is a configuration as System Manager saves it, or the configuration alone; NAME then is not
+// used. --login (default admin:admin): a fresh binary image gets PASSWORD for its account USER; a
+// fresh console's TSM account is USER with PASSWORD. The other XML configurations hold no
+// passwords: their single account, admin, has PASSWORD. An account with an empty password does
+// not log in. The program prints one line per device, then "ready", one line per configuration
+// port connection (and per console message), and runs until it is killed or N seconds have
 // passed. An IP224 also sends audio on its lines' multicast streams (see AudioStreams), a tone
 // at --level DB (dB of full scale, default -10).
 
@@ -44,7 +57,7 @@ namespace DeviceStandIn
         private const int AnswerLength = 53;
         private const int NameLength = 32;
         private const int FirmwareVersionLength = 16;
-        private const string FirmwareVersion = "1.00";
+        private const string DefaultFirmwareVersion = "1.00";
 
         private readonly byte _type;
         private readonly IPAddress _address;
@@ -53,7 +66,7 @@ namespace DeviceStandIn
         private readonly string _password;
         private readonly object _lock = new object();
         private string _name;
-        private string _firmwareVersion = FirmwareVersion;
+        private string _firmwareVersion = DefaultFirmwareVersion;
         private byte[] _configuration;
         private bool _binary;
 
@@ -99,6 +112,14 @@ namespace DeviceStandIn
         }
 
         /// <summary>
+        /// The firmware version of the discovery answer (a console's software version)
+        /// </summary>
+        public string FirmwareVersion
+        {
+            get { lock (_lock) return _firmwareVersion; }
+        }
+
+        /// <summary>
         /// The configuration kept; null for a type without one
         /// </summary>
         public byte[] Configuration
@@ -109,7 +130,9 @@ namespace DeviceStandIn
         /// <summary>
         /// Keeps configuration when the family's classes read it; its name and firmware version
         /// become those of the discovery answer. An XML configuration recorded without its
-        /// critical information takes what it leaves out from the one kept before.
+        /// critical information takes what it leaves out from the one kept before; a console's
+        /// settings document always does (System Manager's Serialize never writes its
+        /// LicenseSettings and SerialNumber).
         /// </summary>
         public bool Keep(byte[] configuration, bool withCriticalInformation)
         {
@@ -118,7 +141,8 @@ namespace DeviceStandIn
                 try
                 {
                     DeviceParameters parameters = Configurations.Read(Type, configuration);
-                    if (!withCriticalInformation && !(parameters is BinaryDeviceParameters) && _configuration != null)
+                    if ((!withCriticalInformation || Configurations.IsConsole(Type)) &&
+                        !(parameters is BinaryDeviceParameters) && _configuration != null)
                     {
                         configuration = Configurations.KeepLeftOut(_configuration, configuration);
                         parameters = Configurations.Read(Type, configuration);
@@ -138,22 +162,36 @@ namespace DeviceStandIn
         }
 
         /// <summary>
-        /// The password that logs in as userName: that of the account of the binary image, or the
-        /// --login password for the admin account of an XML configuration; null when there is no
-        /// such account or its password is empty.
+        /// The password that logs in as userName: that of the account of the binary image or of
+        /// the console's TSM account (its settings document holds it), or the --login password for
+        /// the admin account of another XML configuration; null when there is no such account or
+        /// its password is empty.
         /// </summary>
         private string PasswordOf(string userName)
         {
+            if (userName == null)
+                return null;
             DeviceAccountGenericEntry account = Configurations.Read(Type, Configuration).Account.FindAccount(userName);
             if (account == null || account.Username != userName)
                 return null;
-            string password = _binary ? account.Password : _password;
+            string password = _binary || Configurations.IsConsole(Type) ? account.Password : _password;
             return string.IsNullOrEmpty(password) ? null : password;
         }
 
         public bool LoginAccepted(string userName, string password)
         {
-            return PasswordOf(userName) == password;
+            string expected = PasswordOf(userName);
+            return expected != null && expected == password;
+        }
+
+        /// <summary>
+        /// Whether a next-generation request that names type is for this device: its own type, or
+        /// for a console also ZenvaLiaService, the console service's type (the only console type
+        /// that 002's DeviceType names).
+        /// </summary>
+        public bool IsRequestFor(Device.Type type)
+        {
+            return type == Type || (Configurations.IsConsole(Type) && type == Device.Type.ZenvaLiaService);
         }
 
         /// <summary>
@@ -235,16 +273,18 @@ namespace DeviceStandIn
     internal static class Program
     {
         private const string Usage =
-            "usage: DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] [--level DB] TYPE:NAME@ADDRESS[=FILE] ...   " +
-            "e.g. NEO10:Lobby@127.0.0.2 IP224:Gateway@127.0.0.3 Table:Freq@127.0.0.4";
+            "usage: DeviceStandIn.exe [--seconds N] [--login USER:PASSWORD] [--level DB] [--design FILE] TYPE:NAME@ADDRESS[=FILE] ...   " +
+            "e.g. NEO10:Lobby@127.0.0.2 IP224:Gateway@127.0.0.3 Table:Freq@127.0.0.4 Onyx6432:Dispatch@127.0.0.5";
 
         private static int Main(string[] args)
         {
             int seconds = 0;
             string login = "admin:admin";
             double levelDb = -10;
+            string designFile = null;
             List<string> deviceArguments = new List<string>();
             List<PlayedDevice> devices = new List<PlayedDevice>();
+            Dictionary<PlayedDevice, ConsoleMessages> consoles = new Dictionary<PlayedDevice, ConsoleMessages>();
             try
             {
                 for (int i = 0; i < args.Length; i++)
@@ -253,6 +293,8 @@ namespace DeviceStandIn
                         seconds = int.Parse(args[++i]);
                     else if (args[i] == "--login" && i + 1 < args.Length)
                         login = args[++i];
+                    else if (args[i] == "--design" && i + 1 < args.Length)
+                        designFile = args[++i];
                     else if (args[i] == "--level" && i + 1 < args.Length)
                         levelDb = double.Parse(args[++i], System.Globalization.CultureInfo.InvariantCulture);
                     else
@@ -263,6 +305,11 @@ namespace DeviceStandIn
                     throw new ArgumentException("not USER:PASSWORD: " + login);
                 foreach (string argument in deviceArguments)
                     devices.Add(Parse(argument, login.Substring(0, colon), login.Substring(colon + 1)));
+                foreach (PlayedDevice device in devices)
+                {
+                    if (device.Configuration != null && Configurations.IsConsole(device.Type))
+                        consoles[device] = new ConsoleMessages(device, designFile);
+                }
             }
             catch (Exception ex)
             {
@@ -281,9 +328,11 @@ namespace DeviceStandIn
                 Thread thread = new Thread(device.Serve);
                 thread.IsBackground = true;
                 thread.Start();
+                ConsoleMessages consoleMessages;
+                consoles.TryGetValue(device, out consoleMessages);
                 if (device.Configuration != null)
                 {
-                    thread = new Thread(new ConfigurationPort(device).Serve);
+                    thread = new Thread(new ConfigurationPort(device, consoleMessages).Serve);
                     thread.IsBackground = true;
                     thread.Start();
                 }
@@ -294,7 +343,9 @@ namespace DeviceStandIn
                     thread.IsBackground = true;
                     thread.Start();
                 }
-                Console.WriteLine(device);
+                Console.WriteLine(device + (consoleMessages != null
+                                  ? ", console messages over TLS, design '" + consoleMessages.DesignName + "' (" + consoleMessages.DesignLength + " bytes)"
+                                  : ""));
             }
             // Making the key takes seconds under Mono: it is made before "ready", so that a
             // client's TLS handshake does not wait for it past its timeout.
