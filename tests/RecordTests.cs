@@ -33,7 +33,7 @@ namespace SystemManager.Tests
             System_Manager.Properties.Settings.Default.NetworkInterface = _savedNetworkInterface;
         }
 
-        private static string UpEthernetAdapter()
+        internal static string UpEthernetAdapter()
         {
             foreach (NetworkInterface adapter in NetworkInterface.GetAllNetworkInterfaces())
             {
@@ -50,25 +50,16 @@ namespace SystemManager.Tests
         /// <summary>
         /// A device as discovery lists it: type, address, and the firmware version it announces.
         /// </summary>
-        private static ConfigurableDevice Discovered(Device.Type type, string address, string firmwareVersion)
+        internal static ConfigurableDevice Discovered(Device.Type type, string address, string firmwareVersion)
         {
-            ConfigurableDevice device;
-            switch (type)
-            {
-                case Device.Type.NEO10: device = new NEO10(); break;
-                case Device.Type.C6200: device = new C6200(); break;
-                case Device.Type.IP223: device = new IP223(); break;
-                case Device.Type.ADHB4: device = new ADHB4(); break;
-                case Device.Type.ADHB4Gen2: device = new ADHB4Gen2(); break;
-                default: device = new IP224(); break;
-            }
+            ConfigurableDevice device = (ConfigurableDevice)DeviceDetector.CreateDevice(type);
             device.IPAddress = IPAddress.Parse(address);
             device.Source = address;
             device.FirmwareVersion = firmwareVersion;
             return device;
         }
 
-        private static RecordResult Read(ConfigurableDevice device, string userName, string password)
+        internal static RecordResult Read(ConfigurableDevice device, string userName, string password)
         {
             ReadConfigurationFromDeviceNetworkIO reader = new ReadConfigurationFromDeviceNetworkIO();
             RecordResult result = reader.ReadConfigurationFromDevice(device, device.IPAddress, userName, password);
@@ -83,7 +74,7 @@ namespace SystemManager.Tests
         /// Records device's configuration with AutoContinue; a dialog that shows a failure is
         /// closed with its Cancel button once the failure is complete.
         /// </summary>
-        private static RecordResult Record(RecordConfigurationNetworkIO recorder, ConfigurableDevice device, IPAddress destination)
+        internal static RecordResult Record(RecordConfigurationNetworkIO recorder, ConfigurableDevice device, IPAddress destination)
         {
             ConfigNetworkIORecordParameters parameters = new ConfigNetworkIORecordParameters
             {
@@ -120,7 +111,7 @@ namespace SystemManager.Tests
         /// <summary>
         /// Whether the stand-in printed count lines that match, waiting a little for them
         /// </summary>
-        private static bool Printed(StandIn standIn, int count, Func<string, bool> match)
+        internal static bool Printed(StandIn standIn, int count, Func<string, bool> match)
         {
             Stopwatch clock = Stopwatch.StartNew();
             while (standIn.Output.Count(match) < count && clock.ElapsedMilliseconds < 3000)

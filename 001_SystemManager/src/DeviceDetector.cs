@@ -277,6 +277,12 @@ namespace System_Manager
                     return new ADHB4Gen2();
                 case Device.Type.IP224:
                     return new IP224();
+                case Device.Type.ZenvaLiaService:
+                case Device.Type.Onyx:
+                case Device.Type.Onyx6432:
+                case Device.Type.Onyx248:
+                case Device.Type.SP2:
+                    return new ZenvaLia.ZenvaLiaService(type);
                 default:
                     return null;
             }

@@ -47,6 +47,23 @@ namespace System_Manager
             CreateHandle();
         }
 
+        /// <summary>
+        /// Runs method on the dialog's thread, as Control.Invoke does. A finished dialog may close
+        /// itself while the worker still reports; a report that comes after it closed is dropped,
+        /// instead of failing on the worker thread.
+        /// </summary>
+        public new object Invoke(Delegate method, params object[] args)
+        {
+            try
+            {
+                return base.Invoke(method, args);
+            }
+            catch (Exception ex) when ((ex is InvalidOperationException || ex is ObjectDisposedException) && (IsDisposed || !IsHandleCreated))
+            {
+                return null;
+            }
+        }
+
         public void UpdateStatus(string text)
         {
             statusLabel.Text = text;

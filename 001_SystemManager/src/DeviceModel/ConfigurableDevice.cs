@@ -65,6 +65,12 @@ namespace System_Manager
                     return new IP2002AccountPermissions(userName, password, true);
                 case Type.IP1616:
                     return new IP1616AccountPermissions(userName, password, true);
+                case Type.ZenvaLiaService:
+                case Type.Onyx:
+                case Type.Onyx6432:
+                case Type.Onyx248:
+                case Type.SP2:
+                    return new DeviceAccountPermissions(userName, password, true);
                 default:
                     return null;
             }
