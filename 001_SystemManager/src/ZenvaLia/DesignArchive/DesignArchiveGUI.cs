@@ -48,7 +48,7 @@ namespace System_Manager.ZenvaLia.DesignArchive
             designGroupBox.Controls.AddRange(new Control[] { designNameLabel, designSizeLabel,
                 lastWrittenArchiveTextBox, editLabel, editDesignButton });
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             Controls.Add(designGroupBox);
             Size = new Size(440, 300);
             ResumeLayout(false);

@@ -52,7 +52,7 @@ namespace System_Manager.ZenvaLia.Service.CMS
             aliasPortTextBox.LostFocus += new EventHandler(aliasPortTextBox_LostFocus);
             cmsGroupBox.Controls.AddRange(new Control[] { addressLabel, cmsAddressTextBox, atlasPortLabel, atlasPortTextBox, aliasPortLabel, aliasPortTextBox });
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             Controls.Add(cmsGroupBox);
             Size = new Size(287, 319);
             ResumeLayout(false);

@@ -21,7 +21,7 @@ namespace System_Manager.ZenvaLia.Service.Directory
             crossmute.Name = "crossmute";
             crossmute.Dock = DockStyle.Fill;
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             // Fill is added first so that it takes the room the Top panel leaves.
             Controls.Add(crossmute);
             Controls.Add(resourceDirectory);

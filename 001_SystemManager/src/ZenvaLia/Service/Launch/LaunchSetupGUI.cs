@@ -40,7 +40,7 @@ namespace System_Manager.ZenvaLia.Service.Launch
                 failOverBehaviorComboBox.Items.Add(GeneralUtility.GetDescription(behavior));
             failOverBehaviorComboBox.SelectedIndexChanged += new EventHandler(failOverBehaviorComboBox_SelectedIndexChanged);
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             Controls.Add(launchGroupBox);
             Size = new Size(548, 136);
             ResumeLayout(false);

@@ -57,7 +57,7 @@ namespace System_Manager.ZenvaLia.Service.Licensing
             licensingGroupBox.Controls.AddRange(new Control[] { productLabel, macAddressLabel,
                 activateLicenseButton, processCapabilityResponseButton });
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             Controls.Add(licensingGroupBox);
             Size = new Size(520, 389);
             ResumeLayout(false);

@@ -64,7 +64,7 @@ namespace System_Manager.ZenvaLia.Service.Logs
             statusLabel.SetBounds(3, 387, 588, 15);
             statusLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             Controls.AddRange(new Control[] { logTypeLabel, logTypeComboBox, downloadButton, saveButton, logTextBox, statusLabel });
             Size = new Size(594, 406);
             ResumeLayout(false);

@@ -31,7 +31,7 @@ namespace System_Manager.ZenvaLia.Service.Management
                 "Restarts the whole console. The position cannot be used until the console has started again.",
                 new EventHandler(restartDeviceButton_Click));
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             Controls.Add(managementGroupBox);
             Size = new Size(479, 222);
             ResumeLayout(false);

@@ -52,7 +52,7 @@ namespace System_Manager.ZenvaLia.Service.TSMAccount
             passwordRefusedLabel.SetBounds(6, 69, 229, 42);
             accountGroupBox.Controls.AddRange(new Control[] { usernameLabel, usernameTextBox, passwordLabel, passwordTextBox, passwordRefusedLabel });
             AutoScaleDimensions = new SizeF(6F, 13F);
-            AutoScaleMode = AutoScaleMode.Font;
+            AutoScaleMode = AutoScaleMode.Inherit;
             Controls.Add(accountGroupBox);
             Size = new Size(241, 116);
             ResumeLayout(false);
