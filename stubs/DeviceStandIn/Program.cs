@@ -167,11 +167,11 @@ namespace DeviceStandIn
         /// the admin account of another XML configuration; null when there is no such account or
         /// its password is empty.
         /// </summary>
-        private string PasswordOf(string userName)
+        private string PasswordOf(DeviceAccountSetup accounts, string userName)
         {
             if (userName == null)
                 return null;
-            DeviceAccountGenericEntry account = Configurations.Read(Type, Configuration).Account.FindAccount(userName);
+            DeviceAccountGenericEntry account = accounts.FindAccount(userName);
             if (account == null || account.Username != userName)
                 return null;
             string password = _binary || Configurations.IsConsole(Type) ? account.Password : _password;
@@ -180,7 +180,7 @@ namespace DeviceStandIn
 
         public bool LoginAccepted(string userName, string password)
         {
-            string expected = PasswordOf(userName);
+            string expected = PasswordOf(Configurations.Read(Type, Configuration).Account, userName);
             return expected != null && expected == password;
         }
 
@@ -200,10 +200,10 @@ namespace DeviceStandIn
         /// </summary>
         public string LoginOf(TsmDeviceRequest request)
         {
-            DeviceAccountGenericEntry[] accounts = Configurations.Read(Type, Configuration).Account.Accounts;
-            foreach (string userName in new[] { _userName }.Concat(accounts.Select(account => account.Username)))
+            DeviceAccountSetup accounts = Configurations.Read(Type, Configuration).Account;
+            foreach (string userName in new[] { _userName }.Concat(accounts.Accounts.Select(account => account.Username)))
             {
-                string password = PasswordOf(userName);
+                string password = PasswordOf(accounts, userName);
                 if (password != null && request.ValidateCredentials(userName, password))
                     return userName;
             }
