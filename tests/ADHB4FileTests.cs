@@ -71,9 +71,21 @@ namespace SystemManager.Tests
             Assert.Contains("<TSM_TTL>8</TSM_TTL>", partial);
         }
 
-        internal static Control Find(TabPage page, string name)
+        internal static Control Find(Control parent, string name)
         {
-            return page.Controls.Find(name, true).Single();
+            return parent.Controls.Find(name, true).Single();
+        }
+
+        /// <summary>
+        /// Pumps the window's messages until done says so, or two seconds pass.
+        /// </summary>
+        internal static void WaitFor(System.Func<bool> done)
+        {
+            for (int wait = 0; wait < 100 && !done(); wait++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
         }
 
         /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
 using System.Windows.Forms;
 using System_Manager;
 using Xunit;
@@ -26,11 +25,6 @@ namespace SystemManager.Tests
             File.Delete(_optionsFile);
             File.Delete(_designer);
             File.Delete(_designer + ".args");
-        }
-
-        private static Control Find(Form dialog, string name)
-        {
-            return dialog.Controls.Find(name, true).Single();
         }
 
         /// <summary>

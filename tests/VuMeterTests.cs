@@ -128,11 +128,7 @@ namespace SystemManager.Tests
                 Assert.All(sockets, socket => Assert.True(socket.SocketStarted));
 
                 Send(new IPEndPoint(IPAddress.Parse("239.224.201.1"), 6201), new TonePackets(VocoderType.G72632K, -10));
-                for (int wait = 0; wait < 100 && (line1Rx.Vocoder != "G.726 32K" || line1Rx.Bar.Value == 0); wait++)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(20);
-                }
+                ADHB4FileTests.WaitFor(() => line1Rx.Vocoder == "G.726 32K" && line1Rx.Bar.Value != 0);
                 Assert.Equal("G.726 32K", line1Rx.Vocoder);
                 Assert.True(line1Rx.Bar.Value > 20, "bar " + line1Rx.Bar.Value);
                 Assert.Equal("239.224.201.1", line1Rx.Ip);

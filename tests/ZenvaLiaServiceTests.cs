@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Concurrent;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using System_Manager;
 using System_Manager.ZenvaLia.Service.Licensing;
@@ -28,23 +27,6 @@ namespace SystemManager.Tests
         public void Dispose()
         {
             System_Manager.Properties.Settings.Default.NetworkInterface = _savedNetworkInterface;
-        }
-
-        private static Control Find(TabControl tabs, string name)
-        {
-            return tabs.Controls.Find(name, true).Single();
-        }
-
-        /// <summary>
-        /// Pumps the window's messages until done says so, or two seconds pass.
-        /// </summary>
-        private static void WaitFor(Func<bool> done)
-        {
-            for (int wait = 0; wait < 100 && !done(); wait++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         /// <summary>
