@@ -41,8 +41,9 @@ namespace SystemManager.Tests
 
         /// <summary>
         /// A custom account added, named and given a password on the Accounts page is in the
-        /// reopened file; one more account than the five custom slots is refused; the user login,
-        /// without account management, gets no Accounts page.
+        /// reopened file; one more account than the five custom slots is refused, and so is a
+        /// rename to a name in use; the user login, without account management, gets no Accounts
+        /// page.
         /// </summary>
         [Theory]
         [InlineData(Device.Type.IP2002)]
@@ -63,6 +64,11 @@ namespace SystemManager.Tests
                 Assert.Null(DiscoveryTests.CloseMessageBoxShownBy(() => Raise(add, "OnClick")));
             Assert.Equal("Add Account", DiscoveryTests.CloseMessageBoxShownBy(() => Raise(add, "OnClick")));
             Assert.Equal(7, ((ListBox)Find(accounts, "accountsListBox")).Items.Count);
+            Control userName = Find(accounts, "userNameTextBox");
+            string ownName = userName.Text;
+            userName.Text = "dispatch";
+            Raise(userName, "OnLostFocus");
+            Assert.Equal(ownName, userName.Text);
 
             using (Main main = new Main())
             {

@@ -56,8 +56,11 @@ namespace SystemManager.Tests
             });
             if (!ready.Wait(20000) || ready.Result != "ready")
             {
+                if (!_process.HasExited)
+                    _process.Kill();
+                string error = _process.StandardError.ReadToEnd();
                 Dispose();
-                throw new InvalidOperationException("the stand-in did not start: " + _process.StandardError.ReadToEnd());
+                throw new InvalidOperationException("the stand-in did not start: " + error);
             }
             System.Threading.Tasks.Task.Run(() =>
             {

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Concurrent;
+using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Windows.Forms;
 using System_Manager;
 using System_Manager.ZenvaLia.Service.Licensing;
@@ -56,6 +58,30 @@ namespace SystemManager.Tests
                 ConfigurableDevice again = RecordTests.Discovered(Device.Type.Onyx6432, "127.0.0.71", "5.4.0.12");
                 Assert.Equal(RecordResult.Success, RecordTests.Read(again, "admin", "admin"));
                 Assert.Equal("Renamed", again.Name);
+            }
+        }
+
+        /// <summary>
+        /// A console that a query lists shows no pages in the main window until it is read: its
+        /// pages read the configuration.
+        /// </summary>
+        [Fact]
+        public void UnreadConsoleShowsNoPagesInTheMainWindow()
+        {
+            using (new StandIn("Onyx248:Desk@127.0.0.73"))
+            using (Main main = new Main())
+            {
+                main.Show();
+                main.DeviceDetector.MulticastEP = null;
+                main.DeviceDetector.RunQuery(new List<IPEndPoint> { new IPEndPoint(IPAddress.Parse("127.0.0.73"), 7635) }, new uint[0]);
+                ConfigurableDevice device = (ConfigurableDevice)main.DeviceListView.SelectedItems.Cast<ListViewItem>().Single().Tag;
+                Control panel = Find(main, "configurationPanel");
+                Assert.Empty(panel.Controls);
+
+                Assert.Equal(RecordResult.Success, RecordTests.Read(device, "admin", "admin"));
+                main.DeviceListView.SelectedItems.Clear();
+                main.DeviceListView.Items[0].Selected = true;
+                Assert.Same(device.ConfigurationTabControl, panel.Controls.Cast<Control>().Single());
             }
         }
 

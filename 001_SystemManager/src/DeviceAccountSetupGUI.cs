@@ -101,15 +101,15 @@ namespace System_Manager
         }
 
         /// <summary>
-        /// Renames the selected custom account; an empty name, which would free its slot, is not
-        /// taken.
+        /// Renames the selected custom account; an empty name, which would free its slot, and a
+        /// name that another account has are not taken.
         /// </summary>
         private void userNameTextBox_LostFocus(object sender, EventArgs e)
         {
             DeviceAccountGenericEntry account = SelectedAccount;
             if (account == null || !userNameTextBox.Enabled || userNameTextBox.Text == account.Username)
                 return;
-            if (userNameTextBox.Text == "")
+            if (userNameTextBox.Text == "" || _accounts.FindAccount(userNameTextBox.Text) != null)
             {
                 userNameTextBox.Text = account.Username;
                 return;

@@ -92,22 +92,19 @@ namespace System_Manager
             deviceListView.Sort();
         }
 
+        /// <summary>
+        /// Shows the selected device's pages once it has a configuration (read, or opened from a
+        /// file): its pages read that configuration. Otherwise the panel is empty.
+        /// </summary>
         private void deviceListView_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (deviceListView.SelectedItems.Count == 1)
+            ConfigurableDevice device = SelectedDevice;
+            configurationPanel.Controls.Clear();
+            if (device != null && device.Configuration != null && device.ConfigurationTabControl != null)
             {
-                ConfigurableDevice device = deviceListView.SelectedItems[0].Tag as ConfigurableDevice;
-                if (device != null && device.ConfigurationTabControl != null)
-                {
-                    TabControl tabControl = device.ConfigurationTabControl;
-                    configurationPanel.Controls.Clear();
-                    tabControl.Dock = DockStyle.Fill;
-                    configurationPanel.Controls.Add(tabControl);
-                }
-            }
-            else if (deviceListView.SelectedItems.Count == 0)
-            {
-                configurationPanel.Controls.Clear();
+                TabControl tabControl = device.ConfigurationTabControl;
+                tabControl.Dock = DockStyle.Fill;
+                configurationPanel.Controls.Add(tabControl);
             }
         }
 

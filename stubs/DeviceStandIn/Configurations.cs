@@ -39,6 +39,12 @@ namespace DeviceStandIn
         private const int MicrophoneLevel = 19;
 
         /// <summary>
+        /// Where a fresh console keeps its designs and its console program (the Launch page).
+        /// </summary>
+        private const string DesignFolder = @"C:\ProgramData\Cyvavex Communications\C-Soft\Designs\";
+        private const string ExecutablePath = @"C:\Program Files\Cyvavex Communications\C-Soft\ZenvaLia.exe";
+
+        /// <summary>
         /// A C-Soft console: the console service, or a console hardware type that it runs on.
         /// Its configuration is the console's settings document (ZenvaLiaSerializedSettings).
         /// </summary>
@@ -197,12 +203,14 @@ namespace DeviceStandIn
         /// A console's settings document, every section present: position name NAME; one network
         /// adapter with the device's address and a MAC address made from it (02-00 and the four
         /// bytes of the address); the TSM account userName with password; licensing allowed;
-        /// versions, a checksum and a serial number; for the Onyx6432, Onyx248 and SP2 the
-        /// hardware levels (the Hardware page shows only the levels that are set).
+        /// versions, a checksum and a serial number; the default and last launched designs
+        /// (NAME.design, the design that the console holds, and NAME (previous).design) and the
+        /// console program's path; for the Onyx6432, Onyx248 and SP2 the hardware levels (the
+        /// Hardware page shows only the levels that are set).
         ///
-        /// ZenvaLiaSerializedSettings.Serialize never writes LicenseSettings (it clears them) nor
-        /// SerialNumber (its copy constructor does not copy it), so these two are added to what it
-        /// writes, serialized with the same classes.
+        /// ZenvaLiaSerializedSettings.Serialize never writes LicenseSettings (it clears them),
+        /// SerialNumber nor ExecutablePath (its copy constructors do not copy them), so these three
+        /// are added to what it writes, the licensing serialized with the same classes.
         /// </summary>
         private static byte[] ConsoleSettings(Device.Type type, string name, IPAddress address, string userName, string password)
         {
@@ -211,7 +219,7 @@ namespace DeviceStandIn
             {
                 CmsConnection = new CmsConnectionSettings(),
                 TsmConnection = new TsmConnectionSettings { Username = userName, Password = password },
-                Launch = new LaunchSettings { ExecutablePath = @"C:\Program Files\Cyvavex Communications\C-Soft\ZenvaLia.exe" },
+                Launch = new LaunchSettings { DefaultFile = DesignFolder + name + ".design", LastLaunchedFile = DesignFolder + name + " (previous).design" },
                 DefaultDirectory = new DefaultDirectorySettings { CrossmutePath = "", CrossmuteFileContents = "" },
                 Hardware = new HardwareSettings
                 {
@@ -257,6 +265,10 @@ namespace DeviceStandIn
             XmlElement serialNumber = document.CreateElement("SerialNumber");
             serialNumber.InnerText = "SI" + ((int)type).ToString("D2") + string.Concat(bytes.Select(b => b.ToString("D3")));
             root.InsertAfter(serialNumber, root["ZenvaLiaChecksum"]);
+
+            XmlElement executable = document.CreateElement("ExecutablePath");
+            executable.InnerText = ExecutablePath;
+            root["LaunchSettings"].InsertAfter(executable, root["LaunchSettings"]["LastLaunchedFile"]);
 
             LicenseSettings licensing = new LicenseSettings { Product = type == Device.Type.ZenvaLiaService ? "C-Soft" : "C-Soft " + GeneralUtility.GetDescription(type), AllowLicenseOperations = true };
             XmlSerializerNamespaces noNamespaces = new XmlSerializerNamespaces();

@@ -100,8 +100,7 @@ namespace System_Manager.ZenvaLia.Service.Network
             if (_setup == null)
                 return;
             IPAddress value = multicastIPTextBox.Value;
-            byte first = value.GetAddressBytes()[0];
-            if (first < 224 || first > 239)
+            if (!Cyvavex.CAS.Common.Utilities.Network.ValidateMulticastIp(value))
                 value = _setup.IPAddress;
             multicastIPTextBox.Value = value;
             if (!value.Equals(_setup.IPAddress))
