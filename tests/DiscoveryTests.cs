@@ -86,7 +86,7 @@ namespace SystemManager.Tests
     [Collection("Discovery")]
     public class DiscoveryTests
     {
-        private static IPEndPoint Target(string address)
+        internal static IPEndPoint Target(string address)
         {
             return new IPEndPoint(IPAddress.Parse(address), 7635);
         }

@@ -73,7 +73,7 @@ namespace SystemManager.Tests
             {
                 main.Show();
                 main.DeviceDetector.MulticastEP = null;
-                main.DeviceDetector.RunQuery(new List<IPEndPoint> { new IPEndPoint(IPAddress.Parse("127.0.0.73"), 7635) }, new uint[0]);
+                main.DeviceDetector.RunQuery(new List<IPEndPoint> { DiscoveryTests.Target("127.0.0.73") }, new uint[0]);
                 ConfigurableDevice device = (ConfigurableDevice)main.DeviceListView.SelectedItems.Cast<ListViewItem>().Single().Tag;
                 Control panel = Find(main, "configurationPanel");
                 Assert.Empty(panel.Controls);
