@@ -98,8 +98,8 @@ namespace SystemManager.Tests
 
         /// <summary>
         /// The VU Meter tab of an IP-224 listens to the streams of its configuration's lines while
-        /// it is shown: line 1 RX shows its address, vocoder and a level; leaving the tab closes
-        /// the sockets.
+        /// it is shown: line 1 RX shows its address, vocoder (its box not cut off) and a level;
+        /// leaving the tab closes the sockets.
         /// </summary>
         [Fact]
         public void VuMeterTabListensToTheLinesWhileItIsShown()
@@ -132,6 +132,8 @@ namespace SystemManager.Tests
                 Assert.Equal("G.726 32K", line1Rx.Vocoder);
                 Assert.True(line1Rx.Bar.Value > 20, "bar " + line1Rx.Bar.Value);
                 Assert.Equal("239.224.201.1", line1Rx.Ip);
+                Control vocoderBox = line1Rx.Controls.Find("vocoderTypeTextBox", true).Single();
+                Assert.True(vocoderBox.Right <= vocoderBox.Parent.ClientSize.Width, "vocoder box cut off at " + vocoderBox.Parent.ClientSize.Width);
 
                 tabs.SelectedIndex = 0;
                 Assert.DoesNotContain(sockets, socket => socket.SocketStarted);

@@ -68,7 +68,7 @@ namespace System_Manager
             // IP224VuMeterGUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this._vuMeterLineGUI2);
             this.Controls.Add(this._vuMeterLineGUI1);
             this.Name = "IP224VuMeterGUI";

@@ -136,7 +136,7 @@ namespace System_Manager
             // VuMeterHalfLineGUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this._groupBox);
             this.Name = "VuMeterHalfLineGUI";
             this.Size = new System.Drawing.Size(601, 86);

@@ -76,7 +76,7 @@ namespace System_Manager
             // VuMeterLineGUI
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Inherit;
             this.Controls.Add(this._groupBox);
             this.Name = "VuMeterLineGUI";
             this.Size = new System.Drawing.Size(617, 204);
