@@ -49,6 +49,7 @@ namespace SystemManager.Tests
             Assert.Equal("1.05", device.Configuration.FirmwareVersion);
             Assert.Equal(IPAddress.Parse("10.1.2.3"), device.Configuration.Network.DeviceConfigIP);
             Assert.Equal("secret", device.Configuration.Account.FindAccount("admin").Password);
+            Assert.Equal(DeviceAccountGenericEntry.AccountType.Admin, device.Configuration.Account.FindAccount("admin").Type);
             Assert.Null(device.Configuration.Account.FindAccount("nobody"));
             // A custom slot without a name is cleared when the accounts are built.
             Assert.Equal("", GeneralUtility.GetString(image, NEO10MemoryMap.AccountSetup.CustomAccount.password, 16));

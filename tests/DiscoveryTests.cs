@@ -145,7 +145,7 @@ namespace SystemManager.Tests
         }
 
         [Fact]
-        public void QueryTargetDialogRefusesAnyAddressPortZeroAndDuplicates()
+        public void QueryTargetDialogRefusesAnyAddressPortZeroPortsAbove65535AndDuplicates()
         {
             ResetQuerySettings();
             using (DeviceQueryTargetDialog dialog = new DeviceQueryTargetDialog(null))
@@ -163,6 +163,8 @@ namespace SystemManager.Tests
                 Assert.Equal("Invalid IP", ClickAndCloseMessageBox(addTarget));
                 ip.Text = "127.0.0.41"; port.Text = "0";
                 Assert.Equal("Invalid Port", ClickAndCloseMessageBox(addTarget));
+                port.Text = "70000";
+                Assert.Equal("Invalid Port", ClickAndCloseMessageBox(addTarget));
                 port.Text = "7635";
                 Assert.Null(ClickAndCloseMessageBox(addTarget));
                 Assert.Equal("Query Target Exists", ClickAndCloseMessageBox(addTarget));
@@ -171,6 +173,8 @@ namespace SystemManager.Tests
                 Assert.Equal(2, targets.Items.Count);
 
                 rxPort.Text = "0";
+                Assert.Equal("Invalid Port", ClickAndCloseMessageBox(addRxPort));
+                rxPort.Text = "70000";
                 Assert.Equal("Invalid Port", ClickAndCloseMessageBox(addRxPort));
                 rxPort.Text = "7636";
                 Assert.Equal("Receive port Exists", ClickAndCloseMessageBox(addRxPort));

@@ -96,6 +96,16 @@ namespace SystemManager.Tests
             Assert.Contains("<LineGain1>-6</LineGain1>", text);
             Assert.Contains("<Delay>5</Delay>", text);
             Assert.Contains("<Vocoder>3</Vocoder>", text);
+
+            // A document without a section saves without it.
+            XmlDocument partial = new XmlDocument();
+            partial.Load(new MemoryStream(MakeConfiguration()));
+            partial.DocumentElement.RemoveChild(partial.DocumentElement["CRPPINTableSetup"]);
+            MemoryStream partialStream = new MemoryStream();
+            partial.Save(partialStream);
+            IP224 withoutPins = new IP224();
+            withoutPins.LoadConfiguration(partialStream.ToArray());
+            Assert.DoesNotContain("CRPPINTableSetup", Encoding.GetEncoding("ISO-8859-1").GetString(withoutPins.GetConfiguration()));
         }
 
         [Fact]

@@ -216,6 +216,48 @@ namespace SystemManager.Tests
             }
         }
 
+        /// <summary>
+        /// A device whose TLS handshake fails (it resets the connection) ends the record with a
+        /// connection error; no request follows without TLS.
+        /// </summary>
+        [Fact]
+        public void FailedTlsHandshakeEndsTheRecordWithAConnectionError()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Parse("127.0.0.59"), RecordConfigurationNetworkIO.DevicePortNumber);
+            listener.Start();
+            try
+            {
+                System.Threading.Tasks.Task device = System.Threading.Tasks.Task.Run(() =>
+                {
+                    using (Socket socket = listener.AcceptSocket())
+                    {
+                        socket.Receive(new byte[4096]);
+                        socket.LingerState = new LingerOption(true, 0);
+                    }
+                });
+                ConfigurableDevice ip224 = Discovered(Device.Type.IP224, "127.0.0.59", "2.00");
+                ip224.LoadConfiguration(IP224FileTests.MakeConfiguration());
+                Assert.Equal(RecordResult.ConnectionError, Record(new RecordConfigurationToNextGenerationDeviceNetworkIO(), ip224, ip224.IPAddress));
+                Assert.True(device.Wait(5000));
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        [Fact]
+        public void LongUserNameAndPasswordAreCutToTheirHandshakeFields()
+        {
+            byte[] data = new RecordConfigurationHandshake(RecordConfigurationHandshake.Command.SendRequestToReceiveInformation,
+                                                           Device.Type.NEO10, new string('u', 20), "pw", true).Data;
+            Assert.Equal(new string('u', 16) + "pw\0\0", System.Text.Encoding.ASCII.GetString(data, 2, 20));
+            data = new RecordConfigurationHandshake(RecordConfigurationHandshake.Command.SendRequestToReceiveInformation,
+                                                    Device.Type.NEO10, "admin", new string('p', 21), false).Data;
+            Assert.Equal(RecordConfigurationHandshake.Length, data.Length);
+            Assert.Equal(new string('p', 18) + "0", System.Text.Encoding.ASCII.GetString(data, 18, 19));
+        }
+
         [Fact]
         public void TlsIsForNextGenerationFirmwareFromVersion2()
         {

@@ -52,6 +52,9 @@ namespace SystemManager.Tests
                 Assert.Equal("Dispatch", ((System_Manager.ZenvaLia.Service.General.ZenvaLiaGeneralGUIPage)Find(tabs, "_general")).ConsoleNameTextBox.Text);
                 Assert.Equal("admin", Find(tabs, "usernameTextBox").Text);
                 Assert.Contains("Dispatch.design", Find(tabs, "designNameLabel").Text);
+                string recorded = System.Text.Encoding.GetEncoding("ISO-8859-1").GetString(((XmlDevice)device).GetConfiguration(true));
+                Assert.Contains("<SerialNumber>SI", recorded);
+                Assert.Contains(@"\ZenvaLia.exe</ExecutablePath>", recorded);
 
                 device.Configuration.ConsoleName = "Renamed";
                 Assert.Equal(RecordResult.Success, RecordTests.Record(new RecordConfigurationToNextGenerationDeviceNetworkIO(), device, device.IPAddress));

@@ -924,7 +924,7 @@ namespace System_Manager {
                                         continue;
                                     }
 
-                                    if (ptti.PerLine[i].All)
+                                    if (ptti.PerLine[i].FunctionTone)
                                         ports.FunctionTone.Copy(frequencies);
                                 }
                             }
@@ -953,7 +953,7 @@ namespace System_Manager {
                                         continue;
                                     }
 
-                                    if (ptti.PerLine[i].All)
+                                    if (ptti.PerLine[i].FunctionTone)
                                         ports.FunctionTone.Copy(frequencies);
                                 }
                             }

@@ -90,15 +90,13 @@ namespace System_Manager
             }
 
             uint targetPort = manualEntryPortTextBox.Value;
-            // For a uint this only rejects 0.
-            if (targetPort <= 0)
+            if (targetPort <= 0 || targetPort > IPEndPoint.MaxPort)
             {
                 MessageBox.Show("Port " + manualEntryPortTextBox.Value + " is not a valid port.  Please enter a different port.", "Invalid Port", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
             bool exists = false;
-            // The IPEndPoint constructor throws ArgumentOutOfRangeException for ports above 65535.
             IPEndPoint target = new IPEndPoint(targetIP, (int)targetPort);
             // The scan covers every row, including the default, so the default endpoint cannot
             // also be added as a custom entry. IPEndPoint.Equals compares both address and port.
@@ -165,9 +163,9 @@ namespace System_Manager
         private void _addRxPortButton_Click(object sender, EventArgs e)
         {
             uint port = _rxPortTextBox.Value;
-            if (port == 0)
+            if (port == 0 || port > IPEndPoint.MaxPort)
             {
-                MessageBox.Show("Port 0 is not valid.  Please enter a valid port number.", "Invalid Port", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show("Port " + port + " is not valid.  Please enter a valid port number.", "Invalid Port", MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 

@@ -11,9 +11,10 @@ namespace System_Manager
         public override void Copy(DeviceSystemSetupAlertToneSetupEntry inConfig)
         {
             base.Copy(inConfig);
-            // The cast throws InvalidCastException unless the source entry is also an IP1616
-            // entry.
-            DelayTime = ((IP1616SystemSetupAlertToneSetupEntry)inConfig).DelayTime;
+            // Only an IP1616 entry has a delay time; from another model's entry it is kept.
+            IP1616SystemSetupAlertToneSetupEntry source = inConfig as IP1616SystemSetupAlertToneSetupEntry;
+            if (source != null)
+                DelayTime = source.DelayTime;
         }
 
         #region Public Properties

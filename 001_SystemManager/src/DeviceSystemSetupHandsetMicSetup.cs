@@ -62,13 +62,13 @@ namespace System_Manager
         {
             get
             {
-                // InputType is a three-bit field (mask 0x7000, shift 13), but the enum uses only 0
+                // InputType is a three-bit field (mask 0x7000, shift 12), but the enum uses only 0
                 // to 2.
-                return (InputTypeOption)GeneralUtility.GetUShort(config.RawData, (int)this.InputTypeAddressAddress, 0x7000, 13);
+                return (InputTypeOption)GeneralUtility.GetUShort(config.RawData, (int)this.InputTypeAddressAddress, 0x7000, 12);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.InputTypeAddressAddress, (UInt16)value, 0x7000, 13);
+                GeneralUtility.SetUShort(config.RawData, (int)this.InputTypeAddressAddress, (UInt16)value, 0x7000, 12);
             }
         }
         #endregion

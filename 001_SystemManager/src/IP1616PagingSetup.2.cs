@@ -48,8 +48,9 @@ namespace System_Manager
 
         public override void ChangeEntryType(UInt16 index, DevicePagingSetupEntry.Type newType)
         {
-            // The old entry's PageType is set before its replacement is built.
-            entry[index].PageType = newType;
+            // The slot's type word is set before its replacement is built, also for a slot not
+            // yet read or of an unrecognised type.
+            GeneralUtility.SetUShort(config.RawData, (int)(UInt16)(PageTypeBaseAddress + 50 * index), (ushort)newType);
             DevicePagingSetupEntry temp = null;
             switch (newType)
             {

@@ -80,7 +80,7 @@ namespace System_Manager
 
         protected override ushort MulticastAddressAddress
         {
-            // 2692, 2696, 2700, 2704
+            // 2692 and 2696: the IP2002 has two lines.
             get { return (ushort)(2692 + (lineNumber * 4)); }
         }
 

@@ -149,26 +149,34 @@ namespace System_Manager
 				rootNode.AppendChild(doc.ImportNode(subnode_vocoder, true));
 			}
 
+			// A section that the settings do not hold (null) is not in the serialized tree.
 			var subnode_f = xmlNode.SelectSingleNode("/WebpageSetup/AdditionalFeatures");
-			rootNode.AppendChild(doc.ImportNode(subnode_f, true));
+			if (subnode_f != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_f, true));
 
 			var subnode_crp = xmlNode.SelectSingleNode("/WebpageSetup/CRPSetup");
-			rootNode.AppendChild(doc.ImportNode(subnode_crp, true));
+			if (subnode_crp != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_crp, true));
 
 			var subnode_pin = xmlNode.SelectSingleNode("/WebpageSetup/CRPPINTableSetup");
-			rootNode.AppendChild(doc.ImportNode(subnode_pin, true));
+			if (subnode_pin != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_pin, true));
 
 			var subnode_gain = xmlNode.SelectSingleNode("/WebpageSetup/GainSetup");
-			rootNode.AppendChild(doc.ImportNode(subnode_gain, true));
+			if (subnode_gain != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_gain, true));
 
 			var subnode_hardware = xmlNode.SelectSingleNode("/WebpageSetup/HardwareSetup");
-			rootNode.AppendChild(doc.ImportNode(subnode_hardware, true));
+			if (subnode_hardware != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_hardware, true));
 
 			var subnode_multicast = xmlNode.SelectSingleNode("/WebpageSetup/MulticastSetup");
-			rootNode.AppendChild(doc.ImportNode(subnode_multicast, true));
+			if (subnode_multicast != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_multicast, true));
 
 			var subnode_perline = xmlNode.SelectSingleNode("/WebpageSetup/PerLineSetup");
-			rootNode.AppendChild(doc.ImportNode(subnode_perline, true));
+			if (subnode_perline != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_perline, true));
 
 			doc.Save(stream);
 

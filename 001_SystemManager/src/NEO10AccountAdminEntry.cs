@@ -33,7 +33,7 @@ namespace System_Manager
 
         public override AccountType Type
         {
-            get { return AccountType.User; }
+            get { return AccountType.Admin; }
         }
 
         /// <summary>

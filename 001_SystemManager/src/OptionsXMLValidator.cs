@@ -27,6 +27,7 @@ namespace System_Manager
             // Deserialize reads inReader forward and throws InvalidOperationException on malformed
             // XML or an unexpected root.
             c_mOptionsSettings = (OptionsSettings)ser.Deserialize(inReader);
+            c_multicast = c_mOptionsSettings.multicast;
 
             /* This will be where we get and validate the XML Schema*/
             XmlSchemaSet schemas = new XmlSchemaSet();

@@ -42,14 +42,13 @@ namespace System_Manager
             // The device type enum value is stored as a single character, so it must fit in one
             // ASCII code to survive the byte conversion in Data.
             handshakeData[deviceTypeIndex] = (char)type;
-            // User name has slots 2 to 17 (16 chars); a longer name overwrites the password field,
-            // and one past index 37 throws.
-            for (int i = 0; i < username.Length; i++)
+            // User name has slots 2 to 17 (16 chars); a longer name is cut to its field.
+            for (int i = 0; i < username.Length && i < PasswordStartIndex - UserNameStartIndex; i++)
             {
                 handshakeData[UserNameStartIndex + i] = username[i];
             }
-            // Password has slots 18 to 35 (18 chars) before the flag at 36.
-            for (int i = 0; i < password.Length; i++)
+            // Password has slots 18 to 35 (18 chars) before the flag at 36; a longer one is cut.
+            for (int i = 0; i < password.Length && i < RecordIPConfigurationIndex - PasswordStartIndex; i++)
             {
                 handshakeData[PasswordStartIndex + i] = password[i];
             }

@@ -110,17 +110,17 @@ namespace System_Manager
 							    waitDialog.Invoke(onUpdateStatusText, "SSL connection established...");
 						    }
 					    }
-					    catch (AuthenticationException)
+					    catch (AuthenticationException ex)
 					    {
-						    stream = networkStream;
+						    networkStream.Close();
+						    EndWaitForConnection("Failure:  SSL connection failed.\nError: " + ex.Message, true, RecordResult.ConnectionError);
+						    return;
 					    }
-					    catch (IOException)
+					    catch (IOException ex)
 					    {
-						    if (!waitDialog.IsDisposed && waitDialog.InvokeRequired)
-						    {
-							    waitDialog.Invoke(onUpdateStatusText, "SSL failure. Proceeding without SSL...");
-						    }
-						    stream = networkStream;
+						    networkStream.Close();
+						    EndWaitForConnection("Failure:  SSL connection failed.\nError: " + ex.Message, true, RecordResult.ConnectionError);
+						    return;
 					    }
 				    }
 				    else
@@ -131,6 +131,12 @@ namespace System_Manager
 			    }
 		    }
 		    catch (SocketException ex)
+		    {
+			    EndWaitForConnection("Failure:  Unable to connect to device.\nError: " + ex.Message, true,
+				    RecordResult.ConnectionError);
+			    return;
+		    }
+		    catch (IOException ex)
 		    {
 			    EndWaitForConnection("Failure:  Unable to connect to device.\nError: " + ex.Message, true,
 				    RecordResult.ConnectionError);
@@ -342,6 +348,10 @@ namespace System_Manager
 		    catch (SocketException ex)
 		    {                
 			    EndWaitForConnection("Failure:  Socket Exception\nError: " + ex.Message, true, RecordResult.ConnectionError);
+		    }
+		    catch (IOException ex)
+		    {
+			    EndWaitForConnection("Failure:  IO Exception\nError: " + ex.Message, true, RecordResult.ConnectionError);
 		    }
 		    finally
 		    {

@@ -109,6 +109,9 @@ namespace System_Manager
             }
 
             _pcmState.prevPower = power;
+            // Below 32768 the logarithm is under the meter's scale (of 0 it has none): the floor.
+            if ((power >> 15) == 0)
+                return -37;
             return (Int16)((Int16)(10 * Math.Log10(power >> 15) + 3) - 37);
         }
     }

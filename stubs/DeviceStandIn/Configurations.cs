@@ -208,9 +208,8 @@ namespace DeviceStandIn
         /// console program's path; for the Onyx6432, Onyx248 and SP2 the hardware levels (the
         /// Hardware page shows only the levels that are set).
         ///
-        /// ZenvaLiaSerializedSettings.Serialize never writes LicenseSettings (it clears them),
-        /// SerialNumber nor ExecutablePath (its copy constructors do not copy them), so these three
-        /// are added to what it writes, the licensing serialized with the same classes.
+        /// ZenvaLiaSerializedSettings.Serialize never writes LicenseSettings (it clears them), so
+        /// they are added to what it writes, serialized with the same classes.
         /// </summary>
         private static byte[] ConsoleSettings(Device.Type type, string name, IPAddress address, string userName, string password)
         {
@@ -219,7 +218,7 @@ namespace DeviceStandIn
             {
                 CmsConnection = new CmsConnectionSettings(),
                 TsmConnection = new TsmConnectionSettings { Username = userName, Password = password },
-                Launch = new LaunchSettings { DefaultFile = DesignFolder + name + ".design", LastLaunchedFile = DesignFolder + name + " (previous).design" },
+                Launch = new LaunchSettings { DefaultFile = DesignFolder + name + ".design", LastLaunchedFile = DesignFolder + name + " (previous).design", ExecutablePath = ExecutablePath },
                 DefaultDirectory = new DefaultDirectorySettings { CrossmutePath = "", CrossmuteFileContents = "" },
                 Hardware = new HardwareSettings
                 {
@@ -249,7 +248,8 @@ namespace DeviceStandIn
                 ZenvaLiaVersion = ConsoleVersion,
                 ZenvaLiaChecksum = "0x" + new Cyvavex.CAS.Common.Utilities.ChecksumGenerator()
                                        .GenerateChecksum(System.Text.Encoding.ASCII.GetBytes(ConsoleVersion)).ToString("X8"),
-                ZenvaLiaServiceVersion = ConsoleServiceVersion
+                ZenvaLiaServiceVersion = ConsoleServiceVersion,
+                SerialNumber = "SI" + ((int)type).ToString("D2") + string.Concat(bytes.Select(b => b.ToString("D3")))
             };
             if (type == Device.Type.Onyx6432 || type == Device.Type.Onyx248 || type == Device.Type.SP2)
             {
@@ -261,14 +261,6 @@ namespace DeviceStandIn
             XmlDocument document = new XmlDocument();
             document.Load(new MemoryStream(settings.Serialize(true, true, true)));
             XmlElement root = document.DocumentElement;
-
-            XmlElement serialNumber = document.CreateElement("SerialNumber");
-            serialNumber.InnerText = "SI" + ((int)type).ToString("D2") + string.Concat(bytes.Select(b => b.ToString("D3")));
-            root.InsertAfter(serialNumber, root["ZenvaLiaChecksum"]);
-
-            XmlElement executable = document.CreateElement("ExecutablePath");
-            executable.InnerText = ExecutablePath;
-            root["LaunchSettings"].InsertAfter(executable, root["LaunchSettings"]["LastLaunchedFile"]);
 
             LicenseSettings licensing = new LicenseSettings { Product = type == Device.Type.ZenvaLiaService ? "C-Soft" : "C-Soft " + GeneralUtility.GetDescription(type), AllowLicenseOperations = true };
             XmlSerializerNamespaces noNamespaces = new XmlSerializerNamespaces();
@@ -311,7 +303,7 @@ namespace DeviceStandIn
         /// A next-generation configuration recorded without its critical information leaves out
         /// elements (name, firmware version, serial number, checksums, addresses); these are taken
         /// from the configuration kept before, section by section. A console's settings document
-        /// always leaves out some (LicenseSettings, SerialNumber, an empty password), so PlayedDevice
+        /// always leaves out some (LicenseSettings, an empty password), so PlayedDevice
         /// merges every document recorded to a console.
         /// </summary>
         public static byte[] KeepLeftOut(byte[] kept, byte[] recorded)

@@ -137,6 +137,7 @@ public class FtpClient
 
                 if (SendCommand(s) != FtpServerReturnCodes.CommandOK)
                     throw new FtpException(GetResultError());
+                useBinary = value;
             }
         }
     }
@@ -263,9 +264,10 @@ public class FtpClient
 
         // read the file data from the remote device
         dataSocket.ReceiveTimeout = System_Manager.Properties.Settings.Default.DeviceFirmwareTimeout * 1000 / 36;
+        int downloaded;
         try
         {
-            bytes = dataSocket.Receive(inBuffer, inBufferLength, SocketFlags.None);
+            downloaded = dataSocket.Receive(inBuffer, inBufferLength, SocketFlags.None);
         }
         catch (SocketException ex)
         {
@@ -293,7 +295,7 @@ public class FtpClient
             throw new FtpException(GetResultError()); 		
         }
 			
-        return bytes;
+        return downloaded;
     }
     #endregion
 
@@ -607,6 +609,8 @@ public class FtpClient
         catch (System.Net.Sockets.SocketException ) { }
         catch (System.NullReferenceException ) { }
         loggedIn = false;
+        // A new control connection starts in the server's default type, ASCII.
+        useBinary = false;
     }
 
     // Destructor.  Calls the Cleanup function to ensure all open sockets are closed.

@@ -81,12 +81,14 @@ namespace System_Manager.ZenvaLia.Service.Directory
                     crossmutePathTextBox.BackColor = System.Drawing.Color.White;
                     crossmuteFileContentsTextBox.Enabled = true;
 
-                    // A new path stashes the box text and clears the stored contents. It then
-                    // shows the notice instead. Typing the original path again restores the stash.
+                    // A new path stashes the box text, with stored "\n" line breaks, and clears the
+                    // stored contents. It then shows the notice instead. Typing the original path
+                    // again restores the stash.
                     if (crossmutePathTextBox.Text != _initialCrossmutesPath)
                     {
                         crossmuteFileContentsTextBox.Enabled = false;
-                        _crossmuteFileContents = crossmuteFileContentsTextBox.Text;
+                        if (crossmuteFileContentsTextBox.Text != CrossmutePathChangedText)
+                            _crossmuteFileContents = crossmuteFileContentsTextBox.Text.Replace(System.Environment.NewLine, "\n");
                         _associatedData.CrossmuteFileContents = "";
                         crossmuteFileContentsTextBox.Text = CrossmutePathChangedText;
                     }

@@ -80,14 +80,14 @@ namespace System_Manager.ZenvaLia.Service.Serialization
         /// <param name="ls"></param>
         public LaunchSettings(LaunchSettings ls)
         {
-            // ExecutablePath and SerializePaths are not copied, so a copy starts with a null path
-            // and path writing off.
+            // SerializePaths is not copied, so a copy starts with path writing off.
             UseService = ls.UseService;
             CMSAutoLoginUsername = ls.CMSAutoLoginUsername;
             CMSAutoLoginPassword = ls.CMSAutoLoginPassword;
             CMSAutoLogin = ls.CMSAutoLogin;
             DefaultFile = ls.DefaultFile;
             LastLaunchedFile = ls.LastLaunchedFile;
+            ExecutablePath = ls.ExecutablePath;
             LastWrittenDesignArchive = ls.LastWrittenDesignArchive;
             FailOverBehaviorSetting = ls.FailOverBehaviorSetting;
         }

@@ -52,7 +52,8 @@ namespace System_Manager.ZenvaLia.Service.Serialization
             Launch = new LaunchSettings(settings.Launch);
             DefaultDirectory = new DefaultDirectorySettings(settings.DefaultDirectory);
             Hardware = new HardwareSettings(settings.Hardware);
-            // SerialNumber and Licensing are not copied, so a copy starts with both null.
+            // Licensing is not copied, so a copy starts with it null.
+            SerialNumber = settings.SerialNumber;
             ZenvaLiaVersion = settings.ZenvaLiaVersion;
             ZenvaLiaChecksum = settings.ZenvaLiaChecksum;
             ZenvaLiaServiceVersion = settings.ZenvaLiaServiceVersion;
