@@ -59,6 +59,24 @@ namespace SystemManager.Tests
         }
 
         [Fact]
+        public void NumberBoxReadsItsDecimalPointInACommaCulture()
+        {
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                TSM.GUI.NumberBox box = new TSM.GUI.NumberBox { AllowDecimals = true, Text = "1.5" };
+                Assert.Equal(1.5, box.DoubleValue);
+                box.DoubleValue = 2.25;
+                Assert.Equal("2.25", box.Text);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void DeviceListSortsByAddressNumericallyThenByText()
         {
             ListViewItemSorter sorter = new ListViewItemSorter { Order = SortOrder.Ascending };

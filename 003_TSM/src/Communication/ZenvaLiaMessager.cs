@@ -165,7 +165,9 @@ namespace TSM.Communication
         public static void RequestProcessCapabilityResponse(IPEndPoint deviceEP, string username, string password, Stream capabilityResponse, DisplayFeedbackDelegate displayFeedback, int sendTimeout, int receiveTimeout)
         {
             var buffer = new byte[capabilityResponse.Length];
-            capabilityResponse.Read(buffer, 0, (int)capabilityResponse.Length);
+            int read = 0, count;
+            while (read < buffer.Length && (count = capabilityResponse.Read(buffer, read, buffer.Length - read)) > 0)
+                read += count;
             ProcessCapabilityResponse request = new ProcessCapabilityResponse(username, password, buffer);
             Message msg = new Message(request);
             var queueData = (deviceEP, msg.Serialize(), displayFeedback, sendTimeout, receiveTimeout);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Windows.Forms;
 
 namespace TSM.GUI
@@ -142,12 +143,12 @@ namespace TSM.GUI
             get
             {
                 // Unlike the other getters, this one leaves the text unchanged and returns 0 on
-                // failure. Parsing follows the current culture's number format.
+                // failure. The decimal point is '.', the one key the box takes, whatever the culture.
                 double retVal = 0.0;
-                double.TryParse(this.Text, out retVal);
+                double.TryParse(this.Text, NumberStyles.Float, CultureInfo.InvariantCulture, out retVal);
                 return retVal;
             }
-            set { this.Text = value.ToString(); }
+            set { this.Text = value.ToString(CultureInfo.InvariantCulture); }
         }
     }
 }
