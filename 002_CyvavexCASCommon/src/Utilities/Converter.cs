@@ -272,13 +272,16 @@ namespace Cyvavex.CAS.Common.Utilities
         /// <returns>A string containing the ascii characters.</returns>
         public static string GetString(Stream stream, int maxLength)
         {
-            // Returns an empty string unless one Read call fills all maxLength bytes; a stream may
-            // return fewer bytes before its end.
+            // Returns an empty string unless maxLength bytes are read before the stream's end; a
+            // stream may return fewer bytes in one Read.
             string result = "";
 
             byte[] buffer = new byte[maxLength];
+            int read = 0, count;
+            while (read < maxLength && (count = stream.Read(buffer, read, maxLength - read)) > 0)
+                read += count;
 
-            if (stream.Read(buffer, 0, maxLength) == maxLength)
+            if (read == maxLength)
             {
                 result = GetString(buffer, 0, maxLength);
             }
@@ -351,13 +354,13 @@ namespace Cyvavex.CAS.Common.Utilities
         /// <param name="stringLength">Maximum length of string</param>
         public static void SetSpacedString(byte[] destination, int offset, string value, int stringLength)
         {
-            // Covers 2 * stringLength bytes but writes only those whose absolute index offset +
-            // count is odd; even-index bytes keep their old contents. Chars past the end of value
-            // become zero.
+            // Covers 2 * stringLength bytes but writes only the second byte of each pair, as
+            // GetSpacedString reads them; the first bytes keep their old contents. Chars past the
+            // end of value become zero.
             int dataOffset = 0;
             for (int count = 0; count < (2 * stringLength); count++)
             {
-                if (((offset + count) % 2) == 1)
+                if ((count % 2) == 1)
                 {
                     if (dataOffset < value.Length)
                     {

@@ -178,12 +178,12 @@ namespace Cyvavex.CAS.Common.Utilities
                 var deviceId = manObj.Properties["GUID"].Value.ToString();
                 
 
-                // An empty string means the device could not be opened or queried.
+                // An empty string means the device could not be opened or queried. Only a disabled
+                // adapter is enabled to read it, and disabled again.
                 string MAC = SafeNativeMethods.GetRealMACAddress(deviceId);
-                if (MAC == "")
+                if (MAC == "" && !Convert.ToBoolean(manObj.Properties["NetEnabled"].Value))
                 {
-                    // Only InvalidOperationException is caught here; any other exception from
-                    // InvokeMethod ends the whole scan.
+                    // A failed Enable or Disable leaves this adapter out; the scan goes on.
                     try
                     {
                         //assuming we have permission to change this device
@@ -191,7 +191,7 @@ namespace Cyvavex.CAS.Common.Utilities
                         MAC = SafeNativeMethods.GetRealMACAddress(deviceId);
                         manObj.InvokeMethod("Disable", null);
                     }
-                    catch (InvalidOperationException)
+                    catch (Exception ex) when (ex is InvalidOperationException || ex is ManagementException)
                     {
                         Logger.Error("Unable to retrieve MAC for adapter " + manObj.Properties["Index"].Value);
                     }
