@@ -50,6 +50,8 @@ namespace System_Manager
                 {
                     zenvaLiaDesigner.WaitForExit(waitForExitTimeoutMS);
                 }
+                // Releases the handle only; the process goes on.
+                zenvaLiaDesigner.Dispose();
 
                 // Reports whether Start began a new process, not whether it exited within the
                 // timeout.

@@ -13,6 +13,7 @@ namespace System_Manager
         /// </summary>
         public static void SaveBinaryDataToFile(string filename, ConfigurableDevice theDevice)
         {
+            FileStream t = null;
             try
             {
                 DriveInfo saveDrive = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(filename)));
@@ -25,7 +26,7 @@ namespace System_Manager
                 // Deleting first lets CreateNew succeed when the file already exists; a delete of
                 // a missing file does not throw.
                 File.Delete(filename);
-                FileStream t = new FileStream(filename, FileMode.CreateNew, FileAccess.Write);
+                t = new FileStream(filename, FileMode.CreateNew, FileAccess.Write);
                 t.Write(BitConverter.GetBytes((int)theDevice.DeviceType), 0, 4);
                 byte[] deviceConfigData = theDevice.GetConfiguration();
                 t.Write(BitConverter.GetBytes(deviceConfigData.Length), 0, 4);
@@ -34,6 +35,8 @@ namespace System_Manager
             }
             catch (IOException e)
             {
+                if (t != null)
+                    t.Close();
                 MessageBox.Show("Failure to save file: " + e.Message, "File Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

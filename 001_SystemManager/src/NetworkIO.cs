@@ -53,6 +53,7 @@ namespace System_Manager
                                                          MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
+            p.Dispose();
             
             return result;
         }

@@ -115,6 +115,8 @@ namespace System_Manager
                 //
                 // Gradient
                 //
+                if (_linearGradientBrush != null)
+                    _linearGradientBrush.Dispose();
                 _linearGradientBrush = new LinearGradientBrush(new System.Drawing.Point(0, 0), new System.Drawing.Point(this.Size.Width, 0), Color.Black, Color.Black);
                 _linearGradientBrush.InterpolationColors = _colorBlend;
             }
@@ -125,11 +127,12 @@ namespace System_Manager
             Bitmap finalImage = new Bitmap(this.Size.Width, 35);
             
             Graphics bitmapGraphics = Graphics.FromImage(finalImage);
-            Rectangle progressRectangle = e.ClipRectangle;
-            Rectangle backgroundRectangle = e.ClipRectangle;
+            // The whole bar is drawn into the bitmap, whatever part of it is to be repainted.
+            Rectangle progressRectangle = this.ClientRectangle;
+            Rectangle backgroundRectangle = this.ClientRectangle;
             // The branches below replace this width for any Value from 0 to 47.
             backgroundRectangle.Width = (int)((double)backgroundRectangle.Width * ((double)Value / (double)Maximum));
-            if (ProgressBarRenderer.IsSupported) ProgressBarRenderer.DrawHorizontalBar(bitmapGraphics, e.ClipRectangle);
+            if (ProgressBarRenderer.IsSupported) ProgressBarRenderer.DrawHorizontalBar(bitmapGraphics, this.ClientRectangle);
 
             if (Value == 47)
             {
@@ -177,7 +180,8 @@ namespace System_Manager
             //
             // Draw Right Border
             //
-            bitmapGraphics.DrawLine(new Pen(System.Drawing.Color.FromArgb(188, 188, 188)), new Point(_currentStaticWidth - 1, 0), new Point(_currentStaticWidth - 1, 35));
+            using (Pen borderPen = new Pen(System.Drawing.Color.FromArgb(188, 188, 188)))
+                bitmapGraphics.DrawLine(borderPen, new Point(_currentStaticWidth - 1, 0), new Point(_currentStaticWidth - 1, 35));
 
             bitmapGraphics.Dispose();
 
@@ -218,6 +222,9 @@ namespace System_Manager
             // positions stay in use.
             if (width > 47 * 2) // prevent dividing 0 if window is too small
             {
+                // The first block's tick starts at the left edge, also when the width changed.
+                _minorTickBottom.X = _minorTickTop.X = _majorTickBottom.X = _majorTickTop.X = 0;
+                _majorTickLabel.X = -10;
                 for (i = 0; i < 47; i++)
                 {
                     // Every fifth block from block 2 gets a major tick: blocks 2, 7 … 42, nine in

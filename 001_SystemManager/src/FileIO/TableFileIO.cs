@@ -245,25 +245,22 @@ namespace System_Manager
 
         private static void SaveDataToCSVFile(IExportableTable table, string filePath)
         {
-            // The StreamWriter creates or overwrites the file; an exception before Close leaves it
-            // open.
-            StreamWriter tu = new StreamWriter(filePath);
+            // The StreamWriter creates or overwrites the file; it is closed also when writing fails.
+            using (StreamWriter tu = new StreamWriter(filePath))
+            {
+                DataTable outputTable = table.GenerateDataTable();
 
-            DataTable outputTable = table.GenerateDataTable();
-
-            CSVDataTableOutput.WriteToStream(tu, outputTable, true, false);
-
-            tu.Close();
+                CSVDataTableOutput.WriteToStream(tu, outputTable, true, false);
+            }
         }
 
         private static void SaveDataToXMLFile(IExportableTable table, string filePath)
         {
-            TextWriter tw = new StreamWriter(filePath);
-
-            // Writing the schema with the data lets ReadXml restore the column types on load.
-            table.GenerateDataTable().WriteXml(tw, XmlWriteMode.WriteSchema);
-            
-            tw.Close();
+            using (TextWriter tw = new StreamWriter(filePath))
+            {
+                // Writing the schema with the data lets ReadXml restore the column types on load.
+                table.GenerateDataTable().WriteXml(tw, XmlWriteMode.WriteSchema);
+            }
         }
     }
 }

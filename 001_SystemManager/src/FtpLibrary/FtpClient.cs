@@ -541,7 +541,7 @@ public class FtpClient
                 dataSocketReadyForTransaction.Set();
             }
         }
-        catch (ObjectDisposedException ex)
+        catch (Exception ex) when (ex is ObjectDisposedException || ex is SocketException)
         {
             System.Console.WriteLine("Error: FtpClient.AcceptConnection: " + ex.Message);
             dataSocket = null;

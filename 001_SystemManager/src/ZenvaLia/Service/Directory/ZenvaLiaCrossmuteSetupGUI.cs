@@ -119,9 +119,8 @@ namespace System_Manager.ZenvaLia.Service.Directory
         private bool ValidateCrossmutesPath(string path)
         {
             //File must have .txt extension and not be in system paths
-            if (Path.GetExtension(path) != ".txt")
+            if (!string.Equals(Path.GetExtension(path), ".txt", StringComparison.OrdinalIgnoreCase))
             {
-                // The comparison is case-sensitive, so "list.TXT" is rejected.
                 return false;
             }
 
