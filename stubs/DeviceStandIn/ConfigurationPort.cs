@@ -326,6 +326,34 @@ namespace DeviceStandIn
             }
         }
 
+        /// <summary>
+        /// One TLS handshake with itself over the loopback: the first handshake of a process takes
+        /// seconds under Mono, so that a client's handshake does not wait for it past its timeout.
+        /// </summary>
+        public static void WarmUpTls()
+        {
+            X509Certificate2 certificate = Certificate();
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                {
+                    client.Connect(IPAddress.Loopback, ((IPEndPoint)listener.LocalEndpoint).Port);
+                    using (SslStream server = new SslStream(new NetworkStream(listener.AcceptSocket(), true), false))
+                    using (SslStream tls = new SslStream(client.GetStream(), false, (sender, peer, chain, errors) => true))
+                    {
+                        System.Threading.Tasks.Task.WaitAll(server.AuthenticateAsServerAsync(certificate),
+                                                            tls.AuthenticateAsClientAsync("localhost"));
+                    }
+                }
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
         private const string Subject = "CN=DeviceStandIn";
 
         [MethodImpl(MethodImplOptions.NoInlining)]

@@ -347,10 +347,10 @@ namespace DeviceStandIn
                                   ? ", console messages over TLS, design '" + consoleMessages.DesignName + "' (" + consoleMessages.DesignLength + " bytes)"
                                   : ""));
             }
-            // Making the key takes seconds under Mono: it is made before "ready", so that a
-            // client's TLS handshake does not wait for it past its timeout.
+            // Making the key and the first handshake take seconds under Mono: both are done before
+            // "ready", so that a client's TLS handshake does not wait for them past its timeout.
             if (devices.Exists(device => device.Configuration != null && !device.Binary))
-                ConfigurationPort.Certificate();
+                ConfigurationPort.WarmUpTls();
             Console.WriteLine("ready");
 
             if (seconds > 0)
