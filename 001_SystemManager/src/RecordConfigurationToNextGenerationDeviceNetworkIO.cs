@@ -110,13 +110,7 @@ namespace System_Manager
 							    waitDialog.Invoke(onUpdateStatusText, "SSL connection established...");
 						    }
 					    }
-					    catch (AuthenticationException ex)
-					    {
-						    networkStream.Close();
-						    EndWaitForConnection("Failure:  SSL connection failed.\nError: " + ex.Message, true, RecordResult.ConnectionError);
-						    return;
-					    }
-					    catch (IOException ex)
+					    catch (Exception ex) when (ex is AuthenticationException || ex is IOException)
 					    {
 						    networkStream.Close();
 						    EndWaitForConnection("Failure:  SSL connection failed.\nError: " + ex.Message, true, RecordResult.ConnectionError);
