@@ -1,249 +1,149 @@
 using System;
-using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using System.Net;
 
 namespace System_Manager
 {
     /// <summary>
-    /// The single administrator entry. Its username is always "admin"; only the password can be
-    /// stored.
+    /// This class implements the device interface for the ADH controllers.
     /// </summary>
-    class ADHB4Gen2AccountAdminEntry : ADHB4Gen2AccountGenericEntry
+    public class ADHB4 : XmlDevice
     {
-        private string _adminPassword;
+        private ADHB4TabPagesGUI _configTabPages;
+        private ADHB4AccountPermissions _permissions;
+        private ADHB4SerializedSettings _serializedSettings;
 
-        public ADHB4Gen2AccountAdminEntry() : base()
-        {
-            _adminPassword = "";
-        }
+        #region Methods
 
-        public override string Username
+        /// <summary>
+        /// This class constructor sets the device type and creates the configuration tab pages.
+        /// </summary>
+        public ADHB4()
         {
-            get
-            {
-                return "admin";
-            }
-            // Assignments are ignored, so the username always stays "admin".
-            set
-            {
-                // Make sure that this cannot be changed.
-            }
-        }
-
-        public override string Password
-        {
-            get
-            {
-                return _adminPassword;
-            }
-            set
-            {
-                _adminPassword = value;
-            }
-        }
-
-        public override DeviceAccountGenericEntry.AccountType Type
-        {
-            get
-            {
-                return AccountType.Admin;
-            }
-        }
-    }
-
-    /// <summary>
-    /// Base entry whose username and password are fixed; values written to it are dropped.
-    /// </summary>
-    class ADHB4Gen2AccountGenericEntry : DeviceAccountGenericEntry
-    {
-        public ADHB4Gen2AccountGenericEntry() : base()
-        {
-        }
-
-        public override string Username
-        {
-            get
-            {
-                return "admin";
-            }
-            set
-            {
-                // Make sure that this cannot be changed.
-            }
-        }
-
-        public override string Password
-        {
-            get
-            {
-                return "";
-            }
-            set
-            {
-                // Make sure that this cannot be changed.
-            }
-        }
-
-        public override DeviceAccountGenericEntry.AccountType Type
-        {
-            get
-            {
-                return AccountType.Admin;
-            }
-        }
-    }
-
-    public class ADHB4Gen2AccountPermissions : DeviceAccountPermissions
-    {
-        public ADHB4Gen2AccountPermissions(string userName, string pass, bool defaultPermissionValue)
-            : base(userName, pass, defaultPermissionValue)
-        {
+            _deviceType = Device.Type.ADHB4;
+            _configTabPages = new ADHB4TabPagesGUI();
         }
 
         /// <summary>
-        /// This model always grants these two permissions, whatever value the constructor receives.
+        /// This method loads the device configuration from a buffer into the device object.
         /// </summary>
-        internal bool System
-        {
-            get
-            {
-                return true;
-            }
-        }
-
-        internal bool Gain
-        {
-            get
-            {
-                return true;
-            }
-        }
-    }
-
-    [TypeConverter(typeof(SubheadingObjectConverter))]
-    public class ADHB4Gen2AccountSetup : DeviceAccountSetup
-    {
-        /// <summary>
-        /// serializedSettings is not used, and the setup always holds exactly one admin entry.
-        /// </summary>
-        public ADHB4Gen2AccountSetup(ADHB4Gen2SerializedSettings serializedSettings)
-        {
-            // There is only a single Administrator account
-            entry = new DeviceAccountGenericEntry[1];
-            entry[0] = new ADHB4Gen2AccountAdminEntry();
-        }
-
-        public override void Copy(DeviceAccountSetup ap)
-        {
-            // Don't need to copy anything
-        }
-
-        public override DeviceAccountGenericEntry FindAccount(string userName)
-        {
-            // Every user name gives back the admin entry, because there is only one account.
-            return entry[0];
-        }
-
-        public override DeviceAccountGenericEntry AddCustomAccount(string name)
-        {
-            // Custom accounts are not supported; null means none was created.
-            return null;
-        }
-
-        public override void DeleteCustomAccount(string userName)
-        {
-        }
-    }
-
-    public class ADHB4Gen2 : XmlDevice
-    {
-        private ADHB4Gen2TabPagesGUI _configTabPages;
-        private ADHB4Gen2AccountPermissions _permissions;
-        private ADHB4Gen2SerializedSettings _serializedSettings;
-
-        public ADHB4Gen2()
-        {
-            _deviceType = Device.Type.ADHB4Gen2;
-            _configTabPages = new ADHB4Gen2TabPagesGUI();
-        }
-
+        /// <param name="rawConfiguration">Raw configuration data</param>
         public override void LoadConfiguration(byte[] rawConfiguration)
         {
-            // Keeps the deserialized settings so GetConfiguration can serialize them again.
-            // GetConfiguration requires LoadConfiguration to have run first, or
-            // _serializedSettings is null.
-            _serializedSettings = ADHB4Gen2SerializedSettings.Deserialize(rawConfiguration);
-            _processedData = new ADHB4Gen2Parameters(_serializedSettings);
+            // The deserialized settings are kept because GetConfiguration serializes from them, so
+            // this must run before any save; the parameters object is built from the same
+            // settings.
+            _serializedSettings = ADHB4SerializedSettings.Deserialize(rawConfiguration);
+            _processedData = new ADHB4Parameters(_serializedSettings);
         }
 
+        /// <summary>
+        /// This method returns the device object's configuration as raw device data.
+        /// </summary>
+        /// <returns>Raw configuration data</returns>
         public override byte[] GetConfiguration(bool includeCriticalInformation)
         {
-            return _serializedSettings.Serialize(includeCriticalInformation);
+            // Throws if no configuration has been loaded yet, since the settings object is only
+            // created in LoadConfiguration.
+            return(_serializedSettings.Serialize(includeCriticalInformation));
         }
 
+        /// <summary>
+        /// This method causes the GUI related to the device configuration to be initialized, as well
+        /// as initializing the GUI views for all device members.
+        /// </summary>
+        /// <param name="viewablePanes">Permissions of logged-in user</param>
         public override void InitializeGUI(DeviceAccountPermissions viewablePanes)
         {
-            // The cast throws InvalidCastException if the permissions were made for another device
-            // type.
-            _permissions = (ADHB4Gen2AccountPermissions)viewablePanes;
-            _configTabPages.GeneralPage.SourceName = Source;
-            _configTabPages.GeneralPage.MaxDeviceNameLength = DeviceNameMaxLength;
+            // The cast throws if permissions from another device type are passed in; later getters
+            // return this stored value.
+            _permissions = (ADHB4AccountPermissions)viewablePanes;
+            _configTabPages.GeneralPage.SourceName = this.Source;
+            _configTabPages.GeneralPage.MaxDeviceNameLength = this.DeviceNameMaxLength;
 
-            // If the Source is an IP address, then we have logged in via IP
-            IPAddress ip;
-            // Redownloading the configuration is only offered when Source parses as an IP address.
-            if (IPAddress.TryParse(Source, out ip))
+            // If user is logged in remotely via IP, add a Configuration Redownload button and associated event to the General tab
+            IPAddress address;
+            // The redownload button appears only when the source parses as an IP address; any
+            // other source string hides it.
+            if(IPAddress.TryParse(this.Source, out address))
             {
                 _configTabPages.GeneralPage.EnableRedownloadConfigurationButton = true;
-                _configTabPages.GeneralPage.RedownloadHandler = new DeviceGeneralGUIPage.RedownloadDelegate(ResetConfiguration);
+                _configTabPages.GeneralPage.RedownloadHandler = ResetConfiguration;
             }
             else
+            {
                 _configTabPages.GeneralPage.EnableRedownloadConfigurationButton = false;
+            }
 
-            // InitializeAll needs _processedData to hold ADHB4Gen2Parameters, so LoadConfiguration
-            // must run before InitializeGUI.
-            _configTabPages.InitializeAll((ADHB4Gen2Parameters)_processedData, _permissions);
-            _configTabPages.DeviceNameChanged += new DeviceGeneralGUIPage.DeviceNameChangedEventHandler(_configTabPages_DeviceNameChanged);
-
+            // Tab pages are initialized from the parameters built by LoadConfiguration, so that
+            // must have run first or the cast gets null.
+            _configTabPages.InitializeAll((ADHB4Parameters)(_processedData), _permissions);
+            // Each call adds the handler again, so calling InitializeGUI twice subscribes twice.
+            _configTabPages.DeviceNameChanged += _configTabPages_DeviceNameChanged;
             RefreshGUI();
         }
 
+        /// <summary>
+        /// Device name changes from the tabs are accepted but not acted on here.
+        /// </summary>
         private void _configTabPages_DeviceNameChanged(string newName)
         {
         }
 
+        /// <summary>
+        /// This method causes the GUI to refresh all of its member views.
+        /// </summary>
         public override void RefreshGUI()
         {
             _configTabPages.RefreshAll();
         }
 
+        #endregion
+
+        #region Fields
+
+        /// <summary>
+        /// Gets the root of the TabPage hierarchy.
+        /// </summary>
         public override TabControl ConfigurationTabControl
         {
             get
             {
-                return _configTabPages.ConfigTabControl;
+                return(_configTabPages.ConfigTabControl);
             }
         }
 
+        /// <summary>
+        /// Gets or sets the permissions associated with the current login attempt.
+        /// </summary>
         public override DeviceAccountPermissions CurrentLoginPermissions
         {
             get
             {
-                return _permissions;
+                return (_permissions);
             }
+
             set
             {
-                _permissions = (ADHB4Gen2AccountPermissions)value;
+                // Setting permissions of another type throws an invalid cast exception rather than
+                // being ignored.
+                _permissions = (ADHB4AccountPermissions)value;
             }
         }
 
+        /// <summary>
+        /// Gets whether or not this is a next-generation device, using the new device assets and design elements.
+        /// </summary>
         public override bool IsNextGenerationDevice
         {
             get
             {
-                return true;
+                // Always true for this model, so the newer assets and design elements are used.
+                return(true);
             }
         }
+
+        #endregion
     }
 }

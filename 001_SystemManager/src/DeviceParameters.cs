@@ -1,118 +1,71 @@
+using System.ComponentModel;
+
 namespace System_Manager
 {
-    /// <summary>
-    /// A typed view of one address in the raw configuration; it holds no copy of the value.
-    /// </summary>
-    public abstract class DeviceParameter
+    [TypeConverter(typeof(SubheadingObjectConverter))]
+    public abstract class DeviceParameters : ExpandableObjectConverter
     {
-        protected ConfigHandler _rawConfig;
-        protected ushort _address;
+        protected DeviceAccountSetup _account;
+        protected DevicePermanentSetup _permanent;
+        protected DeviceNetworkSetup _network;
 
+        protected DeviceLineParameters[] _line;
 
-        public DeviceParameter(ConfigHandler rawConfig, ushort address)
-        {
-            _rawConfig = rawConfig;
-            _address = address;
-        }
-    }
-
-    /// <summary>
-    /// Plain value holder for one ring setup; it is not tied to the raw configuration data.
-    /// </summary>
-    public class DeviceRingSetupParameters
-    {
-        private string _name;
-        private ushort _ringCadence;
-        private ushort _ringOn;
-        private ushort _ringOff;
-
-        public DeviceRingSetupParameters(string name, ushort ringCadence, ushort ringOn, ushort ringOff)
-        {
-            _name = name;
-            _ringCadence = ringCadence;
-            _ringOn = ringOn;
-            _ringOff = ringOff;
-        }
-
-        public string Name
-        {
-            get { return _name; }
-            set { _name = value; }
-        }
-
-        public ushort RingCadence
-        {
-            get { return _ringCadence; }
-            set { _ringCadence = value; }
-        }
-
-        public ushort RingOn
-        {
-            get { return _ringOn; }
-            set { _ringOn = value; }
-        }
-
-        public ushort RingOff
-        {
-            get { return _ringOff; }
-            set { _ringOff = value; }
-        }
-
-        /// <summary>
-        /// Returns the name, so lists and drop-downs display the setup by its name.
-        /// </summary>
-        public override string ToString()
-        {
-            return _name;
-        }
-    }
-
-    class DeviceShortParameter : DeviceParameter
-    {
-        public DeviceShortParameter(ConfigHandler inConfig, ushort address) : base(inConfig, address)
+        public DeviceParameters()
         {
         }
 
         /// <summary>
-        /// Each get or set goes straight to the raw data at the address, with no cached value.
+        /// Only account and network settings are copied. Permanent settings and line parameters
+        /// stay as they are on the target. Both objects need these sections set, or this throws.
         /// </summary>
-        public short Value
+        public virtual void Copy(DeviceParameters dp)
         {
-            get { return GeneralUtility.GetShort(_rawConfig.RawData, _address); }
-            set { GeneralUtility.SetShort(_rawConfig.RawData, _address, value); }
+            _account.Copy(dp._account);
+            _network.Copy(dp._network);
         }
-    }
 
-    class DeviceStringParameter : DeviceParameter
-    {
-        private ushort _stringLength;
+        public virtual DevicePermanentSetup Permanent
+        {
+            get { return _permanent; }
+            set { this._permanent = value; }
+        }
+        
+        public virtual DeviceNetworkSetup Network
+        {
+            get { return this._network; }
+            set { this._network = value; }
+        }
 
+        public virtual DeviceAccountSetup Account
+        {
+            get { return this._account; }
+            set { this._account = value; }
+        }
+
+        public DeviceLineParameters[] Line
+        {
+            get { return _line; }
+            set { this._line = value; }
+        }
+        
         /// <summary>
-        /// The length caps how many bytes the string may span, both when reading and when writing.
+        /// Read-only values that come from the device image rather than from the user.
         /// </summary>
-        public DeviceStringParameter(ConfigHandler inConfig, ushort address, ushort stringLenth) : base(inConfig, address)
+        public abstract string Checksum
         {
-            _stringLength = stringLenth;
+            get;
+        }
+        
+        public abstract string ConsoleName
+        {
+            get;
+            set;
         }
 
-        public string Value
+        public abstract string FirmwareVersion
         {
-            get { return GeneralUtility.GetString(_rawConfig.RawData, _address, _stringLength); }
-            set { GeneralUtility.SetString(_rawConfig.RawData, _address, value, _stringLength); }
-        }
-    }
-
-    class DeviceUnsignedShortParameter : DeviceParameter
-    {
-        public DeviceUnsignedShortParameter(ConfigHandler inConfig, ushort address) : base(inConfig, address)
-        {
-        }
-
-        public ushort Value
-        {
-            // The address is widened to int for the utility call; the value itself is unchanged.
-            get { return GeneralUtility.GetUShort(_rawConfig.RawData, (int)_address); }
-            set { GeneralUtility.SetUShort(_rawConfig.RawData, (int)_address, value); }
+            get;
         }
     }
 }
