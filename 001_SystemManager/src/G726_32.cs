@@ -56,7 +56,7 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_ABS_16BIT(UInt16 x)
         {
-            return ((x & 0x8000) == 0x8000) ? (UInt16)((0x10000UL - ((UInt32)x)) & 0x7FFFUL) : x;
+            return ((x & 0x8000) == 0x8000) ? (UInt16)((0x10000UL - x) & 0x7FFFUL) : x;
         }
 
         /// <summary>
@@ -85,7 +85,7 @@ namespace System_Manager
 
         private UInt16 G726_ABS_14BIT(UInt16 x)
         {
-            return ((x & 0x2000) == 0x2000) ? (UInt16)((0x4000UL - ((UInt32)x)) & 0x1FFFUL) : x;
+            return ((x & 0x2000) == 0x2000) ? (UInt16)((0x4000UL - x) & 0x1FFFUL) : x;
         }
 
         private UInt16 G726_SIGN_14BIT(UInt16 x)
@@ -95,7 +95,7 @@ namespace System_Manager
 
         private UInt16 G726_SIGN_EXTEND_14BIT(UInt16 x)
         {
-            return ((x & 0x2000) == 0x2000) ? (UInt16)((UInt32)x + 0xC000UL) : x;
+            return ((x & 0x2000) == 0x2000) ? (UInt16)(x + 0xC000UL) : x;
         }
 
         private UInt16 G726_SIGN_11BIT(UInt16 x)
@@ -119,7 +119,7 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_SUBTB(UInt16 dl, UInt16 y)
         {
-            return (UInt16)(((UInt32)dl + 4096U - ((UInt32)y >> 2)) & 0xFFFU);
+            return (UInt16)((dl + 4096U - ((UInt32)y >> 2)) & 0xFFFU);
         }
 
         private UInt16 G726_SIGN_8BIT(UInt16 x)
@@ -179,14 +179,14 @@ namespace System_Manager
             UInt16 sr2, a2r, a1r, wa1, wa2, dq6, b1r, b2r, b3r, b4r, b5r, b6r, wb1, wb2, wb3, wb4, wb5, wb6;
             UInt16 se = 0;
             UInt16 sez = 0;
-            UInt16 dms, dml, apc, ap, y, al, signal, dqs, dql, dq, tr, fi, wi, yut, pk2;
+            UInt16 dms, dml, apc, al, yu, y, signal, dqs, dql, dq, tr, fi, wi, yut, pk2;
             UInt16 sigpk = 0;
             UInt16 sr, sp, slx, dx, dlnx, sd, a2t, a2p, a1t, a1p, tdp, ax, app, un;
             UInt16 dlx = 0;
             UInt16 dsx = 0;
             UInt32 ylint;
             // Fixed at 40 words, which is the most this method can unpack from Input.
-            Int16[] output1 = new Int16[40];
+            Int16[] inputWords = new Int16[40];
 
             /*****************************************
              * Pack input bytes into 16-bit words
@@ -195,8 +195,8 @@ namespace System_Manager
             {
                 // Little-endian: the second byte of each pair is the high byte, so Input must have
                 // at least 80 bytes.
-                output1[i] = (Int16)(Input[2 * i + 1] << 8 & 0xFF00);
-                output1[i] |= (Int16)(Input[2 * i] & 0xFF);
+                inputWords[i] = (Int16)(Input[2 * i + 1] << 8 & 0xFF00);
+                inputWords[i] |= (Int16)(Input[2 * i] & 0xFF);
             }
 
             /*****************************************
@@ -240,43 +240,43 @@ namespace System_Manager
                     apc = State.apr;
                     // Once apr reaches 256 the speed-control value saturates at 64, which selects
                     // full weight on the fast scale factor in MIX.
-                    ap = (apc >= 256) ? (UInt16)64 : (UInt16)(apc >> 2);
-                    y = State.yup;
+                    al = (apc >= 256) ? (UInt16)64 : (UInt16)(apc >> 2);
+                    yu = State.yup;
                     ylint = State.ylp;
-                    al = G726_MIX(ap, y, ylint);
+                    y = G726_MIX(al, yu, ylint);
                     // Codes are taken least significant nibble first, so a word 0x4321 gives codes
                     // 1, 2, 3, 4 in sample order.
                     switch (i)
                     {
                         case 0:
-                            signal = (UInt16)(output1[j] & 0x000F);
+                            signal = (UInt16)(inputWords[j] & 0x000F);
                             break;
                         case 1:
-                            signal = (UInt16)((output1[j] >> 4) & 0x000F);
+                            signal = (UInt16)((inputWords[j] >> 4) & 0x000F);
                             break;
                         case 2:
-                            signal = (UInt16)((output1[j] >> 8) & 0x000F);
+                            signal = (UInt16)((inputWords[j] >> 8) & 0x000F);
                             break;
                         case 3:
-                            signal = (UInt16)((output1[j] >> 12) & 0x000F);
+                            signal = (UInt16)((inputWords[j] >> 12) & 0x000F);
                             break;
                         default:
                             signal = 0;
                             break;
                     }
                     dqs = G726_SIGN_4BIT(signal);
-                    // Adding al/4 scales the table's log magnitude by the current step size, and
+                    // Adding y/4 scales the table's log magnitude by the current step size, and
                     // the result wraps at 12 bits.
-                    dql = (UInt16)(_reconstTable32k[(int)signal] + (al >> 2) & 0x0FFF);
+                    dql = (UInt16)(_reconstTable32k[signal] + (y >> 2) & 0x0FFF);
                     dq = G726_ANTILOG(dql, dqs);
                     // TRANS has to read the tone flag from the previous sample before tdr is
                     // overwritten further down.
                     tr = G726_TRANS(State.tdr, ylint, dq);
-                    fi = _fiTable32k[(int)signal];
+                    fi = _fiTable32k[signal];
                     State.dmsp = G726_FILTA(fi, dms);
                     State.dmlp = G726_FILTB(fi, dml);
-                    wi = _wiTable32k[(int)signal];
-                    yut = G726_FILTD(wi, al);
+                    wi = _wiTable32k[signal];
+                    yut = G726_FILTD(wi, y);
                     State.yup = G726_LIMB(yut);
                     State.ylp = G726_FILTE(State.yup, ylint);
                     pk2 = State.pk[1];
@@ -293,7 +293,7 @@ namespace System_Manager
                     slx = G726_EXPAND(sp);
                     dx = G726_SUBTA(slx, se);
                     G726_LOG(dx, ref dlx, ref dsx);
-                    dlnx = G726_SUBTB(dlx, al);
+                    dlnx = G726_SUBTB(dlx, y);
                     sd = G726_SYNC(signal, sp, dsx, dlnx);
                     sd = G726_EXPAND(sd);
                     // sd is a 14-bit two's-complement value. Values at or above 8192 are negative:
@@ -315,7 +315,7 @@ namespace System_Manager
                     tdp = G726_TONE(a2p);
                     // The tone flag tdp is kept for TRANS on the next sample.
                     State.tdr = G726_TRIGB(tr, tdp);
-                    ax = G726_SUBTC(State.dmsp, State.dmlp, tdp, al);
+                    ax = G726_SUBTC(State.dmsp, State.dmlp, tdp, y);
                     app = G726_FILTC(ax, apc);
                     State.apr = G726_TRIGA(tr, app);
                     // The dq histories are compared in their float form against the new dq, which
@@ -357,29 +357,29 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_MIX(UInt32 al, UInt32 yu, UInt32 yl)
         {
-            UInt16 ap_minus_out, y_minus_out;
+            UInt16 differenceNegative, product;
             UInt32 mixOut;
-            UInt16 y;
+            UInt16 difference;
 
             // Two's-complement difference yu - yl/64 in 14 bits; bit 13 is its sign.
-            y = (UInt16)((UInt32)yu + 0x4000U - ((UInt32)yl >> 6) & 0x3FFFU);
-            if ((y & 0x2000) == 0x2000)
+            difference = (UInt16)(yu + 0x4000U - (yl >> 6) & 0x3FFFU);
+            if ((difference & 0x2000) == 0x2000)
             {
-                ap_minus_out = 1;
-                mixOut = (0x4000U - y) & 0x1FFFU;
+                differenceNegative = 1;
+                mixOut = (0x4000U - difference) & 0x1FFFU;
             }
             else
             {
-                ap_minus_out = 0;
-                mixOut = (UInt32)y;
+                differenceNegative = 0;
+                mixOut = (UInt32)difference;
             }
-            mixOut *= (UInt32)al;
+            mixOut *= al;
             mixOut = (mixOut >> 6);
-            if (ap_minus_out == 0)
-                y_minus_out = (UInt16)mixOut;
+            if (differenceNegative == 0)
+                product = (UInt16)mixOut;
             else
-                y_minus_out = (UInt16)(0x4000UL - mixOut & 0x3FFFUL);
-            return (UInt16)(((UInt32)(yl >> 6) + y_minus_out) & 0x1FFFUL);
+                product = (UInt16)(0x4000UL - mixOut & 0x3FFFUL);
+            return (UInt16)(((yl >> 6) + product) & 0x1FFFUL);
         }
 
         /// <summary>
@@ -388,8 +388,7 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_ANTILOG(UInt16 dql, UInt16 dqs)
         {
-            UInt16 denorm, dex, dma, mant, dal, dqneg;
-            UInt16 res;
+            UInt16 denorm, dex, dma, mant, dal;
             
             denorm = (UInt16)((dql & 0x0800) == 0x0800 ? 1 : 0);
             dex = (UInt16)((dql >> 7) & 15);
@@ -407,10 +406,7 @@ namespace System_Manager
             else
                 dal = 0;
 
-            dqneg = (UInt16)((dqs << 15) + dal);
-            res = (UInt16)dqneg;
-
-            return res;
+            return (UInt16)((dqs << 15) + dal);
         }
 
         /// <summary>
@@ -424,7 +420,7 @@ namespace System_Manager
             UInt16 trans;
 
             mag = (UInt16)(dq & 32767);
-            exp = (UInt16)((UInt32)yl >> 15);
+            exp = (UInt16)(yl >> 15);
             // The threshold is (32 + the 5 bits below the exponent) shifted by the exponent; an
             // exponent of 10 or more is replaced by the cap.
             thr1 = (UInt16)(((yl >> 10) & 31)+32 << exp);
@@ -446,16 +442,14 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_FILTA(UInt16 fi, UInt16 dms)
         {
-            UInt16 floor32, floor, wii;
+            UInt16 floor32, floor;
 
             floor32 = (UInt16)((fi << 9) + 0x2000 - dms & 0x1FFF);
             if ((floor32 & 0x1000) == 0)
                 floor = (UInt16)(floor32 >> 5);
             else
                 floor = (UInt16)((floor32 >> 5) + 0xF00);
-            wii = (UInt16)(floor + dms & 0xFFF);
-
-            return wii;
+            return (UInt16)(floor + dms & 0xFFF);
         }
 
         /// <summary>
@@ -463,15 +457,14 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_FILTB(UInt16 fi, UInt16 dml)
         {
-            UInt16 floor32, floor, wij;
+            UInt16 floor32, floor;
 
             floor32 = (UInt16)((fi << 11) + 0x8000 - dml & 0x7FFF);
             if ((floor32 & 0x4000) == 0)
                 floor = (UInt16)(floor32 >> 7);
             else
                 floor = (UInt16)((floor32 >> 7) + 0x3F00);
-            wij = (UInt16)(floor + dml & 0x3FFF);
-            return wij;
+            return (UInt16)(floor + dml & 0x3FFF);
         }
 
         /// <summary>
@@ -480,18 +473,16 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_FILTD(UInt16 wi, UInt32 y)
         {
-            UInt32 wd1, wd2, wd;
+            UInt32 wd1, wd2;
 
-            wd1 = (UInt32)((UInt32)wi << 5) + 0x20000 - (UInt32)y & 0x1FFFF;
+            wd1 = ((UInt32)wi << 5) + 0x20000 - y & 0x1FFFF;
 
             if (G726_SIGN_17BIT(wd1) == 0)
                 wd2 = wd1 >> 5;
             else
                 wd2 = (wd1 >> 5) + 0x1000;
 
-            wd = (UInt32)wd2 + (UInt32)y & 0x1FFF;
-
-            return (UInt16)wd;
+            return (UInt16)(wd2 + y & 0x1FFF);
         }
 
         /// <summary>
@@ -516,16 +507,14 @@ namespace System_Manager
         /// </summary>
         private UInt32 G726_FILTE(UInt16 yup, UInt32 yl)
         {
-            UInt32 tmp, wi, yl1;
+            UInt32 tmp, wi;
 
-            tmp = ((UInt32)yup + (0x100000U - yl >> 6) & 0x3FFF);
+            tmp = (yup + (0x100000U - yl >> 6) & 0x3FFF);
             if ((tmp & 0x2000) == 0x2000)
                 wi = tmp + 0x7C000;
             else
                 wi = tmp;
-            yl1 = (wi + yl & 0x7FFFF);
-
-            return (UInt32)yl1;
+            return wi + yl & 0x7FFFF;
         }
 
         /// <summary>
@@ -534,13 +523,11 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_ADDB(UInt16 dq, UInt16 se)
         {
-            UInt16 neg, sext, sum;
+            UInt16 neg, sext;
 
             neg = G726_NEG_16BIT(dq);
             sext = G726_SIGN_EXTEND_15BIT(se);
-            sum = (UInt16)(neg + sext & 0xFFFFU);
-
-            return sum;
+            return (UInt16)(neg + sext & 0xFFFFU);
         }
 
         /// <summary>
@@ -698,7 +685,7 @@ namespace System_Manager
                 {
                     sl = y;
                     sp = subarray;
-                    subarray = (UInt16)(subarray + (1 << (int)(sl + 5)));
+                    subarray = (UInt16)(subarray + (1 << (sl + 5)));
                     if (x <= subarray)
                         ok = true;
                 }
@@ -722,7 +709,7 @@ namespace System_Manager
         private UInt16 G726_EXPAND(UInt16 sp)
         {
             UInt16 test, im, mag, exi, seh, d;
-            Int16 ZzSE;
+            Int16 negative;
             test = (UInt16)(sp ^ 128);
 
             if (test >= 128)
@@ -747,23 +734,21 @@ namespace System_Manager
 
             // Negates when the sign flag 0x2000 is set, making the result two's complement in 14
             // bits.
-            ZzSE = (Int16)G726_SIGN_14BIT(seh);
+            negative = (Int16)G726_SIGN_14BIT(seh);
             d = (UInt16)((seh & 0x1FFFU));
-            if (ZzSE != 0)
+            if (negative != 0)
                 d = (UInt16)((0x4000U - d) & 0x3FFFU);
             return d;
         }
 
         private UInt16 G726_SUBTA(UInt16 sl, UInt16 se)
         {
-            UInt16 sext, sprime, dlnq;
+            UInt16 sext, sprime;
 
             sext = G726_SIGN_EXTEND_14BIT(sl);
             sprime = G726_SIGN_EXTEND_15BIT(se);
             // 16-bit difference between the sign-extended expanded sample and se.
-            dlnq = (UInt16)((UInt32)sext + 0x10000U - sprime & 0xFFFF);
-
-            return dlnq;
+            return (UInt16)(sext + 0x10000U - sprime & 0xFFFF);
         }
 
         /// <summary>
@@ -772,7 +757,7 @@ namespace System_Manager
         /// </summary>
         private void G726_LOG(UInt16 d, ref UInt16 dl, ref UInt16 ds)
         {
-            UInt16 mag, ex, ma, dlnxRef;
+            UInt16 mag, ex, ma;
 
             ds = G726_SIGN_16BIT(d);
             mag = G726_ABS_16BIT(d);
@@ -810,9 +795,7 @@ namespace System_Manager
                 ma = (UInt16)(mag >> ex - 7 & 127);
             else
                 ma = (UInt16)(mag << 7 - ex & 127);
-            dlnxRef = (UInt16)((UInt32)(ex << 7) + ma);
-
-            dl = dlnxRef;
+            dl = (UInt16)((UInt32)(ex << 7) + ma);
         }
 
         /// <summary>
@@ -834,46 +817,46 @@ namespace System_Manager
             if (dsx == 0)
             {
                 if (dlnx <= 79)
-                    tmp = (UInt16)9;
+                    tmp = 9;
                 else if (dlnx <= 177)
-                    tmp = (UInt16)10;
+                    tmp = 10;
                 else if (dlnx <= 245)
-                    tmp = (UInt16)11;
+                    tmp = 11;
                 else if (dlnx <= 299)
-                    tmp = (UInt16)12;
+                    tmp = 12;
                 else if (dlnx <= 348)
-                    tmp = (UInt16)13;
+                    tmp = 13;
                 else if (dlnx <= 399)
-                    tmp = (UInt16)14;
+                    tmp = 14;
                 else if (dlnx <= 2047)
-                    tmp = (UInt16)15;
+                    tmp = 15;
                 else if (dlnx <= 3971)
-                    tmp = (UInt16)7;
+                    tmp = 7;
                 else
-                    tmp = (UInt16)9;
+                    tmp = 9;
             }
             else
             {
                 if (dlnx <= 79)
-                    tmp = (UInt16)6;
+                    tmp = 6;
                 else if (dlnx <= 177)
-                    tmp = (UInt16)5;
+                    tmp = 5;
                 else if (dlnx <= 245)
-                    tmp = (UInt16)4;
+                    tmp = 4;
                 else if (dlnx <= 299)
-                    tmp = (UInt16)3;
+                    tmp = 3;
                 else if (dlnx <= 348)
-                    tmp = (UInt16)2;
+                    tmp = 2;
                 else if (dlnx <= 399)
-                    tmp = (UInt16)1;
+                    tmp = 1;
                 else if (dlnx <= 2047)
-                    tmp = (UInt16)0;
+                    tmp = 0;
                 else if (dlnx <= 3971)
-                    tmp = (UInt16)7;
+                    tmp = 7;
                 else
-                    tmp = (UInt16)6;
+                    tmp = 6;
             }
-            sign = (UInt16)G726_SIGN_8BIT(sp);
+            sign = G726_SIGN_8BIT(sp);
             er = (UInt16)(sp & 127);
 
             // When stepping past the end of one sign's range, the code flips to the other sign
@@ -900,7 +883,7 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_UPA2(UInt16 pk0, UInt16 pk1, UInt16 pk2, UInt16 a1, UInt16 a2, UInt16 sigpk)
         {
-            UInt16 padd, sgn, a2p;
+            UInt16 padd, sgn;
             UInt32 pop, wa1, fa, app, wa2, wa3, wb;
 
             padd = (UInt16)(pk0 ^ pk1);
@@ -943,9 +926,7 @@ namespace System_Manager
             else
                 wa3 = (UInt32)((0x10000 - ((a2 >> 7) + 0xFE00)) & 0xFFFF);
             wb = (wa2 + wa3) & 0xFFFFU;
-            a2p = (UInt16)((a2 + wb) & 0xFFFFU);
-
-            return a2p;
+            return (UInt16)((a2 + wb) & 0xFFFFU);
         }
 
         /// <summary>
@@ -968,7 +949,7 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_UPA1(UInt16 pk0, UInt16 pk1, UInt16 a1, UInt16 sigpk)
         {
-            UInt16 padd, wa1, wa2, wb, a1p;
+            UInt16 padd, wa1, wa2, wb;
 
             padd = (UInt16)(pk0 ^ pk1);
 
@@ -979,18 +960,16 @@ namespace System_Manager
             else
             {
                 if (padd == 0)
-                    wa1 = (UInt16)(192);
+                    wa1 = 192;
                 else
-                    wa1 = (UInt16)(65344);
+                    wa1 = 65344;
             }
             if (G726_SIGN_16BIT(a1) == 0)
                 wa2 = (UInt16)(65536 - (a1 >> 8) & 65535);
             else
                 wa2 = (UInt16)(65536 - ((a1 >> 8) + 65280) & 65535);
             wb = (UInt16)(wa1 + wa2 & 65535);
-            a1p = (UInt16)(a1 + wb & 65535);
-
-            return a1p;
+            return (UInt16)(a1 + wb & 65535);
         }
 
         /// <summary>
@@ -1035,7 +1014,7 @@ namespace System_Manager
             else
                 fa1 = 0;
 
-            return (UInt16)fa1;
+            return fa1;
         }
 
         /// <summary>
@@ -1059,14 +1038,14 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_UPB(UInt16 un, UInt16 bn, UInt16 dq)
         {
-            UInt16 padd, wa1, wb, bp;
+            UInt16 padd, wa1, wb;
 
             if ((dq & 32767) == 0)
                 padd = 0;
             else if (un == 0)
-                padd = (UInt16)(128);
+                padd = 128;
             else
-                padd = (UInt16)(65408);
+                padd = 65408;
 
             if (G726_SIGN_16BIT(bn) == 0)
                 wa1 = (UInt16)(65536 - (bn >> 8) & 65535);
@@ -1074,9 +1053,7 @@ namespace System_Manager
                 wa1 = (UInt16)(65536 - ((bn >> 8) + 65280) & 65535);
 
             wb = (UInt16)(padd + wa1 & 65535);
-            bp = (UInt16)(wb + bn & 65535);
-
-            return bp;
+            return (UInt16)(wb + bn & 65535);
         }
 
         /// <summary>
@@ -1085,92 +1062,92 @@ namespace System_Manager
         /// </summary>
         private UInt16 G726_FMULT(UInt16 an, UInt16 srn)
         {
-            UInt16 w1, w2, w3, w4, w5;
+            UInt16 w1, anSign, anMagnitude, anExponent, anMantissa;
 
             w1 = (UInt16)(an >> 2 & 16383);
 
-            w2 = G726_SIGN_14BIT(w1);
-            w3 = G726_ABS_14BIT(w1);
-            if (w3 == 0)
-                w4 = (UInt16)0;
-            else if (w3 == 1)
-                w4 = (UInt16)1;
-            else if (w3 <= 3)
-                w4 = (UInt16)2;
-            else if (w3 <= 7)
-                w4 = (UInt16)3;
-            else if (w3 <= 15)
-                w4 = (UInt16)4;
-            else if (w3 <= 31)
-                w4 = (UInt16)5;
-            else if (w3 <= 63)
-                w4 = (UInt16)6;
-            else if (w3 <= 127)
-                w4 = (UInt16)7;
-            else if (w3 <= 255)
-                w4 = (UInt16)8;
-            else if (w3 <= 511)
-                w4 = (UInt16)9;
-            else if (w3 <= 1023)
-                w4 = (UInt16)10;
-            else if (w3 <= 2047)
-                w4 = (UInt16)11;
-            else if (w3 <= 4095)
-                w4 = (UInt16)12;
+            anSign = G726_SIGN_14BIT(w1);
+            anMagnitude = G726_ABS_14BIT(w1);
+            if (anMagnitude == 0)
+                anExponent = 0;
+            else if (anMagnitude == 1)
+                anExponent = 1;
+            else if (anMagnitude <= 3)
+                anExponent = 2;
+            else if (anMagnitude <= 7)
+                anExponent = 3;
+            else if (anMagnitude <= 15)
+                anExponent = 4;
+            else if (anMagnitude <= 31)
+                anExponent = 5;
+            else if (anMagnitude <= 63)
+                anExponent = 6;
+            else if (anMagnitude <= 127)
+                anExponent = 7;
+            else if (anMagnitude <= 255)
+                anExponent = 8;
+            else if (anMagnitude <= 511)
+                anExponent = 9;
+            else if (anMagnitude <= 1023)
+                anExponent = 10;
+            else if (anMagnitude <= 2047)
+                anExponent = 11;
+            else if (anMagnitude <= 4095)
+                anExponent = 12;
             else
-                w4 = (UInt16)13;
-            if (w3 == 0)
+                anExponent = 13;
+            if (anMagnitude == 0)
             {
-                w5 = (UInt16)32;
+                anMantissa = 32;
             }
-            else if (w4 >= 6)
+            else if (anExponent >= 6)
             {
-                w5 = (UInt16)(w3 >> w4 - 6);
+                anMantissa = (UInt16)(anMagnitude >> anExponent - 6);
             }
             else
             {
-                w5 = (UInt16)(w3 << 6 - w4);
+                anMantissa = (UInt16)(anMagnitude << 6 - anExponent);
             }
             w1 = G726_SIGN_11BIT(srn);
-            UInt16 w8 = G726_EXP_11BIT(srn);
-            UInt32 w9 = G726_MANT_11BIT(srn);
+            UInt16 srnExponent = G726_EXP_11BIT(srn);
+            UInt32 srnMantissa = G726_MANT_11BIT(srn);
 
-            UInt16 wa = (UInt16)(w1 ^ w2);
-            UInt32 wb;
-            UInt16 wc = (UInt16)(w8 + w4);
+            UInt16 sign = (UInt16)(w1 ^ anSign);
+            UInt32 magnitude;
+            UInt16 exponent = (UInt16)(srnExponent + anExponent);
 
             // Mantissa product with a rounding offset of 48 before the shift by 4.
-            UInt32 wd = (UInt32)(w9 * w5 + 48 >> 4);
+            UInt32 mantissa = srnMantissa * anMantissa + 48 >> 4;
             // The combined exponent decides the shift direction; 26 balances the two exponent
             // biases.
-            if(wc <= 26)
+            if(exponent <= 26)
             {
-                if(26-wc >= 7)
+                if(26-exponent >= 7)
                 {
-                     wb = wd >> 26-wc-7;
+                     magnitude = mantissa >> 26-exponent-7;
                 }
                 else
                 {
-                    wb = wd << 7-(26-wc);
+                    magnitude = mantissa << 7-(26-exponent);
                 }
             }
             else
             {
-                wb = (UInt32)(wd << 7 + (wc - 26)) & 0x7FFFU;
+                magnitude = (mantissa << 7 + (exponent - 26)) & 0x7FFFU;
             }
-            UInt16 we;
+            UInt16 product;
           
-            if (wa == 0)
+            if (sign == 0)
             {
-                we = (UInt16)(wb);
+                product = (UInt16)(magnitude);
             }
 
             else
             {
-                we = (UInt16)(0x10000UL - wb & 0xFFFFUL);
+                product = (UInt16)(0x10000UL - magnitude & 0xFFFFUL);
             }
 
-            return we;
+            return product;
         }
 
         #region Global Var Defines
