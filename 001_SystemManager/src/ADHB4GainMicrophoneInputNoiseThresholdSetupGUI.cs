@@ -25,11 +25,11 @@ namespace System_Manager {
             InitializeComponent();
             // Ranges are set only after InitializeComponent has created the sliders; each input
             // takes 0 to 10.
-            headsetMicGainSlider.SetRange(0, 10);
-            rhb1GainSlider.SetRange(0, 10);
-            rhb2GainSlider.SetRange(0, 10);
-            rj12DeskMicGainSlider.SetRange(0, 10);
-            xlrDeskMicGainSlider.SetRange(0, 10);
+            headsetMicGainSlider.SetRange(ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Minimum, ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Maximum);
+            rhb1GainSlider.SetRange(ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Minimum, ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Maximum);
+            rhb2GainSlider.SetRange(ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Minimum, ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Maximum);
+            rj12DeskMicGainSlider.SetRange(ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Minimum, ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Maximum);
+            xlrDeskMicGainSlider.SetRange(ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Minimum, ADHB4Gen2GainMicrophoneInputNoiseThresholdSetup.Boundaries.Maximum);
         }
 
         internal ADHB4GainMicrophoneInputNoiseThresholdSetup AssociatedData {

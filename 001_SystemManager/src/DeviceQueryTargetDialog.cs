@@ -56,11 +56,10 @@ namespace System_Manager
                 _deviceQueryTargetListView.Items.Add(item);
             }
 
-            // The default port is displayed as a ushort but tagged as a uint, so the "is uint"
-            // checks and comparisons on the receive-port list treat it like the custom rows.
-            ushort defaultPort = (ushort)7636u;
-            item = new ListViewItem(defaultPort.ToString() + " (default)");
-            item.Tag = 7636u;
+            // The default port is tagged as a uint, so the "is uint" checks and comparisons on
+            // the receive-port list treat it like the custom rows.
+            item = new ListViewItem(DeviceDetector.DefaultReceivePort.ToString() + " (default)");
+            item.Tag = (uint)DeviceDetector.DefaultReceivePort;
             _receivePortListListView.Items.Add(item);
             foreach (uint rxPort in _customRxPortList)
             {
@@ -102,7 +101,7 @@ namespace System_Manager
             // also be added as a custom entry. IPEndPoint.Equals compares both address and port.
             foreach(ListViewItem item in _deviceQueryTargetListView.Items)
             {
-                if (item.Tag is IPEndPoint && target.Equals((IPEndPoint)item.Tag))
+                if (item.Tag is IPEndPoint && target.Equals(item.Tag))
                 {
                     exists = true;
                     break;
@@ -152,7 +151,7 @@ namespace System_Manager
             bool removeEnabled = false;
             if (_receivePortListListView.SelectedItems.Count > 0
             && _receivePortListListView.SelectedItems[0].Tag is uint
-            && (uint)_receivePortListListView.SelectedItems[0].Tag != 7636u)
+            && (uint)_receivePortListListView.SelectedItems[0].Tag != DeviceDetector.DefaultReceivePort)
             {
                 removeEnabled = true;
             }

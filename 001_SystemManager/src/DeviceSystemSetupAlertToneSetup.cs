@@ -28,8 +28,7 @@ namespace System_Manager
         #region Copy
         public void Copy(DeviceSystemSetupAlertToneSetup ats)
         {
-            // The bound of 4 is written out here and must stay equal to numberofAlertTones.
-            for (int Counter = 0; Counter < 4; Counter++)
+            for (int Counter = 0; Counter < numberofAlertTones; Counter++)
             {
                 this.entry[Counter].Copy(ats.entry[Counter]);
             }

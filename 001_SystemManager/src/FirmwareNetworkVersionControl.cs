@@ -19,8 +19,7 @@ namespace System_Manager
 
         public FirmwareNetworkVersionControl(byte[] idFileContents)
         {
-            // Reads the first 30 bytes, the same count as FileInfoReadLength.
-            this.firmwareID = GeneralUtility.GetString(idFileContents, 0, 30);
+            this.firmwareID = GeneralUtility.GetString(idFileContents, 0, FileInfoReadLength);
             // A restarting device reports this fixed text in place of an identification, so no
             // other field is parsed and the version stays 0.
             if (this.firmwareID == "System Resetting")
@@ -43,9 +42,7 @@ namespace System_Manager
                     // The fourth dash-separated field drops its first two characters and puts a
                     // decimal point after the first remaining digit, so "xx4009" becomes "4.009".
                     // A field shorter than two characters throws here.
-                    string str = strArray[3].Substring(2);
-                    string s = str.Insert(1, ".");
-                    this.firmwareVersion = double.Parse(s, CultureInfo.InvariantCulture);
+                    this.firmwareVersion = double.Parse(strArray[3].Substring(2).Insert(1, "."), CultureInfo.InvariantCulture);
                 }
                 else
                 {

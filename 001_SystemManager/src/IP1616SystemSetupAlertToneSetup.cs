@@ -77,13 +77,13 @@ namespace System_Manager
         {
             // Exactly four entries, numbered 0 to 3, so every address stays inside the tables
             // above.
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < numberofAlertTones; i++)
                 entry[i] = new IP1616SystemSetupAlertToneSetupEntry(i, inConfig);
         }
 
         public void Copy(IP1616SystemSetupAlertToneSetup inConfig)
         {
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < numberofAlertTones; i++)
                 ((IP1616SystemSetupAlertToneSetupEntry)entry[i]).Copy(inConfig.entry[i]);
         }
     }

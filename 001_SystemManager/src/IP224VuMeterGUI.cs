@@ -29,7 +29,7 @@ namespace System_Manager
                 _vuSocket[i].OnReceivedVocoderTypeChanged = new VUsocketUDP.OnVocoderTypeChangedEvent(OnReceivedVocoderTypeUpdate);
             }
 
-            _vuMeterLineGUI = new VuMeterLineGUI[2];
+            _vuMeterLineGUI = new VuMeterLineGUI[IP224MulticastLineMcastSetup.LineCount];
             _vuMeterLineGUI[0] = _vuMeterLineGUI1;
             _vuMeterLineGUI[1] = _vuMeterLineGUI2;
         }
@@ -39,7 +39,7 @@ namespace System_Manager
 
         public void RefreshAll()
         {
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < IP224MulticastLineMcastSetup.LineCount; i++)
             {
                 _vuMeterLineGUI[i].RxIp = _multicastLineMcastSetup.Line[i].LineRXMcast.ToString();
                 _vuMeterLineGUI[i].RxPort = _multicastLineMcastSetup.Line[i].LineRXPort.ToString();
@@ -62,14 +62,14 @@ namespace System_Manager
                 {
                     RefreshAll();
 
-                    for (int i = 0; i < 2; i++)
+                    for (int i = 0; i < IP224MulticastLineMcastSetup.LineCount; i++)
                     {
                         // Even sockets take a line's RX stream and odd sockets its TX stream.
-                        _vuSocket[(int)i * 2].MulticastIP = _multicastLineMcastSetup.Line[i].LineRXMcast;
-                        _vuSocket[(int)i * 2].Port = _multicastLineMcastSetup.Line[i].LineRXPort;
+                        _vuSocket[i * 2].MulticastIP = _multicastLineMcastSetup.Line[i].LineRXMcast;
+                        _vuSocket[i * 2].Port = _multicastLineMcastSetup.Line[i].LineRXPort;
 
-                        _vuSocket[(int)i * 2 + 1].MulticastIP = _multicastLineMcastSetup.Line[i].LineTXMcast;
-                        _vuSocket[(int)i * 2 + 1].Port = _multicastLineMcastSetup.Line[i].LineTXPort;
+                        _vuSocket[i * 2 + 1].MulticastIP = _multicastLineMcastSetup.Line[i].LineTXMcast;
+                        _vuSocket[i * 2 + 1].Port = _multicastLineMcastSetup.Line[i].LineTXPort;
                     }
 
                     foreach (VUsocketUDP vu in _vuSocket)
@@ -110,16 +110,16 @@ namespace System_Manager
         {
             VuMeterHalfLineGUI gui = null;
 
-            for (int i = 0; i < 2; i++)
+            for (int i = 0; i < IP224MulticastLineMcastSetup.LineCount; i++)
             {
                 if (socket.MulticastIP.Equals(_multicastLineMcastSetup.Line[i].LineRXMcast) && socket.Port == _multicastLineMcastSetup.Line[i].LineRXPort)
                 {
-                    gui = (_vuMeterLineGUI[(int)i].Rx);
+                    gui = (_vuMeterLineGUI[i].Rx);
                     break;
                 }
                 else if (socket.MulticastIP.Equals(_multicastLineMcastSetup.Line[i].LineTXMcast) && socket.Port == _multicastLineMcastSetup.Line[i].LineTXPort)
                 {
-                    gui = (_vuMeterLineGUI[(int)i].Tx);
+                    gui = (_vuMeterLineGUI[i].Tx);
                     break;
                 }
             }
@@ -149,16 +149,16 @@ namespace System_Manager
         /// </summary>
         private void SetBarSafely(VUMeterBar bar, Int16 pow)
         {
-            if (bar.Value != (int)pow + 37)
+            if (bar.Value != pow + 37)
             {
                 if (bar.InvokeRequired)
                 {
-                    MethodInvoker del = () => { bar.Value = (int)pow + 37; };
+                    MethodInvoker del = () => { bar.Value = pow + 37; };
                     this.BeginInvoke(del);
                 }
                 else
                 {
-                    bar.Value = (int)pow + 37;
+                    bar.Value = pow + 37;
                 }
             }
         }

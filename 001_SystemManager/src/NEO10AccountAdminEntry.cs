@@ -36,12 +36,9 @@ namespace System_Manager
             get { return AccountType.Admin; }
         }
 
-        /// <summary>
-        /// Matches NEO10MemoryMap.AccountSetup.AdminAccount.password.
-        /// </summary>
         protected override ushort PasswordAddress
         {
-            get { return 3123; }
+            get { return NEO10MemoryMap.AccountSetup.AdminAccount.password; }
         }
     }
 }

@@ -36,13 +36,13 @@ namespace System_Manager
             {
                 // For slot n the name is 16 bytes at 3254 + 74n. Slot 2, for example, starts at
                 // 3402.
-                return GeneralUtility.GetString(config.RawData, 3254
+                return GeneralUtility.GetString(config.RawData, NEO10MemoryMap.AccountSetup.CustomAccount.name
                     + customEntryLength * accountNumber, 16);
             }
             set
             {
                 GeneralUtility.SetString(config.RawData,
-                3254 + customEntryLength * accountNumber, value, 16);
+                NEO10MemoryMap.AccountSetup.CustomAccount.name + customEntryLength * accountNumber, value, 16);
             }
         }
 
@@ -65,7 +65,7 @@ namespace System_Manager
         {
             // The password sits 17 bytes after the name. Slot 2 gives 3419, and slot 4 gives 3567,
             // well within ushort.
-            get { return (ushort)(3271 + customEntryLength * accountNumber); }
+            get { return (ushort)(NEO10MemoryMap.AccountSetup.CustomAccount.password + customEntryLength * accountNumber); }
         }
     }
 }

@@ -18,19 +18,15 @@ namespace System_Manager
         }
 
 
-        /// <summary>
-        /// The enabled flag is bit 15 (0x8000) of the value at 3624, the same address and mask as
-        /// NEO10MemoryMap.
-        /// </summary>
         public Boolean Enabled
         {
             get
             {
-                return GeneralUtility.GetBoolean(config.RawData, 3624, 0x8000);
+                return GeneralUtility.GetBoolean(config.RawData, NEO10MemoryMap.AccountSetup.UserAccount.enable, NEO10MemoryMap.AccountSetup.UserAccount.enableMask);
             }
             set
             {
-                GeneralUtility.SetBoolean(config.RawData, 3624, value, 0x8000);
+                GeneralUtility.SetBoolean(config.RawData, NEO10MemoryMap.AccountSetup.UserAccount.enable, value, NEO10MemoryMap.AccountSetup.UserAccount.enableMask);
             }
         }
 
@@ -56,8 +52,7 @@ namespace System_Manager
 
         protected override ushort PasswordAddress
         {
-            // Matches NEO10MemoryMap.AccountSetup.UserAccount.password.
-            get { return 3197; }
+            get { return NEO10MemoryMap.AccountSetup.UserAccount.password; }
         }
 
     }

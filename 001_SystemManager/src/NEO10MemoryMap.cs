@@ -38,10 +38,6 @@ namespace System_Manager
             public class UserAccount
             {
                 public const ushort enable = 3624;
-                /// <summary>
-                /// The account entry classes use literal addresses rather than these constants, so
-                /// changes must be made in both places.
-                /// </summary>
                 public const ushort enableMask = 32768; // Bit 15 - 1000000000000000
 
                 public const ushort password = 3197;

@@ -87,11 +87,11 @@ namespace System_Manager
             {
                 // Either case is accepted, and any unknown command letter is reported as
                 // ReceiveInformation.
-                if (handshakeData[0] == 'c' || handshakeData[0] == 'C')
+                if (handshakeData[commandIndex] == 'c' || handshakeData[commandIndex] == 'C')
                 {
                     return (Command.ReceiveInformation);
                 }
-                else if (handshakeData[0] == 'v' || handshakeData[0] == 'V')
+                else if (handshakeData[commandIndex] == 'v' || handshakeData[commandIndex] == 'V')
                 {
                     return (Command.SendRequestToReceiveInformation);
                 }

@@ -60,7 +60,7 @@ namespace System_Manager
 			    return;
 		    }
 
-		    var deviceEndPoint = new IPEndPoint(parameters.DestinationIP, 4245); 
+		    var deviceEndPoint = new IPEndPoint(parameters.DestinationIP, DevicePortNumber); 
 		    var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 		    bool isSslCapable = DeviceVersion.IsFeatureSupported(parameters.SourceDevice,
 			    DeviceVersion.VersionedFeature.SSLEncryptedConfiguration);
@@ -142,7 +142,7 @@ namespace System_Manager
 		    {
 			    // Poll takes microseconds: up to 150 polls of half a second; Mono turns a poll
 			    // shorter than a millisecond into none, and the device never answered in time.
-			    while (waitingForConnection && count < 150)
+			    while (waitingForConnection && count < WaitForConnectionTimeout)
 			    {
 				    if (socket.Poll(500 * 1000, SelectMode.SelectRead))
 				    {
@@ -156,7 +156,7 @@ namespace System_Manager
 					    count++;
 				    }
 			    }
-			    if (count == 150)
+			    if (count == WaitForConnectionTimeout)
 			    {
 				    EndWaitForConnection("Failure: Device Timeout", true, RecordResult.Timeout);
 				    return;
@@ -354,7 +354,7 @@ namespace System_Manager
 	    }
 
 	    private static bool OnRemoteCertificateValidation(
-		    Object something,
+		    Object sender,
 		    X509Certificate cert,
 		    X509Chain chain,
 		    SslPolicyErrors err

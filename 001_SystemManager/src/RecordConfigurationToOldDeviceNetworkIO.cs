@@ -54,7 +54,7 @@ namespace System_Manager
 					RecordResult.NetworkDisconnected);
 				return;
 			}
-			var deviceEndPoint = new IPEndPoint(parameters.DestinationIP, 4245);
+			var deviceEndPoint = new IPEndPoint(parameters.DestinationIP, DevicePortNumber);
 			var socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
 			
 			try
@@ -72,7 +72,7 @@ namespace System_Manager
 			// send handshake
 			socket.SendTimeout = (int)Settings.Default.DeviceConfigurationTimeout;
 			socket.ReceiveTimeout = (int)Settings.Default.DeviceConfigurationTimeout;
-			var buffer = new byte[38];
+			var buffer = new byte[RecordConfigurationHandshake.Length];
 			try
 			{                
 				if (!waitDialog.IsDisposed && waitDialog.InvokeRequired)
@@ -104,7 +104,7 @@ namespace System_Manager
 			{
 				// Poll takes microseconds: up to 150 polls of half a second; Mono turns a poll
 				// shorter than a millisecond into none, and the device never answered in time.
-				while (waitingForConnection && count < 150)
+				while (waitingForConnection && count < WaitForConnectionTimeout)
 				{
 					if (socket.Poll(500 * 1000, SelectMode.SelectRead))
 					{
@@ -118,7 +118,7 @@ namespace System_Manager
 						count++;
 					}
 				}
-				if (count == 150)
+				if (count == WaitForConnectionTimeout)
 				{
 					EndWaitForConnection("Failure: Device Timeout", true, RecordResult.Timeout);
 					return;
@@ -139,7 +139,7 @@ namespace System_Manager
 					{
 						waitDialog.Invoke(onCancelAllowedChanged, false);
 					}
-					socket.Receive(buffer, 38, SocketFlags.None);
+					socket.Receive(buffer, RecordConfigurationHandshake.Length, SocketFlags.None);
 					if (buffer[0] == 'c' || buffer[0] == 'C')
 					{
 						if (buffer[1] == (int)parameters.SourceDevice.DeviceType)
@@ -150,7 +150,7 @@ namespace System_Manager
 								{
 									waitDialog.Invoke(onUpdateStatusText, "Connection to device established.  Sending configuration...");
 								}
-								buffer = BitConverter.GetBytes((ushort)65176);
+								buffer = BitConverter.GetBytes((ushort)BinaryDevice.ConfigurationLength);
 								Array.Reverse(buffer);
 								socket.Send(buffer);
 								Thread.Sleep(25);

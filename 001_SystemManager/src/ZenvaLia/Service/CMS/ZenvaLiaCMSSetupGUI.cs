@@ -107,7 +107,7 @@ namespace System_Manager.ZenvaLia.Service.CMS
         private static int TakePort(PortTextBox box, int storedPort)
         {
             uint port = box.Value;
-            if (port >= 1 && port <= 65535)
+            if (port >= 1 && port <= IPEndPoint.MaxPort)
             {
                 box.Value = port;
                 return (int)port;
