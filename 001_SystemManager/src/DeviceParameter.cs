@@ -90,9 +90,9 @@ namespace System_Manager
         /// <summary>
         /// The length caps how many bytes the string may span, both when reading and when writing.
         /// </summary>
-        public DeviceStringParameter(ConfigHandler inConfig, ushort address, ushort stringLenth) : base(inConfig, address)
+        public DeviceStringParameter(ConfigHandler inConfig, ushort address, ushort stringLength) : base(inConfig, address)
         {
-            _stringLength = stringLenth;
+            _stringLength = stringLength;
         }
 
         public string Value
@@ -110,9 +110,8 @@ namespace System_Manager
 
         public ushort Value
         {
-            // The address is widened to int for the utility call; the value itself is unchanged.
-            get { return GeneralUtility.GetUShort(_rawConfig.RawData, (int)_address); }
-            set { GeneralUtility.SetUShort(_rawConfig.RawData, (int)_address, value); }
+            get { return GeneralUtility.GetUShort(_rawConfig.RawData, _address); }
+            set { GeneralUtility.SetUShort(_rawConfig.RawData, _address, value); }
         }
     }
 }

@@ -42,7 +42,7 @@ namespace System_Manager
             this.DisableMute = inConfig.DisableMute;
             this.TxEnabled = inConfig.TxEnabled;
             this.NotificationWithVol = inConfig.NotificationWithVol;
-            this.PTTTTimeout = inConfig.PTTTTimeout;
+            this.PTTTimeout = inConfig.PTTTimeout;
             this.DisableLocaliDenTones = inConfig.DisableLocaliDenTones;
             this.CrosspatchOpenTimeSelect = inConfig.CrosspatchOpenTimeSelect;
             this.CrosspatchOpenTimeUnselect = inConfig.CrosspatchOpenTimeUnselect;
@@ -123,15 +123,15 @@ namespace System_Manager
         /// Stored as a whole 16-bit word, so values from 0 to 65535 round-trip with no range check
         /// here.
         /// </summary>
-        public UInt16 PTTTTimeout
+        public UInt16 PTTTimeout
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.PTTTimeoutAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.PTTTimeoutAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.PTTTimeoutAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.PTTTimeoutAddress, value);
             }
         }
 
@@ -139,11 +139,11 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.CrosspatchOpenTimeSelectAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.CrosspatchOpenTimeSelectAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.CrosspatchOpenTimeSelectAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.CrosspatchOpenTimeSelectAddress, value);
             }
         }
 
@@ -151,11 +151,11 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.CrosspatchOpenTimeUnselectAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.CrosspatchOpenTimeUnselectAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.CrosspatchOpenTimeUnselectAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.CrosspatchOpenTimeUnselectAddress, value);
             }
         }
         #endregion

@@ -35,7 +35,7 @@ namespace System_Manager
             get
             {
                 bool[] bPair = new bool[NumberOfFunctionTones];
-                UInt16 value = GeneralUtility.GetUShort(config.RawData, (int)this.PairsAddress);
+                UInt16 value = GeneralUtility.GetUShort(config.RawData, this.PairsAddress);
                 UInt16 counter;
                 for (int nFunctionTone = 0; nFunctionTone < NumberOfFunctionTones; nFunctionTone++)
                 {
@@ -65,7 +65,7 @@ namespace System_Manager
                     if (value[nFunctionTone]) result += counter;
                 }
 
-                GeneralUtility.SetUShort(config.RawData, (int)this.PairsAddress, result);
+                GeneralUtility.SetUShort(config.RawData, this.PairsAddress, result);
             }
         }
 
@@ -90,7 +90,7 @@ namespace System_Manager
             }
 
             // Set tone to new value specified
-            GeneralUtility.SetUShort(config.RawData, (int)this.PairsAddress, result, counter, 0);
+            GeneralUtility.SetUShort(config.RawData, this.PairsAddress, result, counter, 0);
         }
         #endregion
 

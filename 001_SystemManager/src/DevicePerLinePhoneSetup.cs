@@ -32,7 +32,7 @@ namespace System_Manager
         {
             this.Phone = plps.Phone;
             this.RadioPhone = plps.RadioPhone;
-            this.iDENlPhoneLine = plps.iDENlPhoneLine;
+            this.iDENPhoneLine = plps.iDENPhoneLine;
             this.LocalPhoneLine = plps.LocalPhoneLine;
         }
 
@@ -66,11 +66,11 @@ namespace System_Manager
             }
             set
             {
-                GeneralUtility.SetBoolean(config.RawData, this.PhoneAndRadioPhoneAddress, value, (ushort)RadioPhoneMask);
+                GeneralUtility.SetBoolean(config.RawData, this.PhoneAndRadioPhoneAddress, value, RadioPhoneMask);
             }
         }
 
-        public bool iDENlPhoneLine
+        public bool iDENPhoneLine
         {
             get
             {

@@ -51,11 +51,11 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.SelectCallOpenTimeAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.SelectCallOpenTimeAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.SelectCallOpenTimeAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.SelectCallOpenTimeAddress, value);
             }
         }
         #endregion

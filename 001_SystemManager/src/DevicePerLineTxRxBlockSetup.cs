@@ -46,26 +46,26 @@ namespace System_Manager
         {
             // 1 << line gives the mask for that line; with a 16-bit word, only lines 0 to 15 fit.
             UInt16 selection = (UInt16)(1 << line);
-            GeneralUtility.SetBoolean(config.RawData, (UInt16)this.TxBlockAddress, value, selection);
+            GeneralUtility.SetBoolean(config.RawData, this.TxBlockAddress, value, selection);
         }
 
         public void SetRxBlock(int line, bool value)
         {
             UInt16 selection = (UInt16)(1 << line);
-            GeneralUtility.SetBoolean(config.RawData, (UInt16)this.RxBlockAddress, value, selection);
+            GeneralUtility.SetBoolean(config.RawData, this.RxBlockAddress, value, selection);
         }
 
         public bool GetTxBlock(int line)
         {
             UInt16 selection = (UInt16)(1 << line);
-            return GeneralUtility.GetBoolean(config.RawData, (UInt16)this.TxBlockAddress, selection);
+            return GeneralUtility.GetBoolean(config.RawData, this.TxBlockAddress, selection);
 
         }
 
         public bool GetRxBlock(int line)
         {
             UInt16 selection = (UInt16)(1 << line);
-            return GeneralUtility.GetBoolean(config.RawData, (UInt16)this.RxBlockAddress, selection);
+            return GeneralUtility.GetBoolean(config.RawData, this.RxBlockAddress, selection);
         }
         #endregion
 
@@ -82,11 +82,11 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.RxBlockTimeAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.RxBlockTimeAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.RxBlockTimeAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.RxBlockTimeAddress, value);
             }
         }
         #endregion

@@ -53,33 +53,33 @@ namespace System_Manager
             {
                 // Mode sits in bits 11 and 12 (mask 0x1800, shift 11). HiLo is 3, so both bits are
                 // set; the value 2 has no named option.
-                return (ModeOption)GeneralUtility.GetUShort(config.RawData, (int)this.ModeAddress, 0x1800, 11);
+                return (ModeOption)GeneralUtility.GetUShort(config.RawData, this.ModeAddress, 0x1800, 11);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.ModeAddress, (UInt16)value, 0x1800, 11);
+                GeneralUtility.SetUShort(config.RawData, this.ModeAddress, (UInt16)value, 0x1800, 11);
             }
         }
         public UInt16 LowFrequency
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.LowFrequencyAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.LowFrequencyAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.LowFrequencyAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.LowFrequencyAddress, value);
             }
         }
         public UInt16 HighFrequency
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.HighFrequencyAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.HighFrequencyAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.HighFrequencyAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.HighFrequencyAddress, value);
             }
         }
         #endregion

@@ -69,11 +69,11 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.KeypadFlywheelAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.KeypadFlywheelAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.KeypadFlywheelAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.KeypadFlywheelAddress, value);
             }
         }
         /// <summary>
@@ -83,22 +83,22 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.KeypadDigitOnAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.KeypadDigitOnAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.KeypadDigitOnAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.KeypadDigitOnAddress, value);
             }
         }
         public UInt16 KeypadDigitOff
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.KeypadDigitOffAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.KeypadDigitOffAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.KeypadDigitOffAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.KeypadDigitOffAddress, value);
             }
         }
         #endregion

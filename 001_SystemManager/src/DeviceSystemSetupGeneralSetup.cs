@@ -94,11 +94,11 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.SupervisorTimeoutAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.SupervisorTimeoutAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.SupervisorTimeoutAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.SupervisorTimeoutAddress, value);
             }
         }
 
@@ -106,33 +106,33 @@ namespace System_Manager
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.CRPTimeoutAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.CRPTimeoutAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.CRPTimeoutAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.CRPTimeoutAddress, value);
             }
         }
         public UInt16 CRPDelay
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.CRPDelayAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.CRPDelayAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.CRPDelayAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.CRPDelayAddress, value);
             }
         }
         public UInt16 TxDelay
         {
             get
             {
-                return GeneralUtility.GetUShort(config.RawData, (int)this.TxDelayAddress);
+                return GeneralUtility.GetUShort(config.RawData, this.TxDelayAddress);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.TxDelayAddress, value);
+                GeneralUtility.SetUShort(config.RawData, this.TxDelayAddress, value);
             }
         }
 
@@ -145,11 +145,11 @@ namespace System_Manager
         {
             get
             {
-                return (UInt16)(GeneralUtility.GetUShort(config.RawData, (int)this.NetworkPhoneRingTypeAddress) + 1);
+                return (UInt16)(GeneralUtility.GetUShort(config.RawData, this.NetworkPhoneRingTypeAddress) + 1);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.NetworkPhoneRingTypeAddress, (UInt16)(value - 1));
+                GeneralUtility.SetUShort(config.RawData, this.NetworkPhoneRingTypeAddress, (UInt16)(value - 1));
             }
         }
 

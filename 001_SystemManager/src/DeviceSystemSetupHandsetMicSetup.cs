@@ -64,11 +64,11 @@ namespace System_Manager
             {
                 // InputType is a three-bit field (mask 0x7000, shift 12), but the enum uses only 0
                 // to 2.
-                return (InputTypeOption)GeneralUtility.GetUShort(config.RawData, (int)this.InputTypeAddressAddress, 0x7000, 12);
+                return (InputTypeOption)GeneralUtility.GetUShort(config.RawData, this.InputTypeAddress, 0x7000, 12);
             }
             set
             {
-                GeneralUtility.SetUShort(config.RawData, (int)this.InputTypeAddressAddress, (UInt16)value, 0x7000, 12);
+                GeneralUtility.SetUShort(config.RawData, this.InputTypeAddress, (UInt16)value, 0x7000, 12);
             }
         }
         #endregion
@@ -88,7 +88,7 @@ namespace System_Manager
 
 
         #region Address/Mask abstract declarations
-        abstract public UInt16 InputTypeAddressAddress { get; }
+        abstract public UInt16 InputTypeAddress { get; }
         abstract public UInt16 HandsetToSpeakerAddress { get; }
         abstract public UInt16 SumSelUnselToHandsetHeadsetAddress { get; }
         abstract public UInt16 HandsetToSpeakerMask { get; }

@@ -44,7 +44,7 @@ namespace System_Manager
             { }
             get
             {
-                return (IPAddress)IPAddress.Parse("233.15.18.22");
+                return IPAddress.Parse("233.15.18.22");
             }
         }
         public ushort RxPort
@@ -57,7 +57,7 @@ namespace System_Manager
 
         protected override ushort EnableAddress
         {
-            get { return (ushort)(0x2756); }
+            get { return 0x2756; }
         }
 
         protected override ushort EnableMask

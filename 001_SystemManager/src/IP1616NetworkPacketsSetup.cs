@@ -15,7 +15,7 @@ namespace System_Manager
         {
             get
             {
-                return (ushort)0x0af4;
+                return 0x0af4;
             }
         }
         /// <summary>
@@ -26,7 +26,7 @@ namespace System_Manager
         {
             get
             {
-                return (ushort)0xb27;
+                return 0xb27;
             }
         }
     }

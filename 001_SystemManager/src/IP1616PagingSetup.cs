@@ -21,7 +21,7 @@ namespace System_Manager
                 // Reads the 16-bit type word of the slot's 50-byte record. For example, index 3
                 // reads at 57076 + 150 = 57226. A new entry object is built on every get and
                 // replaces the cached one.
-                switch ((DevicePagingSetupEntry.Type)GeneralUtility.GetUShort(config.RawData, (int)(UInt16)(PageTypeBaseAddress + 50 * index))) {
+                switch ((DevicePagingSetupEntry.Type)GeneralUtility.GetUShort(config.RawData, (UInt16)(PageTypeBaseAddress + 50 * index))) {
                     case DevicePagingSetupEntry.Type.None:
                         entry[index] = new IP1616PagingSetupNoneEntry(index, config);
                         break;
@@ -50,7 +50,7 @@ namespace System_Manager
         {
             // The slot's type word is set before its replacement is built, also for a slot not
             // yet read or of an unrecognised type.
-            GeneralUtility.SetUShort(config.RawData, (int)(UInt16)(PageTypeBaseAddress + 50 * index), (ushort)newType);
+            GeneralUtility.SetUShort(config.RawData, (UInt16)(PageTypeBaseAddress + 50 * index), (ushort)newType);
             DevicePagingSetupEntry temp = null;
             switch (newType)
             {

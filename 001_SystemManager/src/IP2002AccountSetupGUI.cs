@@ -14,7 +14,7 @@ namespace System_Manager
             base()
         {
             Permissions = new IP2002AccountPermissionsSetupGUI();
-            Permissions.Anchor = ((AnchorStyles)AnchorStyles.Top);
+            Permissions.Anchor = AnchorStyles.Top;
             Permissions.AutoScaleDimensions = new SizeF(6, 13);
             Permissions.Enabled = false;
             Permissions.Location = new Point(192, 74);

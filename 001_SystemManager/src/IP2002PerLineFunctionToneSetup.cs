@@ -25,7 +25,7 @@ namespace System_Manager
         {
             // Bit 13 of the word at the transmit disable address; the receive flag uses a
             // different bit, so both can share one word.
-            get { return (ushort)0x2000; }
+            get { return 0x2000; }
         }
 
         protected override ushort RxFunctionToneDisableAddress
@@ -37,7 +37,7 @@ namespace System_Manager
         {
             // Bit 12, distinct from the transmit mask 0x2000, so setting one flag leaves the other
             // untouched.
-            get { return (ushort)0x1000; }
+            get { return 0x1000; }
         }
 
     }

@@ -117,10 +117,9 @@ namespace System_Manager
                 {
                     try
                     {
-                        Process p;
                         ProcessStartInfo psi = new ProcessStartInfo("telnet", IP.ToString());
                         // The process handle is not kept, so the telnet window runs on its own.
-                        p = Process.Start(psi);
+                        Process.Start(psi);
                     }
                     catch (Exception ex)
                     {

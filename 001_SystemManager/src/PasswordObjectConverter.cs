@@ -35,7 +35,7 @@ namespace System_Manager
         {
             // Strings pass through unchanged, so edited text is kept exactly as typed.
             if (value is string)
-                return (string)value;
+                return value;
             else
                 return base.ConvertFrom(context, culture, value);
         }

@@ -215,7 +215,7 @@ namespace System_Manager
         private void SetupCustomTicks(int width)
         {
             int i, j = 0, k = 0;
-            int eachWidth = (int)width / 47;
+            int eachWidth = width / 47;
             int quantizedPixelLocation = 0;
 
             // At 94 pixels or less nothing is recomputed, and the previous block and tick
@@ -251,7 +251,7 @@ namespace System_Manager
                     width = width - eachWidth;
                     if (i != 46)
                     {
-                        eachWidth = (int)width / (46 - i); // each elapased iteration width becomes wider because window width remains same
+                        eachWidth = width / (46 - i); // each elapased iteration width becomes wider because window width remains same
                     }
                     
                     _quantizedPixelLocations[i] = quantizedPixelLocation;

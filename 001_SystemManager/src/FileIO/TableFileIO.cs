@@ -246,11 +246,9 @@ namespace System_Manager
         private static void SaveDataToCSVFile(IExportableTable table, string filePath)
         {
             // The StreamWriter creates or overwrites the file; it is closed also when writing fails.
-            using (StreamWriter tu = new StreamWriter(filePath))
+            using (StreamWriter tw = new StreamWriter(filePath))
             {
-                DataTable outputTable = table.GenerateDataTable();
-
-                CSVDataTableOutput.WriteToStream(tu, outputTable, true, false);
+                CSVDataTableOutput.WriteToStream(tw, table.GenerateDataTable(), true, false);
             }
         }
 

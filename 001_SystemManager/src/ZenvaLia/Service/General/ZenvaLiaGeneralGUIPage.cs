@@ -52,7 +52,7 @@ namespace System_Manager.ZenvaLia.Service.General
             set
             {
                 _config = value;
-                permanent.AssociatedData = (DeviceParameters)value;
+                permanent.AssociatedData = value;
                 // Firmware details are assigned only for configurations that implement the
                 // firmware interface. Otherwise the firmware panel keeps its previous data.
                 if (value is IHardwareConsoleFirmwareParameters)
