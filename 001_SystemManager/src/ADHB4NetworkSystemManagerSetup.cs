@@ -71,16 +71,16 @@ namespace System_Manager
             {
                 // Out-of-range input is clamped silently rather than rejected. A value above
                 // TTLLimits.Max is stored as Max.
-                var tempVar = value;
-                if (tempVar < DeviceNetworkSystemManagerSetup.TTLLimits.Min)
+                var ttl = value;
+                if (ttl < DeviceNetworkSystemManagerSetup.TTLLimits.Min)
                 {
-                    tempVar = DeviceNetworkSystemManagerSetup.TTLLimits.Min;
+                    ttl = DeviceNetworkSystemManagerSetup.TTLLimits.Min;
                 }
-                if (tempVar > DeviceNetworkSystemManagerSetup.TTLLimits.Max)
+                if (ttl > DeviceNetworkSystemManagerSetup.TTLLimits.Max)
                 {
-                    tempVar = DeviceNetworkSystemManagerSetup.TTLLimits.Max;
+                    ttl = DeviceNetworkSystemManagerSetup.TTLLimits.Max;
                 }
-                _setup.SystemManagerTTL = tempVar;
+                _setup.SystemManagerTTL = ttl;
             } 
         }
     }

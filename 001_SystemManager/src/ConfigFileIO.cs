@@ -13,7 +13,7 @@ namespace System_Manager
         /// </summary>
         public static void SaveBinaryDataToFile(string filename, ConfigurableDevice theDevice)
         {
-            FileStream t = null;
+            FileStream fsWrite = null;
             try
             {
                 DriveInfo saveDrive = new DriveInfo(Path.GetPathRoot(Path.GetFullPath(filename)));
@@ -26,17 +26,17 @@ namespace System_Manager
                 // Deleting first lets CreateNew succeed when the file already exists; a delete of
                 // a missing file does not throw.
                 File.Delete(filename);
-                t = new FileStream(filename, FileMode.CreateNew, FileAccess.Write);
-                t.Write(BitConverter.GetBytes((int)theDevice.DeviceType), 0, 4);
+                fsWrite = new FileStream(filename, FileMode.CreateNew, FileAccess.Write);
+                fsWrite.Write(BitConverter.GetBytes((int)theDevice.DeviceType), 0, 4);
                 byte[] deviceConfigData = theDevice.GetConfiguration();
-                t.Write(BitConverter.GetBytes(deviceConfigData.Length), 0, 4);
-                t.Write(deviceConfigData, 0, deviceConfigData.Length);
-                t.Close();
+                fsWrite.Write(BitConverter.GetBytes(deviceConfigData.Length), 0, 4);
+                fsWrite.Write(deviceConfigData, 0, deviceConfigData.Length);
+                fsWrite.Close();
             }
             catch (IOException e)
             {
-                if (t != null)
-                    t.Close();
+                if (fsWrite != null)
+                    fsWrite.Close();
                 MessageBox.Show("Failure to save file: " + e.Message, "File Save Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

@@ -28,10 +28,10 @@ namespace System_Manager
         /// Copies the settings every device lets the user change, Enabled and TTL; devices whose
         /// address and ports can be written override this.
         /// </summary>
-        public virtual void Copy(DeviceNetworkSystemManagerSetup nbo)
+        public virtual void Copy(DeviceNetworkSystemManagerSetup systemManagerSetup)
         {
-            this.Enabled = nbo.Enabled;
-            this.TTL = nbo.TTL;
+            this.Enabled = systemManagerSetup.Enabled;
+            this.TTL = systemManagerSetup.TTL;
         }
 
         public abstract bool Enabled { get; set; }

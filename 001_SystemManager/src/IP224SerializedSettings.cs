@@ -72,8 +72,8 @@ namespace System_Manager
 			{
 				var subnode = xmlNode.SelectSingleNode("/WebpageSetup/EthernetSetup");
 				rootNode.AppendChild(doc.ImportNode(subnode, true));
-				var subnode_vocoder = xmlNode.SelectSingleNode("/WebpageSetup/Misc");
-				rootNode.AppendChild(doc.ImportNode(subnode_vocoder, true));
+				var subnode_misc = xmlNode.SelectSingleNode("/WebpageSetup/Misc");
+				rootNode.AppendChild(doc.ImportNode(subnode_misc, true));
 			}
 			else
 			{
@@ -130,29 +130,29 @@ namespace System_Manager
 					rootNode.FirstChild.AppendChild(doc.ImportNode(node_TimeBetweenPings, true));
 				}
 
-				var subnode_vocoder = xmlNode.SelectSingleNode("/WebpageSetup/Misc");
-				var node_kernel_checksum = subnode_vocoder.SelectSingleNode("/WebpageSetup/Misc/kernel_checksum");
-				var node_firmware_checksum = subnode_vocoder.SelectSingleNode("/WebpageSetup/Misc/firmware_checksum");
-				var node_rMem_xmlchecksum = subnode_vocoder.SelectSingleNode("/WebpageSetup/Misc/rMem_xmlchecksum");
-				var node_FirmwareVersion = subnode_vocoder.SelectSingleNode("/WebpageSetup/Misc/FirmwareVersion");
-				var node_ConsoleName = subnode_vocoder.SelectSingleNode("/WebpageSetup/Misc/ConsoleName");
-				var node_SerialNumber = subnode_vocoder.SelectSingleNode("/WebpageSetup/Misc/SerialNumber");
+				var subnode_misc = xmlNode.SelectSingleNode("/WebpageSetup/Misc");
+				var node_kernel_checksum = subnode_misc.SelectSingleNode("/WebpageSetup/Misc/kernel_checksum");
+				var node_firmware_checksum = subnode_misc.SelectSingleNode("/WebpageSetup/Misc/firmware_checksum");
+				var node_rMem_xmlchecksum = subnode_misc.SelectSingleNode("/WebpageSetup/Misc/rMem_xmlchecksum");
+				var node_FirmwareVersion = subnode_misc.SelectSingleNode("/WebpageSetup/Misc/FirmwareVersion");
+				var node_ConsoleName = subnode_misc.SelectSingleNode("/WebpageSetup/Misc/ConsoleName");
+				var node_SerialNumber = subnode_misc.SelectSingleNode("/WebpageSetup/Misc/SerialNumber");
 				// These removals change the temporary tree built from this object, not the object
 				// itself, so the identity values are still present in memory after the call.
-				subnode_vocoder.RemoveChild(node_kernel_checksum);
-				subnode_vocoder.RemoveChild(node_firmware_checksum);
-				subnode_vocoder.RemoveChild(node_FirmwareVersion);
-				subnode_vocoder.RemoveChild(node_ConsoleName);
-				subnode_vocoder.RemoveChild(node_SerialNumber);				
+				subnode_misc.RemoveChild(node_kernel_checksum);
+				subnode_misc.RemoveChild(node_firmware_checksum);
+				subnode_misc.RemoveChild(node_FirmwareVersion);
+				subnode_misc.RemoveChild(node_ConsoleName);
+				subnode_misc.RemoveChild(node_SerialNumber);				
 				// The Misc section goes right after EthernetSetup in both branches, so the two
 				// branches write the sections in the same order.
-				rootNode.AppendChild(doc.ImportNode(subnode_vocoder, true));
+				rootNode.AppendChild(doc.ImportNode(subnode_misc, true));
 			}
 
 			// A section that the settings do not hold (null) is not in the serialized tree.
-			var subnode_f = xmlNode.SelectSingleNode("/WebpageSetup/AdditionalFeatures");
-			if (subnode_f != null)
-				rootNode.AppendChild(doc.ImportNode(subnode_f, true));
+			var subnode_features = xmlNode.SelectSingleNode("/WebpageSetup/AdditionalFeatures");
+			if (subnode_features != null)
+				rootNode.AppendChild(doc.ImportNode(subnode_features, true));
 
 			var subnode_crp = xmlNode.SelectSingleNode("/WebpageSetup/CRPSetup");
 			if (subnode_crp != null)

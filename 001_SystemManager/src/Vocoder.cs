@@ -51,37 +51,37 @@ namespace System_Manager
 
                     Vocoders.Cyvavex.IVocoder vocoder = null;
                     Int16[] pcm = new Int16[160];
-                    UInt16 input;
+                    UInt16 payloadLength;
 
                     switch (vocoderType)
                     {
                         case IP224MulticastSetup.VocoderType.CYVAVEX32K:
                             // Payload bytes after the 12-byte header. Each codec decodes them to
                             // 160 samples.
-                            input = 80;
+                            payloadLength = 80;
                             vocoder = _cyvavex32Vocoder;
                             break;
                         case IP224MulticastSetup.VocoderType.G72616K:
-                            input = 40;
+                            payloadLength = 40;
                             vocoder = _g726_16kVocoder;
                             break;
                         case IP224MulticastSetup.VocoderType.G72632K:
-                            input = 80;
+                            payloadLength = 80;
                             vocoder = _g726_32kVocoder;
                             break;
                         case IP224MulticastSetup.VocoderType.G71164K:
-                            input = 160;
+                            payloadLength = 160;
                             vocoder = _g711_64kVocoder;
                             break;
                         default:
-                            input = 0;
+                            payloadLength = 0;
                             break;
                     }
-                    if (vocoder != null && len >= CYVAVEX_HEADER_SIZE + input && inp.Length >= CYVAVEX_HEADER_SIZE + input)
+                    if (vocoder != null && len >= CYVAVEX_HEADER_SIZE + payloadLength && inp.Length >= CYVAVEX_HEADER_SIZE + payloadLength)
                     {
-                        byte[] encoded = new byte[input];
+                        byte[] encoded = new byte[payloadLength];
 
-                        System.Array.Copy(inp, CYVAVEX_HEADER_SIZE, encoded, 0, input);
+                        System.Array.Copy(inp, CYVAVEX_HEADER_SIZE, encoded, 0, payloadLength);
                         vocoder.Decode(encoded, ref pcm);
                         power = CalculatePower(pcm);
                     }

@@ -74,13 +74,13 @@ namespace System_Manager.ZenvaLia.Service.Hardware
 
             // A null level means the settings give no value for it, and the label, box and dB
             // suffix for that row are hidden.
-            var handsetSnapshotSpeakerChecked = this._hardwareSettings.HandsetSpeakerLevel != null;
-            this.handsetSpeakerGainLabel.Visible = handsetSnapshotSpeakerChecked;
-            this.handsetSpeakerGainComboBox.Visible = handsetSnapshotSpeakerChecked;
+            var handsetSpeakerGainChecked = this._hardwareSettings.HandsetSpeakerLevel != null;
+            this.handsetSpeakerGainLabel.Visible = handsetSpeakerGainChecked;
+            this.handsetSpeakerGainComboBox.Visible = handsetSpeakerGainChecked;
             // A stored level that matches no table entry leaves the box blank, and its LostFocus
             // handler then writes nothing back, so the stored value stays as it was.
             this.handsetSpeakerGainComboBox.SelectedItem = _handsetSpeakerLevels.Where(x => x.Value == this._hardwareSettings.HandsetSpeakerLevel).FirstOrDefault();
-            this.handsetSpeakerDBLabel.Visible = handsetSnapshotSpeakerChecked;
+            this.handsetSpeakerDBLabel.Visible = handsetSpeakerGainChecked;
 
             var handsetMicGainChecked = this._hardwareSettings.HandsetMicrophoneLevel != null;
             this.handsetMicGainLabel.Visible = handsetMicGainChecked;
@@ -94,7 +94,7 @@ namespace System_Manager.ZenvaLia.Service.Hardware
             this.gooseneckMicrophoneGainComboBox.SelectedItem = _microphoneLevels.Where(x => x.Value == this._hardwareSettings.MicrophoneLevel).FirstOrDefault();
             this.goosneckMicDBLabel.Visible = gooseneckMicrophoneGainChecked;
 
-            if (!handsetSnapshotSpeakerChecked && !handsetMicGainChecked && !gooseneckMicrophoneGainChecked)
+            if (!handsetSpeakerGainChecked && !handsetMicGainChecked && !gooseneckMicrophoneGainChecked)
             {
                 // With every level hidden, the height shrinks to just below the check box.
                 this.Size = new Size(this.hardwareGroupBox.Width, this.consoleAdminServiceGUIKeyComboCheckBox.Bottom + 20);

@@ -109,12 +109,12 @@ namespace System_Manager.ZenvaLia.Service.Launch
         /// Used for making a copy.
         /// This way we can set the behavior before it is copied
         /// </summary>
-        /// <param name="design">will have its FailOverBehavior member copied to this object</param>
-        internal void Copy(LaunchSetup design)
+        /// <param name="launchSetup">will have its FailOverBehavior member copied to this object</param>
+        internal void Copy(LaunchSetup launchSetup)
         {
             // Only the failover behaviour is copied; the path properties have empty setters and
             // would change nothing.
-            FailOverBehaviorSetting = design.FailOverBehaviorSetting;
+            FailOverBehaviorSetting = launchSetup.FailOverBehaviorSetting;
         }
     }
 }

@@ -28,13 +28,13 @@ namespace System_Manager.ZenvaLia.Service.Network
 		/// The Enabled and OutgoingPort setters discard their values, so only the address, incoming
 		/// port and TTL actually transfer.
 		/// </summary>
-		public override void Copy(DeviceNetworkSystemManagerSetup nbo)
+		public override void Copy(DeviceNetworkSystemManagerSetup systemManagerSetup)
 		{
-			this.Enabled = nbo.Enabled;
-			this.IPAddress = nbo.IPAddress;
-			this.IncomingPort = nbo.IncomingPort;
-			this.OutgoingPort = nbo.OutgoingPort;
-			this.TTL = nbo.TTL;
+			this.Enabled = systemManagerSetup.Enabled;
+			this.IPAddress = systemManagerSetup.IPAddress;
+			this.IncomingPort = systemManagerSetup.IncomingPort;
+			this.OutgoingPort = systemManagerSetup.OutgoingPort;
+			this.TTL = systemManagerSetup.TTL;
 		}
 	
 		/// <summary>
@@ -115,18 +115,18 @@ namespace System_Manager.ZenvaLia.Service.Network
 			if (setup != null && setup.AdapterInterfaces != null)
 			{
 				Interface = new List<NetworkInterfaceSetup>(setup.AdapterInterfaces.Count);
-				foreach (AdapterInterface nbof in setup.AdapterInterfaces)
+				foreach (AdapterInterface adapterInterface in setup.AdapterInterfaces)
 				{
-					Interface.Add(new NetworkAdapterSetup(nbof));
+					Interface.Add(new NetworkAdapterSetup(adapterInterface));
 				}
 			}
 		}
 
-		public void Copy(NetworkAdaptersSetup cnbs)
+		public void Copy(NetworkAdaptersSetup adaptersSetup)
 		{
 			// This shares the source list instead of copying it, so later edits through either
 			// instance show in both.
-			this.Interface = cnbs.Interface;
+			this.Interface = adaptersSetup.Interface;
 		}
 
 		public List<NetworkInterfaceSetup> Interface { get; set; }

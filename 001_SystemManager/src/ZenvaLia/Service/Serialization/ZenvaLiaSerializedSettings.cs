@@ -140,10 +140,10 @@ namespace System_Manager.ZenvaLia.Service.Serialization
 
             MemoryStream docStream = new MemoryStream();
             xmlDoc.Save(docStream);
-            var xmlString = docStream.ToArray();
+            var xmlBytes = docStream.ToArray();
             docStream.Close();
 
-            return xmlString;
+            return xmlBytes;
         }
 
         /// <summary>
