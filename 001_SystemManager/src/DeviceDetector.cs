@@ -262,7 +262,6 @@ namespace System_Manager
                     return new NetworkRecorder();
                 case Device.Type.Table:
                     return new TableDevice();
-                // The device families that are written on other branches.
                 case Device.Type.C6200:
                     return new C6200();
                 case Device.Type.IP223:

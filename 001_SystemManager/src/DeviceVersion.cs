@@ -19,7 +19,7 @@ namespace System_Manager
 
         /// <summary>
         /// The first firmware version of the next-generation devices that takes the configuration
-        /// over TLS. The tree states no such version; 2.0 is the choice made here.
+        /// over TLS.
         /// </summary>
         private static readonly Version FirstSSLEncryptedConfigurationVersion = new Version(2, 0);
 

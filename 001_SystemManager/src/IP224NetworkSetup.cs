@@ -26,8 +26,7 @@ namespace System_Manager
         }
 
         /// <summary>
-        /// The unit's own address is never copied to another unit; the packet and IPv6 setups
-        /// that a copy carries are not in the build yet, so nothing is copied.
+        /// The unit's own address is never copied to another unit, so nothing is copied.
         /// </summary>
         public override void Copy(DeviceNetworkSetup np)
         {

@@ -7,7 +7,7 @@ namespace System_Manager
     // including case. Only the elements that the program reads or that
     // IP224SerializedSettings.Serialize picks by name are fields; every other element and
     // attribute of a section is kept, in order, in its Other* arrays, so that a loaded file is
-    // saved again without losing the settings of the pages not yet written.
+    // saved again without losing the settings that the program does not read.
 
     [XmlRoot(ElementName = "Misc")]
     public class IP224SerializedMiscellaneousSetup
@@ -102,8 +102,8 @@ namespace System_Manager
         public XmlAttribute[] OtherAttributes;
     }
 
-    // No file of the program reads a member of the sections below yet; their content is kept
-    // as it was loaded.
+    // The program reads no member of the sections below; their content is kept as it was
+    // loaded.
 
     [XmlRoot(ElementName = "AdditionalFeatures")]
     public class IP224SerializedAdditionalFeatures

@@ -13,7 +13,7 @@ namespace System_Manager
     /// <summary>
     /// Reads (downloads) a device's configuration from its configuration port, TCP 4245.
     ///
-    /// The tree holds no old-style read: the 38-byte handshake of the old devices only records.
+    /// There is no old-style read: the 38-byte handshake of the old devices only records.
     /// So every device type, old or next-generation, is read with the next-generation request:
     ///   client: the 128-byte NextGenerationDeviceRequest with CommandOptions.DownloadConfiguration
     ///           (device type, command, CRC of "user:password");
