@@ -32,11 +32,11 @@ namespace Cyvavex.CAS.Common.Utilities
         {
             crcTable = new uint[crcTableSize];
             uint crc = 0;
-            for (uint divided = 0; divided < crcTableSize; divided++)
+            for (uint dividend = 0; dividend < crcTableSize; dividend++)
             {
                 // Each entry is the remainder for one byte placed in the top eight bits; for
                 // example entry 1 comes out as 0x04C11DB7.
-                crc = divided << 24;
+                crc = dividend << 24;
                 for (int bit = 0; bit < 8; bit++)
                 {
                     if ((crc & 0x80000000) != 0)
@@ -48,7 +48,7 @@ namespace Cyvavex.CAS.Common.Utilities
                         crc <<= 1;
                     }
                 }
-                crcTable[divided] = crc;
+                crcTable[dividend] = crc;
             }
         }
         /// <summary>

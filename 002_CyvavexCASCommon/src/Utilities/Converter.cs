@@ -196,8 +196,7 @@ namespace Cyvavex.CAS.Common.Utilities
             {
                 // On a little-endian host the four bytes become the octets in the same order, so
                 // 0A 00 00 01 gives 10.0.0.1.
-                IPAddress ip = new IPAddress(BitConverter.ToUInt32(source, offset));
-                return ip;
+                return new IPAddress(BitConverter.ToUInt32(source, offset));
             }
             catch (ArgumentOutOfRangeException e)
             {
@@ -235,8 +234,7 @@ namespace Cyvavex.CAS.Common.Utilities
         public static uint IPAddressToNumber(IPAddress ipAddress)
         {
             byte[] addr = ipAddress.GetAddressBytes();
-            uint ipNumber = (uint)((addr[0] << 24) + (addr[1] << 16) + (addr[2] << 8) + (addr[3]));
-            return ipNumber;
+            return (uint)((addr[0] << 24) + (addr[1] << 16) + (addr[2] << 8) + (addr[3]));
 
         }
         /// <summary>
@@ -325,19 +323,19 @@ namespace Cyvavex.CAS.Common.Utilities
             // Text is stored two bytes per char, and only the second byte of each pair is read.
             // For example, 00 41 00 42 00 00 gives "AB".
             int count = 0;
-            int dataBoffset = 0;
+            int dataOffset = 0;
             char[] readableString = new char[stringLength];
             // Search array until null terminator found
             while ((count < (2 * stringLength)))
             {
                 if ((count % 2) == 1)
                 {
-                    readableString[dataBoffset] = (char)source[offset + count];
-                    if (readableString[dataBoffset] == 0)
+                    readableString[dataOffset] = (char)source[offset + count];
+                    if (readableString[dataOffset] == 0)
                     {
                         break;
                     }
-                    dataBoffset++;
+                    dataOffset++;
                 }
                 count++;
             }

@@ -26,9 +26,9 @@ namespace Cyvavex.CAS.Common.Utilities
         /// </summary>
         public static byte[] CalculateChecksum(Stream stream)
         {
-            using (SHA256 horsey = SHA256.Create())
+            using (SHA256 sha256 = SHA256.Create())
             {
-                return horsey.ComputeHash(stream);
+                return sha256.ComputeHash(stream);
             }
         }
     }

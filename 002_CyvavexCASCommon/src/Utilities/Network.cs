@@ -26,11 +26,11 @@ namespace Cyvavex.CAS.Common.Utilities
 
             byte[] address = ip.GetAddressBytes();
             bool hitZero = false;
-            int zeros;
+            int leadingOnes;
 
             for (int i = 0; i < address.Length; i++)
             {
-                zeros = 0;
+                leadingOnes = 0;
                 // Shifts out this byte's leading one bits up to its first zero bit, and shifts
                 // nothing once an earlier zero has been seen.
                 while (((address[i] & 0x80) > 0) && !hitZero)
@@ -38,11 +38,11 @@ namespace Cyvavex.CAS.Common.Utilities
                     // byteArray > 0  ->  64
                     // bitshift left  ->  128
                     address[i] = (byte)(address[i] << 1);
-                    zeros++;
+                    leadingOnes++;
                 }
                 // Fewer than eight shifts means this byte held a zero bit, so every later bit must
                 // be zero.
-                if (zeros < 8)
+                if (leadingOnes < 8)
                 {
                     hitZero = true;
                 }
@@ -98,15 +98,15 @@ namespace Cyvavex.CAS.Common.Utilities
         /// <summary>
         /// Returns whether the two IP addresses are in the same subnet
         /// </summary>
-        /// <param name="address2">IP Address 1</param>
-        /// <param name="address">IP Address 2</param>
+        /// <param name="address1">IP Address 1</param>
+        /// <param name="address2">IP Address 2</param>
         /// <param name="subnetMask">Subnet Mask</param>
         /// <returns>Whether they are in the same subnet</returns>
-        public static bool IsInSameSubnet(IPAddress address2, IPAddress address, IPAddress subnetMask)
+        public static bool IsInSameSubnet(IPAddress address1, IPAddress address2, IPAddress subnetMask)
         {
             // The order of the two addresses does not matter, since both are masked with the same
             // subnetMask.
-            IPAddress network1 = GetNetworkAddress(address, subnetMask);
+            IPAddress network1 = GetNetworkAddress(address1, subnetMask);
             IPAddress network2 = GetNetworkAddress(address2, subnetMask);
 
             return network1.Equals(network2);
