@@ -57,7 +57,7 @@ namespace Cyvavex.CAS.Common.Utilities
         }
 
         /// <summary>
-        /// Blocks the calling thread until a one-shot timer (period -1) fires.
+        /// Blocks the calling thread until a one-shot timer (period Timeout.Infinite) fires.
         /// </summary>
         public static void Sleep(int milliseconds)
         { 
@@ -65,7 +65,7 @@ namespace Cyvavex.CAS.Common.Utilities
             ManualResetEvent mre = new ManualResetEvent(false);
 
             // Start the timer. 
-            Timer TimerItem = new Timer(new TimerCallback(SleepInterval), mre, milliseconds, -1); 
+            Timer TimerItem = new Timer(new TimerCallback(SleepInterval), mre, milliseconds, Timeout.Infinite); 
    
             // Wait for the signal. 
             mre.WaitOne();

@@ -30,9 +30,9 @@ namespace Cyvavex.CAS.Common.Messages.Tsm
 
         public TsmDeviceRequest(byte[] data)
         {
-            DeviceType = (DeviceType)data[0];
-            CommandOption = (CommandOptions)data[1];
-            Checksum = Converter.GetUInt(data, 2);
+            DeviceType = (DeviceType)data[(int)DeviceRequestIndexes.DeviceTypeIndex];
+            CommandOption = (CommandOptions)data[(int)DeviceRequestIndexes.CommandIndex];
+            Checksum = Converter.GetUInt(data, (int)DeviceRequestIndexes.UserNamePasswordHashIndex);
         }
 
         public const int Length = 128;

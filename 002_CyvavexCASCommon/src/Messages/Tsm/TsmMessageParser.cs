@@ -19,11 +19,11 @@ namespace Cyvavex.CAS.Common.Messages.Tsm
                     case TsmMessageType.BelvotoTower:
                     case TsmMessageType.BelvotoManager:
                     case TsmMessageType.EmfiiTower:
-                        if (buffer.Length >= 2 + sizeof(uint))
+                        if (buffer.Length >= (int)DeviceRequestIndexes.UserNamePasswordHashIndex + sizeof(uint))
                             retVal = new TsmDeviceRequest(buffer);
                         break;
                     case TsmMessageType.ZenvaliaMessage: //'<' is beginning of xml message
-                        retVal = (MessageBase)Message.Deserialize(new MemoryStream(buffer));
+                        retVal = Message.Deserialize(new MemoryStream(buffer));
                         break;
                 }
             }
