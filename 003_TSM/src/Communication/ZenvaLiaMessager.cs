@@ -82,7 +82,7 @@ namespace TSM.Communication
         }
 
         // Allows for self-signed certs
-        private static bool OnRemoteCertificateValidation(object something
+        private static bool OnRemoteCertificateValidation(object sender
                                                          , X509Certificate cert
                                                          , X509Chain chain
                                                          , System.Net.Security.SslPolicyErrors policyErrors)

@@ -20,10 +20,10 @@ namespace TSM.Utility
             // Two passes over one snapshot. The first prefers a wired or wireless adapter that is
             // up. The second falls back to the first such adapter in any state. Returns null when
             // no adapter of these types exists.
-            NetworkInterface[] Interface = NetworkInterface.GetAllNetworkInterfaces();
+            NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
             NetworkInterface workInterface = null;
 
-            foreach (NetworkInterface nic in Interface)
+            foreach (NetworkInterface nic in interfaces)
             {
                 
                 if (nic.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || nic.NetworkInterfaceType == NetworkInterfaceType.Ethernet
@@ -42,12 +42,12 @@ namespace TSM.Utility
 
             if ( workInterface == null )
             {
-                foreach (NetworkInterface nic2 in Interface)
+                foreach (NetworkInterface nic in interfaces)
                 {
-                    if (nic2.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || nic2.NetworkInterfaceType == NetworkInterfaceType.Ethernet
-                    || nic2.NetworkInterfaceType == NetworkInterfaceType.GigabitEthernet)
+                    if (nic.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || nic.NetworkInterfaceType == NetworkInterfaceType.Ethernet
+                    || nic.NetworkInterfaceType == NetworkInterfaceType.GigabitEthernet)
                     {
-                       workInterface = nic2;
+                       workInterface = nic;
                        break;
                     }
                        
@@ -67,9 +67,9 @@ namespace TSM.Utility
           // Descriptions are compared exactly, case included. With no break, the last matching
           // adapter wins if descriptions repeat, and null is returned when none match.
           // GigabitEthernet adapters are not searched here, unlike the default lookup.
-          NetworkInterface[] Interface = NetworkInterface.GetAllNetworkInterfaces();
+          NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
           NetworkInterface workInterface = null;
-          foreach (NetworkInterface nic in Interface)
+          foreach (NetworkInterface nic in interfaces)
           {
               if (nic.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || nic.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
               {
@@ -94,12 +94,12 @@ namespace TSM.Utility
             // Descriptions are listed in enumeration order whatever the adapter's status, so an
             // entry can be passed back to the description lookups.
             StringCollection stringList = new StringCollection();
-            NetworkInterface[] Interface = NetworkInterface.GetAllNetworkInterfaces();
-            foreach (NetworkInterface nic in Interface)
+            NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
+            foreach (NetworkInterface nic in interfaces)
             {
                 if (nic.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || nic.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
                 {
-                    stringList.Add(nic.Description.ToString());
+                    stringList.Add(nic.Description);
                 }
             }
             return stringList;
@@ -115,8 +115,8 @@ namespace TSM.Utility
           // Keeps the last IPv4 unicast address of the matching adapter and ignores IPv6 ones.
           // Returns null if no adapter matches or it has no IPv4 address.
           IPAddress ipAddress = null;
-          NetworkInterface[] Interface = NetworkInterface.GetAllNetworkInterfaces();
-          foreach (NetworkInterface nic in Interface)
+          NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
+          foreach (NetworkInterface nic in interfaces)
           {
               if (nic.NetworkInterfaceType == NetworkInterfaceType.Wireless80211 || nic.NetworkInterfaceType == NetworkInterfaceType.Ethernet)
               {
@@ -147,8 +147,8 @@ namespace TSM.Utility
             // Any adapter type counts here. Connected means up with at least one unicast address
             // of any family, so an IPv6-only address is enough.
             bool status = false;
-            NetworkInterface[] Interface = NetworkInterface.GetAllNetworkInterfaces();
-            foreach (NetworkInterface nic in Interface)
+            NetworkInterface[] interfaces = NetworkInterface.GetAllNetworkInterfaces();
+            foreach (NetworkInterface nic in interfaces)
             {
                 if (nic.Description == description)
                 {
