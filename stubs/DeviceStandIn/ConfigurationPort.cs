@@ -308,7 +308,8 @@ namespace DeviceStandIn
         /// <summary>
         /// The self-signed certificate of every played device, made once (the program starts
         /// making it at its start): with Mono.Security under Mono (whose System.Core has no
-        /// CertificateRequest), with CertificateRequest on the .NET Framework.
+        /// CertificateRequest), with CertificateRequest on the .NET Framework. The key is made again
+        /// while one of its private parameters begins with a zero byte: Mono's TLS cannot use it.
         /// </summary>
         public static X509Certificate2 Certificate()
         {
@@ -316,7 +317,15 @@ namespace DeviceStandIn
             {
                 if (_certificate == null)
                 {
-                    RSA key = new RSACryptoServiceProvider(2048);
+                    RSA key;
+                    RSAParameters parameters;
+                    do
+                    {
+                        key = new RSACryptoServiceProvider(2048);
+                        parameters = key.ExportParameters(true);
+                    }
+                    while (Array.Exists(new[] { parameters.D, parameters.P, parameters.Q, parameters.DP, parameters.DQ, parameters.InverseQ },
+                                        value => value[0] == 0));
                     if (Type.GetType("Mono.Runtime") != null)
                         _certificate = CertificateFromMonoSecurity(key);
                     else
